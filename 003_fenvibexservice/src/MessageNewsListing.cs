@@ -1,0 +1,23 @@
+using ProtoBuf;
+
+namespace fenvibex.service
+{
+    [ProtoContract]
+    public class MessageNewsListing : Message
+    {
+        /// <summary>
+        /// An empty array is not written, so it decodes as null.
+        /// </summary>
+        [ProtoMember(1)]
+        public News[] News;
+
+        // Override base.
+        public override MessageFlags Flags
+        {
+            get
+            {
+                return MessageFlags.AllowedFromClient | MessageFlags.AllowedToClient;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using RenvaTra.Modules.StoreModules;
+
+/// <summary>
+/// Store item that carries a list of avatar indexes.
+/// </summary>
+public class PurchasableAvatars : PurchasableItem
+{
+    public int[] AvatarIndexesNotIds;
+}
