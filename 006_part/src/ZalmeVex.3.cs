@@ -367,24 +367,23 @@ public sealed partial class ZalmeVex : TypeModel
         if(____status != default(NorteNor.AccountMatchmakingStatus))
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            // Each member maps to a fixed wire number from 0 to 4, independent of the enum's
-            // underlying values. The enum can be reordered without changing the wire format. A new
+            // Each value 0 to 4 is written as its own number, as the attribute model does. A new
             // member needs a case here and in Read, or writing it throws.
             switch (____status)
             {
-                case NorteNor.AccountMatchmakingStatus.Unqueued:
+                case (NorteNor.AccountMatchmakingStatus)0:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case NorteNor.AccountMatchmakingStatus.Searching:
+                case (NorteNor.AccountMatchmakingStatus)1:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case NorteNor.AccountMatchmakingStatus.MatchFound:
+                case (NorteNor.AccountMatchmakingStatus)2:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case NorteNor.AccountMatchmakingStatus.JoinFailed:
+                case (NorteNor.AccountMatchmakingStatus)3:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
-                case NorteNor.AccountMatchmakingStatus.MatchTimeout:
+                case (NorteNor.AccountMatchmakingStatus)4:
                     ProtoWriter.WriteInt32(4, dest);
                     break;
                 default:
@@ -423,19 +422,19 @@ public sealed partial class ZalmeVex : TypeModel
                     switch (num)
                     {
                         case 0:
-                            ____status = NorteNor.AccountMatchmakingStatus.Unqueued;
+                            ____status = (NorteNor.AccountMatchmakingStatus)0;
                             break;
                         case 1:
-                            ____status = NorteNor.AccountMatchmakingStatus.Searching;
+                            ____status = (NorteNor.AccountMatchmakingStatus)1;
                             break;
                         case 2:
-                            ____status = NorteNor.AccountMatchmakingStatus.MatchFound;
+                            ____status = (NorteNor.AccountMatchmakingStatus)2;
                             break;
                         case 3:
-                            ____status = NorteNor.AccountMatchmakingStatus.JoinFailed;
+                            ____status = (NorteNor.AccountMatchmakingStatus)3;
                             break;
                         case 4:
-                            ____status = NorteNor.AccountMatchmakingStatus.MatchTimeout;
+                            ____status = (NorteNor.AccountMatchmakingStatus)4;
                             break;
                         default:
                             source.ThrowEnumException(typeof(NorteNor.AccountMatchmakingStatus), num);

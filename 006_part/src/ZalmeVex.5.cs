@@ -416,21 +416,19 @@ public sealed partial class ZalmeVex : TypeModel {
             ProtoWriter.WriteString(val_Message, dest);
         }
         NorteNor.DialogModes val_Mode = ((NorteNor.Dialog)obj).Mode;
-        // None is the default and is not written. A missing field 2 reads back as
-        // default(DialogModes), which the read side treats as None.
-        if (val_Mode != NorteNor.DialogModes.None) {
+        // The default (0) is not written. A missing field 2 reads back as default(DialogModes).
+        if (val_Mode != (NorteNor.DialogModes)0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-            // Each enum member is mapped to an explicit wire number (None=0, OK=1, OKCancel=2), so
-            // renumbering the enum does not change the data. Any value outside these three throws
+            // Each value 0 to 2 is written as its own number. Any value outside these three throws
             // instead of writing an unknown number.
             switch (val_Mode) {
-                case NorteNor.DialogModes.None:
+                case (NorteNor.DialogModes)0:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case NorteNor.DialogModes.OK:
+                case (NorteNor.DialogModes)1:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case NorteNor.DialogModes.OKCancel:
+                case (NorteNor.DialogModes)2:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -461,13 +459,13 @@ public sealed partial class ZalmeVex : TypeModel {
                     // reject the message.
                     switch (tmp) {
                         case 0:
-                            mode = NorteNor.DialogModes.None;
+                            mode = (NorteNor.DialogModes)0;
                             break;
                         case 1:
-                            mode = NorteNor.DialogModes.OK;
+                            mode = (NorteNor.DialogModes)1;
                             break;
                         case 2:
-                            mode = NorteNor.DialogModes.OKCancel;
+                            mode = (NorteNor.DialogModes)2;
                             break;
                         default:
                             source.ThrowEnumException(typeof(NorteNor.DialogModes), tmp);

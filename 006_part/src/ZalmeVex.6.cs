@@ -12,11 +12,11 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.AccountMatchmakingStatus obj, ProtoBuf.ProtoWriter dest){
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       switch(obj){
-        case NorteNor.AccountMatchmakingStatus.Offline: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-        case NorteNor.AccountMatchmakingStatus.Online: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-        case NorteNor.AccountMatchmakingStatus.SeekingGame: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
-        case NorteNor.AccountMatchmakingStatus.InGame: ProtoBuf.ProtoWriter.WriteInt32((Int32)3, dest); break;
-        case NorteNor.AccountMatchmakingStatus.InPracticeGame: ProtoBuf.ProtoWriter.WriteInt32((Int32)4, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)3: ProtoBuf.ProtoWriter.WriteInt32((Int32)3, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)4: ProtoBuf.ProtoWriter.WriteInt32((Int32)4, dest); break;
         default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
       }
     }
@@ -27,11 +27,11 @@ public sealed partial class ZalmeVex : TypeModel {
     private static NorteNor.AccountMatchmakingStatus Read(NorteNor.AccountMatchmakingStatus obj, ProtoBuf.ProtoReader source){
       int num = source.ReadInt32();
       switch(num){
-        case 0: return NorteNor.AccountMatchmakingStatus.Offline;
-        case 1: return NorteNor.AccountMatchmakingStatus.Online;
-        case 2: return NorteNor.AccountMatchmakingStatus.SeekingGame;
-        case 3: return NorteNor.AccountMatchmakingStatus.InGame;
-        case 4: return NorteNor.AccountMatchmakingStatus.InPracticeGame;
+        case 0: return (NorteNor.AccountMatchmakingStatus)0;
+        case 1: return (NorteNor.AccountMatchmakingStatus)1;
+        case 2: return (NorteNor.AccountMatchmakingStatus)2;
+        case 3: return (NorteNor.AccountMatchmakingStatus)3;
+        case 4: return (NorteNor.AccountMatchmakingStatus)4;
         default: source.ThrowEnumException(typeof(NorteNor.AccountMatchmakingStatus), num); break;
       }
       // This line exists only to satisfy the compiler's return rule. ThrowEnumException in the
@@ -45,18 +45,18 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.NetworkQoS obj, ProtoBuf.ProtoWriter dest){
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       switch(obj){
-        case NorteNor.NetworkQoS.Unknown: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-        case NorteNor.NetworkQoS.Good: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-        case NorteNor.NetworkQoS.Bad: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
+        case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
+        case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
+        case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
         default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
       }
     }
     private static NorteNor.NetworkQoS Read(NorteNor.NetworkQoS obj, ProtoBuf.ProtoReader source){
       int num = source.ReadInt32();
       switch(num){
-        case 0: return NorteNor.NetworkQoS.Unknown;
-        case 1: return NorteNor.NetworkQoS.Good;
-        case 2: return NorteNor.NetworkQoS.Bad;
+        case 0: return (NorteNor.NetworkQoS)0;
+        case 1: return (NorteNor.NetworkQoS)1;
+        case 2: return (NorteNor.NetworkQoS)2;
         default: source.ThrowEnumException(typeof(NorteNor.NetworkQoS), num); break;
       }
       return default(NorteNor.NetworkQoS);
@@ -142,12 +142,12 @@ public sealed partial class ZalmeVex : TypeModel {
       NorteNor.NetworkQoS value6 = obj.NetworkQoS;
       // Unknown is 0 and is not written, so the Unknown case in the switch below is never taken
       // here. An absent field 6 leaves NetworkQoS at its constructed value.
-      if (value6 != NorteNor.NetworkQoS.Unknown){
+      if (value6 != (NorteNor.NetworkQoS)0){
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         switch(value6){
-          case NorteNor.NetworkQoS.Unknown: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-          case NorteNor.NetworkQoS.Good: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-          case NorteNor.NetworkQoS.Bad: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
+          case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
+          case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
+          case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
           default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, value6); break;
         }
       }
@@ -188,9 +188,9 @@ public sealed partial class ZalmeVex : TypeModel {
           NorteNor.NetworkQoS subvalue6 = default(NorteNor.NetworkQoS);
           int __raw6 = source.ReadInt32();
           switch(__raw6){
-            case 0: subvalue6 = NorteNor.NetworkQoS.Unknown; break;
-            case 1: subvalue6 = NorteNor.NetworkQoS.Good; break;
-            case 2: subvalue6 = NorteNor.NetworkQoS.Bad; break;
+            case 0: subvalue6 = (NorteNor.NetworkQoS)0; break;
+            case 1: subvalue6 = (NorteNor.NetworkQoS)1; break;
+            case 2: subvalue6 = (NorteNor.NetworkQoS)2; break;
             // An out-of-range QoS number throws here, aborting the read of the whole player.
             default: source.ThrowEnumException(typeof(NorteNor.NetworkQoS), __raw6); break;
           }

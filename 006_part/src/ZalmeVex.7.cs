@@ -82,7 +82,7 @@ public sealed partial class ZalmeVex : TypeModel {
 	/// named in its case, or the cast throws InvalidCastException. A key outside 0 to 55 matches no
 	/// case, so nothing is written and no error is raised.
 	/// </summary>
-	protected internal override void Serialize(int key, object value, ProtoWriter writer) {
+	protected override void Serialize(int key, object value, ProtoWriter writer) {
 		switch (key) {
 			case 0: Write((global::NorteNor.Authenticate) value, writer); break;
 			case 1: Write((global::NorteNor.FriendListInvites) value, writer); break;
@@ -146,7 +146,7 @@ public sealed partial class ZalmeVex : TypeModel {
 	/// Mirrors Serialize key for key and returns the Read routine's result as object, boxed for
 	/// value types. The incoming value may be null.
 	/// </summary>
-	protected internal override object Deserialize(int key, object value, ProtoReader reader) {
+	protected override object Deserialize(int key, object value, ProtoReader reader) {
 		switch (key) {
 			case 0: return Read((global::NorteNor.Authenticate) value, reader);
 			case 1: return Read((global::NorteNor.FriendListInvites) value, reader);

@@ -41,7 +41,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         // round trip still holds.
         if ((_Success = instance.Success) != default(bool))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(_Success, writer);
         }
         global::System.Guid _AccountId;
@@ -63,7 +63,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         // takes 10 bytes, while small positive values take 1.
         if ((_DeviceType = instance.DeviceType) != default(int))
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(_DeviceType, writer);
         }
     }
@@ -423,13 +423,13 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         // of 0 from an absent one; both read back as 0.
         if ((_ResponseKey = instance.ResponseKey) != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(_ResponseKey, writer);
         }
         int _Rank;
         if ((_Rank = instance.Rank) != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(_Rank, writer);
         }
     }
