@@ -1,5 +1,4 @@
 using UnityEngine;
-using tkd.Audio;
 using Hello;
 
 /// <summary>

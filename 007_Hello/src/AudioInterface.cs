@@ -1,4 +1,3 @@
-using tkd.Audio;
 using UnityEngine;
 
 /// <summary>

@@ -40,6 +40,11 @@ public class LocalPlayerStats
     public int disconnectedMultiPlayer;
 
     /// <summary>
+    /// Keys the player has earned, as by watching ads (TkdAds).
+    /// </summary>
+    public int keys;
+
+    /// <summary>
     /// Maps an opponent's deviceIdHash to the number of matches played against that device. It is
     /// saved under "opponents" with each key written as decimal text.
     /// </summary>
@@ -246,6 +251,11 @@ public class LocalPlayerStats
         opponentMatches[opponentId.deviceIdHash]++;
     }
 
+    public void IncreaseKeys(int amount)
+    {
+        keys += amount;
+    }
+
     /// <summary>
     /// These keys form the save format. Renaming one makes existing saves lose that field's value.
     /// The key for hasPlayerFirstBoot is "hasPlayerFirstBoot_2", not the field name.
@@ -278,6 +288,7 @@ public class LocalPlayerStats
         node["disconnectedLobby"].asInt = disconnectedLobby;
         node["disconnectedScoreBoard"].asInt = disconnectedScoreBoard;
         node["disconnectedMultiPlayer"].asInt = disconnectedMultiPlayer;
+        node["keys"].asInt = keys;
 
         node["hasPlayedTutorial"].asBool = hasPlayedTutorial;
         node["hasSeenWelcomeDialog"].asBool = hasSeenWelcomeDialog;
@@ -362,6 +373,7 @@ public class LocalPlayerStats
         stats.disconnectedLobby = node["disconnectedLobby"].asInt;
         stats.disconnectedScoreBoard = node["disconnectedScoreBoard"].asInt;
         stats.disconnectedMultiPlayer = node["disconnectedMultiPlayer"].asInt;
+        stats.keys = node["keys"].asInt;
 
         stats.hasPlayedTutorial = node["hasPlayedTutorial"].asBool;
         stats.hasSeenWelcomeDialog = node["hasSeenWelcomeDialog"].asBool;

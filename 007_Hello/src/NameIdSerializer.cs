@@ -11,7 +11,21 @@ public class NameIdSerializer
 
     private int GetThisDeviceIdHash()
     {
-        return ("taekwondo" + thisDeviceId).GetHashCode();
+        return StableHash("taekwondo" + thisDeviceId);
+    }
+
+    /// <summary>
+    /// FNV-1a over the UTF-16 code units: the same value in every run, unlike string.GetHashCode,
+    /// so saved opponent keys still match after a restart.
+    /// </summary>
+    private static int StableHash(string text)
+    {
+        uint hash = 2166136261;
+        foreach (char c in text)
+        {
+            hash = (hash ^ c) * 16777619;
+        }
+        return (int)hash;
     }
 
     private static int thisDeviceId
@@ -71,7 +85,7 @@ public class NameIdSerializer
             }
             else
             {
-                deviceIdHash = encodedData.Substring(0, splitter).GetHashCode();
+                deviceIdHash = StableHash(encodedData.Substring(0, splitter));
                 return true;
             }
         }

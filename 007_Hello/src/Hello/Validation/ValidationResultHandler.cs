@@ -1,0 +1,9 @@
+namespace Hello.Validation
+{
+    /// <summary>
+    /// Passed to the checks of validatable objects.
+    /// </summary>
+    public class ValidationResultHandler
+    {
+    }
+}

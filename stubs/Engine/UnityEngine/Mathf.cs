@@ -1,0 +1,16 @@
+// Stands in for UnityEngine.Mathf: the float helpers the game calls.
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public static float Clamp01(float value)
+        {
+            return value < 0f ? 0f : (value > 1f ? 1f : value);
+        }
+
+        public static float Lerp(float a, float b, float t)
+        {
+            return a + (b - a) * Clamp01(t);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Stands in for UnityEngine.TextAsset: a file's bytes, and its text as UTF-8.
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
+        {
+        }
+
+        internal TextAsset(byte[] bytes)
+        {
+            this.bytes = bytes;
+        }
+
+        public byte[] bytes { get; private set; }
+
+        public string text
+        {
+            get { return Encoding.UTF8.GetString(bytes); }
+        }
+    }
+}

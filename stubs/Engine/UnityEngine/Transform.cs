@@ -1,0 +1,70 @@
+// Stands in for UnityEngine.Transform: the GameObject's place in the hierarchy (parent, children,
+// lookup by name). Positions are not modelled.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component
+    {
+        private Transform parentTransform;
+        private readonly List<Transform> children = new List<Transform>();
+
+        internal Transform()
+        {
+        }
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set { SetParent(value); }
+        }
+
+        public void SetParent(Transform newParent)
+        {
+            Detach();
+            parentTransform = newParent;
+            if (newParent != null)
+            {
+                newParent.children.Add(this);
+            }
+            gameObject.WakeHierarchy();
+        }
+
+        internal void Detach()
+        {
+            if (parentTransform != null)
+            {
+                parentTransform.children.Remove(this);
+                parentTransform = null;
+            }
+        }
+
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
+        /// <summary>
+        /// Finds a child by name, or a descendant by a path of names separated by '/', inactive ones
+        /// included; null when there is none.
+        /// </summary>
+        public Transform Find(string path)
+        {
+            Transform current = this;
+            foreach (string part in path.Split('/'))
+            {
+                current = current.children.Find(child => child.name == part);
+                if (current == null)
+                {
+                    return null;
+                }
+            }
+            return current;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class AudioTests : EngineTest
+{
+    public AudioTests()
+    {
+        new AudioHandler(Resources.Load<AudioMixer>("AudioMixer"), Resources.Load<AudioDatabase>("AudioDatabase"));
+    }
+
+    [Fact]
+    public void SoundPlaysOnItsChannelAndAMutedBusMutesIt()
+    {
+        AudioInterface.PlaySound("gui_Button");
+        AudioSource source = Object.FindObjectOfType<AudioSource>();
+        Assert.Equal(("AudioSource[GUI]", "gui_Button", 1f, false), (source.name, source.clip.name, source.volume, source.mute));
+        Assert.True(source.isPlaying);
+
+        AudioInterface.GenericAction(AudioHandler.DEFINITION_SET_BUS_MUTE_VALUE, AudioHandler.BUS_SFX, true);
+        Assert.True(source.mute);
+
+        for (int i = 0; i < 70; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.Equal("AudioSource[GUI] Free", source.name);
+        AudioInterface.PlaySound("gui_Swish");
+        Assert.Equal(("AudioSource[GUI]", "gui_Swish", true), (source.name, source.clip.name, source.mute));
+    }
+
+    [Fact]
+    public void MusicChangedWithoutFadeFreesTheOldSourceNextFrame()
+    {
+        AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_AMBIENCE, AudioHandler.DEFINITION_PLAY_AMBIENCE, Arena.Iran);
+        AudioSource ambience = Object.FindObjectOfType<AudioSource>();
+        Assert.Equal(0f, ambience.volume);
+        for (int i = 0; i < 130; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.Equal(("amb_IranDay", 1f, true), (ambience.clip.name, ambience.volume, ambience.isPlaying));
+
+        AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_MENU_MUSIC, AudioHandler.DEFINITION_PLAY_MENU_MUSIC, Arena.Iran);
+        Assert.NotNull(ambience.clip);
+        EngineLoop.Step();
+        Assert.Equal((null, "AudioSource[Ambience] Free"), (ambience.clip, ambience.name));
+    }
+}
