@@ -310,7 +310,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 // Any value other than 0, 1 or 2, for example an integer cast to the enum, throws
                 // instead of reaching the stream.
                 default: ProtoWriter.ThrowEnumException(writer, mode); break;
-                case global::tkd.AnimFrameMode.Auto: ProtoWriter.WriteInt32((int) 0, writer); break;
+                case global::tkd.AnimFrameMode.Windup: ProtoWriter.WriteInt32((int) 0, writer); break;
                 case (global::tkd.AnimFrameMode)1: ProtoWriter.WriteInt32((int) 1, writer); break;
                 case (global::tkd.AnimFrameMode)2: ProtoWriter.WriteInt32((int) 2, writer); break;
             }
@@ -366,8 +366,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                             // ThrowEnumException throws. The assignment after it only satisfies
                             // C#'s definite-assignment rule.
                             reader.ThrowEnumException(typeof(global::tkd.AnimFrameMode), raw_value); typed_value = default(global::tkd.AnimFrameMode); break;
-                        case (int)global::tkd.AnimFrameMode.Auto :
-                            typed_value = global::tkd.AnimFrameMode.Auto; break;
+                        case (int)global::tkd.AnimFrameMode.Windup :
+                            typed_value = global::tkd.AnimFrameMode.Windup; break;
                         case (int)1:
                             typed_value = (global::tkd.AnimFrameMode)1; break;
                         case (int)2:
@@ -420,7 +420,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case global::tkd.AnimFrameMode.Auto :
+            case global::tkd.AnimFrameMode.Windup :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             case (global::tkd.AnimFrameMode)1 :
@@ -445,8 +445,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.AnimFrameMode), raw_value);
                 result_value = default(global::tkd.AnimFrameMode);
                 break;
-            case (int)global::tkd.AnimFrameMode.Auto :
-                result_value = global::tkd.AnimFrameMode.Auto;
+            case (int)global::tkd.AnimFrameMode.Windup :
+                result_value = global::tkd.AnimFrameMode.Windup;
                 break;
             case (int)1:
                 result_value = (global::tkd.AnimFrameMode)1;
@@ -690,7 +690,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             switch (mode)
             {
                 default: ProtoWriter.ThrowEnumException(writer, mode); break;
-                case global::tkd.AvatarColliderMode.Raw: ProtoWriter.WriteInt32((int) 0, writer); break;
+                case global::tkd.AvatarColliderMode.Attack: ProtoWriter.WriteInt32((int) 0, writer); break;
                 case (global::tkd.AvatarColliderMode)1: ProtoWriter.WriteInt32((int) 1, writer); break;
             }
         }
@@ -747,8 +747,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                     {
                         default:
                             reader.ThrowEnumException(typeof(global::tkd.AvatarColliderMode), raw_value); typed_value = default(global::tkd.AvatarColliderMode); break;
-                        case (int)global::tkd.AvatarColliderMode.Raw :
-                            typed_value = global::tkd.AvatarColliderMode.Raw; break;
+                        case (int)global::tkd.AvatarColliderMode.Attack :
+                            typed_value = global::tkd.AvatarColliderMode.Attack; break;
                         case (int)1:
                             typed_value = (global::tkd.AvatarColliderMode)1; break;
                     }
@@ -770,7 +770,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case global::tkd.AvatarColliderMode.Raw :
+            case global::tkd.AvatarColliderMode.Attack :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             case (global::tkd.AvatarColliderMode)1 :
@@ -791,8 +791,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.AvatarColliderMode), raw_value);
                 result_value = default(global::tkd.AvatarColliderMode);
                 break;
-            case (int)global::tkd.AvatarColliderMode.Raw :
-                result_value = global::tkd.AvatarColliderMode.Raw;
+            case (int)global::tkd.AvatarColliderMode.Attack :
+                result_value = global::tkd.AvatarColliderMode.Attack;
                 break;
             case (int)1:
                 result_value = (global::tkd.AvatarColliderMode)1;
@@ -802,8 +802,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
     }
     
     /// <summary>
-    /// Used as a root value through key 7. The literals 0, 1 and 2 must match the enum members that
-    /// Read compares against.
+    /// Used as a root value through key 7. The wire number is the enum's own number (0 Body, 1 HitBox,
+    /// 2 AttackBox).
     /// </summary>
     private static void Write(global::tkd.ColliderType obj, ProtoBuf.ProtoWriter writer)
     {
@@ -813,20 +813,19 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case global::tkd.ColliderType.None :
+            case (global::tkd.ColliderType)0 :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::tkd.ColliderType.Body :
+            case (global::tkd.ColliderType)1 :
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::tkd.ColliderType.Hit :
+            case (global::tkd.ColliderType)2 :
                 ProtoWriter.WriteInt32(2, writer);
                 break;
         }
     }
     /// <summary>
-    /// Compares raw numbers against (int) of the members, so the enum's own values decide what is
-    /// accepted.
+    /// Accepts the numbers 0, 1 and 2 and throws on anything else.
     /// </summary>
     private static global::tkd.ColliderType Read(global::tkd.ColliderType obj, ProtoBuf.ProtoReader reader)
     {
@@ -838,14 +837,14 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.ColliderType), raw_value);
                 result_value = default(global::tkd.ColliderType);
                 break;
-            case (int)global::tkd.ColliderType.None :
-                result_value = global::tkd.ColliderType.None;
+            case (int)0 :
+                result_value = (global::tkd.ColliderType)0;
                 break;
-            case (int)global::tkd.ColliderType.Body :
-                result_value = global::tkd.ColliderType.Body;
+            case (int)1 :
+                result_value = (global::tkd.ColliderType)1;
                 break;
-            case (int)global::tkd.ColliderType.Hit :
-                result_value = global::tkd.ColliderType.Hit;
+            case (int)2 :
+                result_value = (global::tkd.ColliderType)2;
                 break;
         }
         return result_value;
@@ -958,7 +957,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 // Values 11 and 13 have no case, so a MoveType holding either one throws here, and
                 // a stream holding either one throws on read.
                 default: ProtoWriter.ThrowEnumException(writer, type); break;
-                case global::tkd.MoveType.None: ProtoWriter.WriteInt32((int) 0, writer); break;
+                case global::tkd.MoveType.Idle: ProtoWriter.WriteInt32((int) 0, writer); break;
                 case (global::tkd.MoveType)1: ProtoWriter.WriteInt32((int) 1, writer); break;
                 case (global::tkd.MoveType)2: ProtoWriter.WriteInt32((int) 2, writer); break;
                 case (global::tkd.MoveType)3: ProtoWriter.WriteInt32((int) 3, writer); break;
@@ -1172,8 +1171,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                     {
                         default:
                             reader.ThrowEnumException(typeof(global::tkd.MoveType), raw_value); typed_value = default(global::tkd.MoveType); break;
-                        case (int)global::tkd.MoveType.None :
-                            typed_value = global::tkd.MoveType.None; break;
+                        case (int)global::tkd.MoveType.Idle :
+                            typed_value = global::tkd.MoveType.Idle; break;
                         case (int)1:
                             typed_value = (global::tkd.MoveType)1; break;
                         case (int)2:
@@ -1641,7 +1640,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case global::tkd.MoveType.None :
+            case global::tkd.MoveType.Idle :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             case (global::tkd.MoveType)1 :
@@ -1713,8 +1712,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.MoveType), raw_value);
                 result_value = default(global::tkd.MoveType);
                 break;
-            case (int)global::tkd.MoveType.None :
-                result_value = global::tkd.MoveType.None;
+            case (int)global::tkd.MoveType.Idle :
+                result_value = global::tkd.MoveType.Idle;
                 break;
             case (int)1:
                 result_value = (global::tkd.MoveType)1;
@@ -2051,7 +2050,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
         return obj;
     }
     /// <summary>
-    /// rect and rotation are always written. type is skipped when it is None.
+    /// rect and rotation are always written. type is skipped when it is 0 (Body).
     /// </summary>
     private static void Write(global::tkd.RectCollider obj, ProtoBuf.ProtoWriter writer)
     {
@@ -2067,13 +2066,10 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             switch (type)
             {
                 default: ProtoWriter.ThrowEnumException(writer, type); break;
-                // These wire numbers are written as literals, but reading compares against
-                // (int)ColliderType.None, Body and Hit. Both sides agree only while those members
-                // keep the values 0, 1 and 2. Renumbering the enum would make existing data read
-                // back as other members, or throw.
-                case global::tkd.ColliderType.None: ProtoWriter.WriteInt32((int) 0, writer); break;
-                case global::tkd.ColliderType.Body: ProtoWriter.WriteInt32((int) 1, writer); break;
-                case global::tkd.ColliderType.Hit: ProtoWriter.WriteInt32((int) 2, writer); break;
+                // The wire number is the enum's own number, on write and on read.
+                case (global::tkd.ColliderType)0: ProtoWriter.WriteInt32((int) 0, writer); break;
+                case (global::tkd.ColliderType)1: ProtoWriter.WriteInt32((int) 1, writer); break;
+                case (global::tkd.ColliderType)2: ProtoWriter.WriteInt32((int) 2, writer); break;
             }
         }
         var rotation = obj.rotation;
@@ -2117,14 +2113,14 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                         default:
                             reader.ThrowEnumException(typeof(global::tkd.ColliderType), raw_value);
                             break;
-                        case (int)global::tkd.ColliderType.None:
-                            obj.type = global::tkd.ColliderType.None;
+                        case (int)0:
+                            obj.type = (global::tkd.ColliderType)0;
                             break;
-                        case (int)global::tkd.ColliderType.Body :
-                            obj.type = global::tkd.ColliderType.Body;
+                        case (int)1 :
+                            obj.type = (global::tkd.ColliderType)1;
                             break;
-                        case (int)global::tkd.ColliderType.Hit :
-                            obj.type = global::tkd.ColliderType.Hit;
+                        case (int)2 :
+                            obj.type = (global::tkd.ColliderType)2;
                             break;
                     }
                     break;
@@ -2234,7 +2230,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case global::tkd.SimulationPhase.Inputs :
+            case global::tkd.SimulationPhase.None :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             case (global::tkd.SimulationPhase)1 :
@@ -2273,8 +2269,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.SimulationPhase), raw_value);
                 result_value = default(global::tkd.SimulationPhase);
                 break;
-            case (int)global::tkd.SimulationPhase.Inputs :
-                result_value = global::tkd.SimulationPhase.Inputs;
+            case (int)global::tkd.SimulationPhase.None :
+                result_value = global::tkd.SimulationPhase.None;
                 break;
             case (int)1:
                 result_value = (global::tkd.SimulationPhase)1;

@@ -1,7 +1,4 @@
 using behavior;
-using Math1D;
-using Math3D;
-using Math;
 
 namespace tkd
 {

@@ -192,7 +192,7 @@ namespace tkd
 
 		private bool SimulateNextFrame( Input2 player0, Input2 player1, bool predicted )
 		{
-			Assert.True( this.CanSimulate );
+			Sanity.Assert( this.CanSimulate );
 
 			// Confirmed input is replayed first so the new frame is built on corrected history.
 			this.ResimulateConfirmedInput();

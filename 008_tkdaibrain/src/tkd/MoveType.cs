@@ -1,6 +1,4 @@
 using behavior;
-using Math3D;
-using Math1D;
 
 namespace tkd
 {

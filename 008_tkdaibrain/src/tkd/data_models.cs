@@ -311,17 +311,28 @@ namespace tkd
 
         public override Move LoadMove(string name)
         {
-            throw new NotImplementedException();
+            return (Move)LoadData(name, typeof(Move));
         }
 
         public override Anim LoadAnim(string name)
         {
-            throw new NotImplementedException();
+            return (Anim)LoadData(name, typeof(Anim));
         }
 
         public override Avatar LoadAvatarNew(string name, bool isSinglePlayer = false)
         {
-            throw new NotImplementedException();
+            return (Avatar)LoadData(name, typeof(Avatar));
+        }
+
+        /// <summary>
+        /// Game data is protobuf in the TkdSerializer format, in basePath + name + ".bytes".
+        /// </summary>
+        private object LoadData(string name, Type type)
+        {
+            using (var stream = System.IO.File.OpenRead(basePath + name + ".bytes"))
+            {
+                return new TkdSerializer().Deserialize(stream, null, type);
+            }
         }
     }
     #endregion

@@ -1,6 +1,4 @@
 using behavior;
-using Math1D;
-using Math3D;
 
 namespace tkd_ai_brain
 {

@@ -1,6 +1,4 @@
 using tkd;
-using Math1D;
-using Math3D;
 using behavior;
 using tkd_ai_brain;
 

@@ -2,7 +2,6 @@ using System;
 using tkd;
 using System.Net;
 using tkd.net2;
-using behavior;
 using tkd_ai_player;
 using tkd_ai_brain;
 

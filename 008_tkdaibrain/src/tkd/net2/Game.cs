@@ -5,7 +5,6 @@ using System.Diagnostics;
 using ProtoBuf.Meta;
 using fenvibex.net.simple;
 using System.Linq;
-using behavior;
 
 namespace tkd.net2
 {
