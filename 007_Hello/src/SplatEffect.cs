@@ -1,17 +1,17 @@
 using Hello.Validation;
-using KnodSequences;
+using CalmefenSequences;
 using System.Collections;
 using UnityEngine;
 
 public class SplatEffect : ValidatableMonoBehaviour
 {
-	private KnodSequencePlayer sequenceIn;
-	private KnodSequencePlayer sequenceOut;
+	private CalmefenSequencePlayer sequenceIn;
+	private CalmefenSequencePlayer sequenceOut;
 
 	protected override void OnValidateComponent(ValidationResultHandler pResultHandler)
 	{
-		sequenceIn = GetElement<KnodSequencePlayer>("*/In");
-		sequenceOut = GetElement<KnodSequencePlayer>("*/Out");
+		sequenceIn = GetElement<CalmefenSequencePlayer>("*/In");
+		sequenceOut = GetElement<CalmefenSequencePlayer>("*/Out");
 	}
 
 	public void PlayEffect()

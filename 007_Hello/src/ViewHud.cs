@@ -189,8 +189,9 @@ public class ViewHud : View
 	/// release, and several fingers can hold different buttons. With input disabled it returns
 	/// before any press or release is handled.
 	/// </summary>
-	protected override void SetAvatars()
+	protected override void Update()
 	{
+		base.Update();
         if (!inputEnabled) return;
 
 		foreach (Touch touch in Input.touches)

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Component: a part of a GameObject; its name is the GameObject's name.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -41,6 +42,49 @@ namespace UnityEngine
         public Component[] GetComponents(Type type)
         {
             return gameObject == null ? new Component[0] : gameObject.GetComponents(type);
+        }
+
+        /// <summary>
+        /// The components of type T here and below, depth first; those on inactive GameObjects only
+        /// when includeInactive is set.
+        /// </summary>
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            List<T> found = new List<T>();
+            AddComponentsInChildren(transform, includeInactive, found);
+            return found.ToArray();
+        }
+
+        private static void AddComponentsInChildren<T>(Transform parent, bool includeInactive, List<T> found)
+        {
+            if (!includeInactive && !parent.gameObject.activeInHierarchy)
+            {
+                return;
+            }
+            foreach (Component component in parent.GetComponents(typeof(T)))
+            {
+                found.Add((T)(object)component);
+            }
+            for (int i = 0; i < parent.childCount; i++)
+            {
+                AddComponentsInChildren(parent.GetChild(i), includeInactive, found);
+            }
+        }
+
+        /// <summary>
+        /// The first component of type T here or on the nearest parent that has one, or null.
+        /// </summary>
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T component = t.GetComponent<T>();
+                if (component != null)
+                {
+                    return component;
+                }
+            }
+            return default(T);
         }
 
         internal Component CloneComponent()

@@ -16,7 +16,8 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: advances Time by deltaTime, sends Start to the scripts that have not started,
-        /// Update to all, resumes coroutines, then destroys what Destroy was given. Only enabled
+        /// Update to all, resumes coroutines, destroys what Destroy was given, then ends the frame's
+        /// key presses and typed text (Input). Only enabled
         /// scripts on GameObjects active in the hierarchy take part.
         /// </summary>
         public static void Step(float deltaTime = 1f / 60f)
@@ -51,6 +52,7 @@ namespace UnityEngine
             }
             coroutines.RemoveAll(c => c.done);
             DestroyPending();
+            Input.EndFrame();
         }
 
         /// <summary>
@@ -69,8 +71,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every GameObject at once, stops all coroutines and sets Time back to zero: a
-        /// fresh start for the next test.
+        /// Destroys every GameObject at once, stops all coroutines, sets Time back to zero and lifts
+        /// every touch: a fresh start for the next test.
         /// </summary>
         public static void Reset()
         {
@@ -80,6 +82,8 @@ namespace UnityEngine
             Time.deltaTime = 0;
             Time.time = 0;
             Time.frameCount = 0;
+            Input.touches = new Touch[0];
+            Input.EndFrame();
         }
 
         internal static IEnumerable<GameObject> GameObjects()

@@ -34,6 +34,11 @@ namespace UnityEngine
             get { return this; }
         }
 
+        /// <summary>
+        /// The physics layer (0 to 31); a camera's culling mask selects layers by bit.
+        /// </summary>
+        public int layer { get; set; }
+
         public bool activeSelf
         {
             get { return active; }
@@ -119,7 +124,11 @@ namespace UnityEngine
         {
             GameObject clone = new GameObject(name);
             clone.active = active;
+            clone.layer = layer;
             clone.transform.parent = parent;
+            clone.transform.localPosition = transform.localPosition;
+            clone.transform.localRotation = transform.localRotation;
+            clone.transform.localScale = transform.localScale;
             foreach (Component component in components)
             {
                 if (component != transform && !component.destroyed)

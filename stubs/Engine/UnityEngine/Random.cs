@@ -12,5 +12,13 @@ namespace UnityEngine
         {
             return max <= min ? min : random.Next(min, max);
         }
+
+        /// <summary>
+        /// From min up to max.
+        /// </summary>
+        public static float Range(float min, float max)
+        {
+            return min + (float)random.NextDouble() * (max - min);
+        }
     }
 }

@@ -2,7 +2,9 @@
 // program (007_Hello/Resources, copied by Game.csproj). A path names a file without its extension,
 // in any case. Asked for a TextAsset it gives any such file's bytes; asked for another asset type it
 // reads <path>.json onto a new instance (see AssetReader). Each call loads afresh.
+// FindObjectsOfTypeAll finds components on the GameObjects, active or not.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -11,6 +13,22 @@ namespace UnityEngine
     public static class Resources
     {
         private static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        /// <summary>
+        /// The live components of type T on every GameObject, active or not.
+        /// </summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject gameObject in EngineLoop.GameObjects())
+            {
+                foreach (Component component in gameObject.GetComponents(typeof(T)))
+                {
+                    found.Add((T)(Object)component);
+                }
+            }
+            return found.ToArray();
+        }
 
         public static T Load<T>(string path) where T : Object
         {

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Transform: the GameObject's place in the hierarchy (parent, children,
-// lookup by name). Positions are not modelled.
+// lookup by name) and its local position, rotation and scale. A world position is the sum of the
+// local positions up the hierarchy: rotation and scale do not carry over to the children.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,6 +12,17 @@ namespace UnityEngine
 
         internal Transform()
         {
+        }
+
+        public Vector3 localPosition { get; set; }
+
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Vector3 position
+        {
+            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
         }
 
         public Transform parent

@@ -1,0 +1,6 @@
+/// <summary>
+/// A button that buys something in the store.
+/// </summary>
+public class StoreButton : Button
+{
+}
