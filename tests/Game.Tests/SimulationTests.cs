@@ -9,12 +9,12 @@ using EventType = tkd.State.Arena.EventType;
 
 public unsafe class SimulationTests
 {
-    static readonly Input2 None = new Input2();
-    static readonly Input2 Go = new Input2 { Action = Input2.ACTION_GOTO_COUNTDOWN };
+    internal static readonly Input2 None = new Input2();
+    internal static readonly Input2 Go = new Input2 { Action = Input2.ACTION_GOTO_COUNTDOWN };
     // Buttons are screen directions: player 0 walks in with Forward, player 1 with Backward.
-    static readonly Input2 Forward = new Input2 { ButtonForward = true };
+    internal static readonly Input2 Forward = new Input2 { ButtonForward = true };
     static readonly Input2 Backward = new Input2 { ButtonBackward = true };
-    static readonly Input2 High = new Input2 { ButtonHigh = true };
+    internal static readonly Input2 High = new Input2 { ButtonHigh = true };
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
     static readonly Input2 BlockHigh = new Input2 { ButtonBlock = true, ButtonHigh = true };
 
@@ -37,15 +37,17 @@ public unsafe class SimulationTests
     }
 
     /// <summary>
-    /// A split-screen game as tkd_game.Game builds it in SplitScreen mode, recording every event.
+    /// A game built by tkd_game.Game (split-screen, or against the AI preset aiConfig), recording
+    /// every event.
     /// </summary>
-    class Match
+    internal class Match
     {
-        public readonly IGame Game = new SplitScreenGame(LoadConfig());
+        public readonly IGame Game;
         public readonly List<State.Arena.Event> Events = new List<State.Arena.Event>();
 
-        public Match()
+        public Match(tkd_game.GameConfig.Mode mode = tkd_game.GameConfig.Mode.SplitScreen, string aiConfig = null)
         {
+            Game = new tkd_game.Game(new tkd_game.GameConfig { mode = mode, repository = new FileRepository(ResourcesPath()), aiConfigFile = aiConfig }, Guid.Empty, Guid.Empty, null, null, 0);
             Game.StateSimulatedCallback = (w, _) =>
             {
                 for (int i = 0; i < w.Arena()->EventCount; i++)

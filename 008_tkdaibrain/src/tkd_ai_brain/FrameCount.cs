@@ -1,0 +1,7 @@
+namespace tkd_ai_brain
+{
+    public struct FrameCount
+    {
+        public uint Value;
+    }
+}
