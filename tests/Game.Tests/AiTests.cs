@@ -51,13 +51,13 @@ public class AiTests
     public void SinglePlayerMatchExtremeScoresAndPassiveNeverAttacks()
     {
         var extreme = new Match(Mode.SinglePlayer, "Extreme");
-        Play(extreme, int.MaxValue, false);
+        Play(extreme, 4 * ArenaSim.ARENA_FRAMES, false);
         Assert.Equal(SimulationPhase.Scoreboard, extreme.Phase);
         Assert.True(extreme.Score(1) > 0);
         Assert.Equal(0, extreme.Score(0));
 
         var passive = new Match(Mode.SinglePlayer, "Passive");
-        Assert.Empty(Play(passive, int.MaxValue, true));
+        Assert.Empty(Play(passive, 4 * ArenaSim.ARENA_FRAMES, true));
         Assert.Equal(SimulationPhase.Scoreboard, passive.Phase);
         Assert.False(passive.Raised(EventType.AttackStarted, 1));
         Assert.True(passive.Score(0) > 0);
