@@ -40,6 +40,8 @@ namespace Services
 
         public bool Running => _running;
 
+        public Connection Player(int number) => _players[number];
+
         public void Stop()
         {
             _running = false;

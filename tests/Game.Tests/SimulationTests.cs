@@ -18,7 +18,7 @@ public unsafe class SimulationTests
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
     static readonly Input2 BlockHigh = new Input2 { ButtonBlock = true, ButtonHigh = true };
 
-    static string ResourcesPath()
+    internal static string ResourcesPath()
     {
         var dir = new DirectoryInfo(AppContext.BaseDirectory);
         while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Threading;
+using tkd;
+using Xunit;
+using Mode = tkd_game.GameConfig.Mode;
+using static SimulationTests;
+
+public unsafe class NetworkTests
+{
+    /// <summary>
+    /// Two MultiPlayer games, as the front end builds them after matchmaking, each recording its
+    /// confirmed worlds (phase, frame, positions, stamina, scores) in order.
+    /// </summary>
+    internal class NetMatch
+    {
+        public readonly tkd_game.Game[] Games = new tkd_game.Game[2];
+        public readonly List<string>[] Confirmed = { new List<string>(), new List<string>() };
+
+        public NetMatch(Guid lobby, Guid account0, Guid account1, IPEndPoint relay, int localPlayer0 = 0)
+        {
+            Guid[] accounts = { account0, account1 };
+            for (int i = 0; i < 2; i++)
+            {
+                var confirmed = Confirmed[i];
+                Games[i] = new tkd_game.Game(new tkd_game.GameConfig { mode = Mode.MultiPlayer, repository = new FileRepository(ResourcesPath()) },
+                    accounts[i], lobby, new IPEndPoint(IPAddress.Loopback, 0), relay, i == 0 ? localPlayer0 : 1 - localPlayer0);
+                Games[i].StateConfirmedCallback = w => confirmed.Add(string.Format("{0} {1} {2} {3} {4} {5} {6} {7}",
+                    w.State->PhaseSimulated, w.Arena()->Frame, (int)w.Player(0)->Position.x, (int)w.Player(1)->Position.x,
+                    w.Player(0)->Stamina, w.Player(1)->Stamina, w.Player(0)->Score, w.Player(1)->Score));
+            }
+        }
+
+        /// <summary>
+        /// Updates both games until each has confirmed the given number of frames: both ask for the
+        /// countdown, then player 0 walks in and kicks high while player 1 walks in and blocks.
+        /// </summary>
+        public void Play(int frames)
+        {
+            for (int n = 0; Confirmed[0].Count < frames || Confirmed[1].Count < frames; n++)
+            {
+                Assert.True(n < frames * 20, "the games stopped confirming frames");
+                for (int i = 0; i < 2; i++)
+                {
+                    int player = Games[i].LocalPlayerIndex;
+                    var input = n < 30 ? Go : player == 0 ? (n % 60 < 40 ? Forward : High) : (n % 60 < 30 ? Backward : Block);
+                    Games[i].Update(GameRunner.SIMULATION_FRAME_TIME, input);
+                }
+                Thread.Sleep(2);
+            }
+        }
+
+        /// <summary>
+        /// Both sides confirmed the same worlds, in which both players walked in, so each side saw
+        /// the other's inputs.
+        /// </summary>
+        public void AssertSameWorlds(int frames)
+        {
+            Assert.Equal(Confirmed[0].GetRange(0, frames), Confirmed[1].GetRange(0, frames));
+            string[] last = Confirmed[0][frames - 1].Split(' ');
+            Assert.Equal("Arena", last[0]);
+            Assert.True(int.Parse(last[2]) > -START && int.Parse(last[3]) < START, Confirmed[0][frames - 1]);
+        }
+
+        const int START = WorldSim.START_POS;
+    }
+
+    static readonly Input2 Backward = new Input2 { ButtonBackward = true };
+    static readonly Input2 Block = new Input2 { ButtonBlock = true };
+
+    static void PlayThroughRelay(int lossPercent)
+    {
+        Guid lobby = Guid.NewGuid(), a = Guid.NewGuid(), b = Guid.NewGuid();
+        var relay = new Services.Relay(lobby, a, b);
+        relay.Player(0).SetLossSimulation(lossPercent);
+        try
+        {
+            var match = new NetMatch(lobby, a, b, relay.EndPoint);
+            match.Play(400);
+            match.AssertSameWorlds(400);
+        }
+        finally
+        {
+            relay.Stop();
+        }
+    }
+
+    [Fact]
+    public void TwoGamesThroughTheRelayConfirmTheSameWorlds()
+    {
+        PlayThroughRelay(0);
+    }
+
+    [Fact]
+    public void ResendsBringBothSidesToTheSameWorldsUnderLoss()
+    {
+        PlayThroughRelay(30);
+    }
+}
