@@ -1,0 +1,11 @@
+using Hello.ApplicationStateMachine;
+
+public class MultiState : ApplicationState
+{
+    private ApplicationRunner runner;
+
+    public MultiState(ApplicationRunner runner)
+    {
+        this.runner = runner;
+    }
+}
