@@ -12,15 +12,21 @@ namespace UnityEngine.SceneManagement
         /// </summary>
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 
-        /// <summary>
-        /// Destroys the objects of the scenes loaded (at the end of the frame), those kept by
-        /// DontDestroyOnLoad excepted, and builds the scene; a scene not known is logged.
-        /// </summary>
         public static void LoadScene(string sceneName)
+        {
+            LoadScene(sceneName, LoadSceneMode.Single);
+        }
+
+        /// <summary>
+        /// Single destroys the objects of the scenes loaded (at the end of the frame), those kept by
+        /// DontDestroyOnLoad excepted; Additive keeps them. Then it builds the scene; a scene not
+        /// known is logged.
+        /// </summary>
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             foreach (GameObject gameObject in EngineLoop.GameObjects())
             {
-                if (gameObject.transform.parent == null && !gameObject.keptOnLoad)
+                if (mode == LoadSceneMode.Single && gameObject.transform.parent == null && !gameObject.keptOnLoad)
                 {
                     Object.Destroy(gameObject);
                 }

@@ -1,0 +1,109 @@
+using tkd;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The solo flows on the screens of Screens.Build: a Dojang fight run by TkdGameRunner from the
+/// HUD's controls to the result, and tournament results moving the saved bracket on.
+/// </summary>
+[Collection("Engine")]
+public unsafe class FightTests : EngineTest
+{
+    private readonly ApplicationRunner runner;
+
+    public FightTests()
+    {
+        runner = Screens.Build();
+    }
+
+    private static T Shown<T>() where T : View
+    {
+        T view = Resources.FindObjectsOfTypeAll<T>()[0];
+        Assert.True(view.gameObject.activeSelf, typeof(T).Name + " is not shown");
+        return view;
+    }
+
+    /// <summary>
+    /// Runs frames until ViewResult shows, touching the HUD as a player would: in the arena, walk
+    /// right into range and then kick high every 40 frames.
+    /// </summary>
+    internal static void FightToResult(ViewResult result, int maxFrames = 20000)
+    {
+        ViewHud hud = Resources.FindObjectsOfTypeAll<ViewHud>()[0];
+        for (int n = 0; !result.gameObject.activeSelf; n++)
+        {
+            Assert.True(n < maxFrames, "the fight did not end");
+            TkdGameRunner fight = Object.FindObjectOfType<TkdGameRunner>();
+            HoverButton touched = null;
+            if (fight != null && fight.game.ConfirmedState.State->PhaseSimulated == SimulationPhase.Arena)
+            {
+                World w = fight.game.ConfirmedState;
+                int me = fight.game.LocalPlayerIndex;
+                bool far = System.Math.Abs((int)w.Player(1)->Position.x - (int)w.Player(0)->Position.x) > 1200;
+                touched = far ? (w.Player(me)->IsRight ? hud.buttonLeft : hud.buttonRight) : n % 40 == 0 ? hud.buttonAttackHigh : null;
+            }
+            Input.touches = touched == null ? new Touch[0] : new[] { new Touch { position = touched.transform.position, phase = TouchPhase.Stationary } };
+            EngineLoop.Step();
+        }
+        Input.touches = new Touch[0];
+    }
+
+    [Fact]
+    public void DojangTutorialFightReachesTheScoreboardAndTheResultIsRecorded()
+    {
+        runner.ChangeState(new SoloState(runner));
+        ViewTree.Click(Shown<ViewSelectTournament>(), "Button1");
+        ViewTree.Click(Shown<ViewSelectDojanOpponent>(), "ButtonOpponent1");
+        Assert.Equal("Min-jun", Shown<ViewPreGame>().GetElement<tk2dTextMesh>("*/OpponentUsernameText").text);
+        ViewResult result = Resources.FindObjectsOfTypeAll<ViewResult>()[0];
+        FightToResult(result);
+
+        Assert.False(Resources.FindObjectsOfTypeAll<ViewHud>()[0].gameObject.activeSelf);
+        int[] scores = { int.Parse(result.GetElement<tk2dTextMesh>("*/Player0/GameScore").text), int.Parse(result.GetElement<tk2dTextMesh>("*/Player1/GameScore").text) };
+        Assert.NotEqual(scores[0], scores[1]);
+        bool won = scores[0] > scores[1];
+        ViewTree.Click(result, "ButtonOKDojang");
+        EngineLoop.Step();
+        Shown<ViewSelectDojanOpponent>();
+        LocalPlayerStats saved = LocalPlayerStats.Load();
+        Assert.Equal((won ? 1 : 0, won ? 0 : 1), (saved.wonSinglePlayer, saved.lostSinglePlayer));
+        Assert.True(saved.hasPlayedTutorial);
+        Assert.Equal(won, saved.hasCompletedTutorial);
+        Assert.True(ArenaRoot.loadedArenaRoot == null);
+    }
+
+    /// <summary>
+    /// Picking an arena draws its bracket; each match won through ViewResult takes the user a
+    /// round on in the saved bracket, and winning the final unlocks the picker's next arena. A
+    /// loss ends the tournament.
+    /// </summary>
+    [Fact]
+    public void TournamentMatchesWonThroughTheResultAdvanceTheSavedBracket()
+    {
+        LocalPlayerStats stats = runner.session.localPlayerStats;
+        OpponentDefinition user = stats.GetUserAvatarDefinition();
+        runner.ChangeState(new SoloState(runner));
+        ViewTree.Click(Shown<ViewSelectTournament>(), "Button2");
+        ViewSelectTournament1 picker = Shown<ViewSelectTournament1>();
+        ViewTree.Click(picker, "Button3");
+        Shown<ViewPreGame>();
+        Assert.False(stats.GetIsArenaUnlocked(Arena.Manchester));
+        for (int depth = 2; depth >= 0; depth--)
+        {
+            Tournament tournament = Tournament.Load(Arena.Korea, user);
+            Assert.Equal(depth, tournament.GetNextMatchDepth());
+            FightSetup setup = new FightSetup(Arena.Korea, tournament.GetNextMatchOpponent()) { tournament = tournament, picker = picker };
+            runner.ChangeState(new ResultState(runner, setup, new[] { 3, 1 }, false));
+            ViewTree.Click(Shown<ViewResult>(), "ButtonOKDojang");
+            Shown<ViewSelectTournament1>();
+        }
+        Assert.True(Tournament.Load(Arena.Korea, user).isWon);
+        Assert.True(LocalPlayerStats.Load().GetIsArenaUnlocked(Arena.Manchester));
+
+        ViewTree.Click(picker, "Button1");
+        Tournament iran = Tournament.Load(Arena.Iran, user);
+        runner.ChangeState(new ResultState(runner, new FightSetup(Arena.Iran, iran.GetNextMatchOpponent()) { tournament = iran, picker = picker }, new[] { 0, 2 }, false));
+        Assert.False(Tournament.Load(Arena.Iran, user).isInProgress);
+        Assert.Equal((3, 1), (LocalPlayerStats.Load().wonSinglePlayer, LocalPlayerStats.Load().lostSinglePlayer));
+    }
+}
