@@ -34,33 +34,38 @@ public unsafe class NetworkTests
 
         /// <summary>
         /// Updates both games until each has confirmed the given number of frames: both ask for the
-        /// countdown, then player 0 walks in and kicks high while player 1 walks in and blocks.
+        /// countdown; in the arena player 1 walks in at once while player 0 waits a second, then
+        /// player 0 walks in and kicks high while player 1 blocks.
         /// </summary>
         public void Play(int frames)
         {
             for (int n = 0; Confirmed[0].Count < frames || Confirmed[1].Count < frames; n++)
             {
                 Assert.True(n < frames * 20, "the games stopped confirming frames");
-                for (int i = 0; i < 2; i++)
+                foreach (var game in Games)
                 {
-                    int player = Games[i].LocalPlayerIndex;
-                    var input = n < 30 ? Go : player == 0 ? (n % 60 < 40 ? Forward : High) : (n % 60 < 30 ? Backward : Block);
-                    Games[i].Update(GameRunner.SIMULATION_FRAME_TIME, input);
+                    World w = game.PredictedState;
+                    int frame = w.State->PhaseSimulated == SimulationPhase.Arena ? w.Arena()->Frame : -1;
+                    var input = frame < 0 ? Go : game.LocalPlayerIndex == 0
+                        ? (frame < 60 ? None : frame % 60 < 40 ? Forward : High)
+                        : (frame < 60 || frame % 60 < 30 ? Backward : Block);
+                    game.Update(GameRunner.SIMULATION_FRAME_TIME, input);
                 }
                 Thread.Sleep(2);
             }
         }
 
         /// <summary>
-        /// Both sides confirmed the same worlds, in which both players walked in, so each side saw
-        /// the other's inputs.
+        /// Both sides confirmed the same worlds, in which player 1 walked in first and player 0
+        /// later, so each side saw the other's inputs.
         /// </summary>
         public void AssertSameWorlds(int frames)
         {
             Assert.Equal(Confirmed[0].GetRange(0, frames), Confirmed[1].GetRange(0, frames));
+            string[] second = Confirmed[0].Find(c => c.StartsWith("Arena 60 ")).Split(' ');
+            Assert.True(int.Parse(second[2]) == -START && int.Parse(second[3]) < START, string.Join(" ", second));
             string[] last = Confirmed[0][frames - 1].Split(' ');
-            Assert.Equal("Arena", last[0]);
-            Assert.True(int.Parse(last[2]) > -START && int.Parse(last[3]) < START, Confirmed[0][frames - 1]);
+            Assert.True(int.Parse(last[2]) > -START, Confirmed[0][frames - 1]);
         }
 
         const int START = WorldSim.START_POS;
