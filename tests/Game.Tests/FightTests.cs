@@ -106,4 +106,39 @@ public unsafe class FightTests : EngineTest
         Assert.False(Tournament.Load(Arena.Iran, user).isInProgress);
         Assert.Equal((3, 1), (LocalPlayerStats.Load().wonSinglePlayer, LocalPlayerStats.Load().lostSinglePlayer));
     }
+
+    /// <summary>
+    /// Pause holds a single-player fight until Resume; Home from the pause menu leaves the fight,
+    /// its HUD and its arena, and records nothing.
+    /// </summary>
+    [Fact]
+    public void PauseHoldsTheFightAndHomeLeavesItUnrecorded()
+    {
+        runner.ChangeState(new FightState(runner, new FightSetup(Arena.Dojang, OpponentDatabase.Instance.Opponents[1])));
+        TkdGameRunner fight = Object.FindObjectOfType<TkdGameRunner>();
+        for (int i = 0; i < 300; i++)
+        {
+            EngineLoop.Step();
+        }
+        ViewHud hud = Shown<ViewHud>();
+        ViewTree.Click(hud, "ButtonPause");
+        EngineLoop.Step();
+        int countdown = fight.game.ConfirmedState.State->CountdownFrame;
+        for (int i = 0; i < 10; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.Equal(countdown, fight.game.ConfirmedState.State->CountdownFrame);
+        ViewTree.Click(Shown<ViewPause>(), "ButtonResume");
+        EngineLoop.Step();
+        Assert.Equal(countdown + 1, fight.game.ConfirmedState.State->CountdownFrame);
+
+        ViewTree.Click(hud, "ButtonPause");
+        ViewTree.Click(Shown<ViewPause>(), "ButtonHome");
+        EngineLoop.Step();
+        Assert.False(hud.gameObject.activeSelf);
+        Assert.False(Resources.FindObjectsOfTypeAll<ViewPause>()[0].gameObject.activeSelf);
+        Assert.True(fight == null && ArenaRoot.loadedArenaRoot == null);
+        Assert.Equal(0, LocalPlayerStats.Load().playedSinglePlayer);
+    }
 }
