@@ -1,4 +1,5 @@
-// Stand-in for the game's servers: see Relay.cs.
+// Stand-in for the game's servers: with no arguments the lobby service (LobbyService.cs, which starts a relay for
+// each game), or one match relay by hand (Relay.cs).
 using System;
 
 namespace Services
@@ -18,7 +19,22 @@ namespace Services
                 }
                 return;
             }
-            Console.WriteLine("usage: relay <lobby id> <account id A> <account id B> [port]");
+            if (args.Length > 0)
+            {
+                Console.WriteLine("usage: (no arguments: the lobby service) | relay <lobby id> <account id A> <account id B> [port]");
+                return;
+            }
+            LobbyService service = new LobbyService();
+            service.Start();
+            Console.WriteLine("lobby service on " + service.EndPoint + "; Ctrl+C stops it");
+            System.Threading.ManualResetEvent stop = new System.Threading.ManualResetEvent(false);
+            Console.CancelKeyPress += (sender, e) =>
+            {
+                e.Cancel = true;
+                stop.Set();
+            };
+            stop.WaitOne();
+            service.Stop();
         }
     }
 }
