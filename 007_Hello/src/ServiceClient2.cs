@@ -450,7 +450,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 			return;
 		}
 		Message message = default(Message);
-		while (_state.ServiceClient.Recv(ref message))
+		while (_state.ServiceClient.Recv(out message))
 		{
 			if (message.Rank > 0)
 			{

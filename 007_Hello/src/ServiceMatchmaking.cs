@@ -241,9 +241,9 @@ public class ServiceMatchmaking
     private void OnMatchmakingStatus(MatchmakingStatus obj)
     {
         Debug.Log("ServiceMatchmaking.OnMatchmakingStatus");
-        // An Idle status for our own group means the queue was dropped. The Guid.Empty test stops
+        // A None (idle) status for our own group means the queue was dropped. The Guid.Empty test stops
         // a match while _group is still unset, since both would then be empty.
-        if (obj.Status == AccountMatchmakingStatus.Idle && obj.Group != Guid.Empty && obj.Group == this._group)
+        if (obj.Status == AccountMatchmakingStatus.None && obj.Group != Guid.Empty && obj.Group == this._group)
         {
             this.AbortWithError(MatchmakingErrors.CODE_047);
         }

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Services;
+using Xunit;
+
+/// <summary>
+/// ServiceClient2 and ServiceMatchmaking against the lobby service stand-in on 127.0.0.1:10100, each player a
+/// LobbyDevice of its own.
+/// </summary>
+[Collection("LobbyService")]
+public class LobbyTests : IDisposable
+{
+    private readonly LobbyService service = new LobbyService();
+    private readonly List<object> loaded = new List<object>();
+
+    public LobbyTests()
+    {
+        service.Start();
+    }
+
+    public void Dispose()
+    {
+        foreach (dynamic device in loaded)
+        {
+            device.Close();
+        }
+        service.Stop();
+    }
+
+    private dynamic Load(string name)
+    {
+        object device = LobbyDevice.Load(name);
+        loaded.Add(device);
+        return device;
+    }
+
+    /// <summary>
+    /// Runs frames of the devices until done, for at most 10 s.
+    /// </summary>
+    private static void Until(Func<bool> done, params object[] devices)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
+            foreach (dynamic device in devices)
+            {
+                device.Frame();
+            }
+            Thread.Sleep(2);
+        }
+    }
+
+    private dynamic SignedIn(string name, params object[] others)
+    {
+        object device = Load(name);
+        ((dynamic)device).SignIn(name);
+        Until(() => ((dynamic)device).Client.IsAuthenticated, others.Append(device).ToArray());
+        return device;
+    }
+
+    private static int UsersInQueue(object device)
+    {
+        dynamic d = device;
+        d.Statistics = null;
+        d.Client.RequestStatisticsUpdate();
+        Until(() => d.Statistics != null, device);
+        return d.Statistics.UsersInQueue;
+    }
+
+    [Fact]
+    public void SignInThenNewsNoticesStatisticsAndFeedback()
+    {
+        dynamic ann = Load("Ann");
+        object[] devices = { ann };
+        ann.SignIn("");
+        Until(() => ann.SignInError != null, devices);
+        Assert.Equal("A user name is needed", ann.SignInError);
+        Assert.False(ann.Client.IsAuthenticated);
+
+        ann.SignIn("Ann");
+        Until(() => ann.Client.IsAuthenticated, devices);
+        Assert.NotEqual(Guid.Empty, (Guid)ann.Client.AccountId);
+        ann.Client.RequestNewsUpdate();
+        ann.Client.RequestNoticeUpdate();
+        ann.Client.RequestStatisticsUpdate();
+        ann.Client.SubmitFeedback("bug", "Stuck", "The timer stopped");
+        Until(() => ann.News != null && ann.Notices != null && ann.Statistics != null && service.Feedback.Length == 1, devices);
+        Assert.Equal("Ranked season open", ann.News[0].Title);
+        Assert.Single(ann.Notices);
+        Assert.Equal(1, ann.Statistics.UsersOnline);
+        Assert.Equal(("Ann", "Stuck"), (service.Feedback[0].Username, service.Feedback[0].Header));
+    }
+
+    [Fact]
+    public void FriendInviteAcceptedShowsInBothListsAndWhisperArrives()
+    {
+        dynamic ann = SignedIn("Ann");
+        dynamic bob = SignedIn("Bob", (object)ann);
+        object[] devices = { ann, bob };
+        ann.Client.FriendInvite("Bob");
+        Until(() => bob.Client.FriendListInvites.Invites != null, devices);
+        Assert.Equal("Ann", bob.Client.FriendListInvites.Invites[0].Username);
+
+        bob.Client.FriendInviteAccept("Ann");
+        Until(() => ann.Client.FriendList.Friends != null && bob.Client.FriendList.Friends != null
+            && ann.Client.FriendListStatus.Version == ann.Client.FriendList.Version, devices);
+        Assert.Equal(new[] { "Bob" }, (string[])ann.Client.FriendList.Friends);
+        Assert.Equal(new[] { "Ann" }, (string[])bob.Client.FriendList.Friends);
+        Assert.Equal("OnlineInMenus", ann.Client.FriendListStatus.FriendsStatus[0].ToString());
+
+        ann.Client.SendWhisper("Bob", "Good fight");
+        Until(() => bob.Client.LastWhisperUsername == "Ann", devices);
+    }
+
+    [Fact]
+    public void RankedMatchmakingBringsTwoPlayersIntoOneGame()
+    {
+        dynamic ann = SignedIn("Ann");
+        dynamic bob = SignedIn("Bob", (object)ann);
+        object[] devices = { ann, bob };
+        ann.Matchmake();
+        bob.Matchmake();
+        Until(() => ann.Result != null && bob.Result != null, devices);
+        dynamic a = ann.Result, b = bob.Result;
+        Assert.Equal("GameFound", a.GetType().Name);
+        Assert.Equal("GameFound", b.GetType().Name);
+        Assert.Equal((Guid)a.RemotePeerId, (Guid)b.RemotePeerId);
+        Assert.Equal((0, 1), ((int)a.LocalPlayerNumber, (int)b.LocalPlayerNumber));
+        Assert.Equal((Guid)ann.Client.AccountId, (Guid)a.LocalPeerId);
+        Assert.Equal("Bob", b.Players[1].Name);
+        Assert.StartsWith("127.0.0.1:", (string)a.LobbyGameRunning.PublicEndPoint);
+
+        ann.Client.SendLobbyChat("Good luck");
+        Until(() => bob.LobbyChat == "Ann: Good luck", devices);
+    }
+
+    [Fact]
+    public void SearchCancelledEndsWithUserCancelAndLeavesTheQueue()
+    {
+        dynamic ann = SignedIn("Ann");
+        object[] devices = { ann };
+        ann.Matchmake();
+        Until(() => UsersInQueue((object)ann) == 1, devices);
+        ann.Matchmaking.Cancel();
+        Until(() => ann.Result != null, devices);
+        Assert.Equal("UserCancel", ann.Result.GetType().Name);
+        Assert.Equal(0, UsersInQueue((object)ann));
+    }
+}
