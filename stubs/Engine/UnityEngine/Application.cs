@@ -1,7 +1,14 @@
-// Stands in for UnityEngine.Application: the device's network reach. The program here runs on a host whose
-// services (the lobby stand-in on loopback) are on its local network.
+// Stands in for UnityEngine.Application and NetworkReachability: this computer is taken to be on
+// a local network.
 namespace UnityEngine
 {
+    public enum NetworkReachability
+    {
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork,
+    }
+
     public static class Application
     {
         public static NetworkReachability internetReachability
