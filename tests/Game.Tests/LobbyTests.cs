@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using Services;
 using Xunit;
@@ -117,7 +118,7 @@ public class LobbyTests : IDisposable
     }
 
     [Fact]
-    public void RankedMatchmakingBringsTwoPlayersIntoOneGame()
+    public void RankedMatchmakingBringsTwoPlayersIntoOneGameThroughTheRelay()
     {
         dynamic ann = SignedIn("Ann");
         dynamic bob = SignedIn("Bob", (object)ann);
@@ -129,13 +130,19 @@ public class LobbyTests : IDisposable
         Assert.Equal("GameFound", a.GetType().Name);
         Assert.Equal("GameFound", b.GetType().Name);
         Assert.Equal((Guid)a.RemotePeerId, (Guid)b.RemotePeerId);
-        Assert.Equal((0, 1), ((int)a.LocalPlayerNumber, (int)b.LocalPlayerNumber));
+        Assert.Equal(new[] { 0, 1 }, new[] { (int)a.LocalPlayerNumber, (int)b.LocalPlayerNumber }.OrderBy(n => n));
         Assert.Equal((Guid)ann.Client.AccountId, (Guid)a.LocalPeerId);
-        Assert.Equal("Bob", b.Players[1].Name);
+        Assert.Equal("Bob", b.Players[b.LocalPlayerNumber].Name);
         Assert.StartsWith("127.0.0.1:", (string)a.LobbyGameRunning.PublicEndPoint);
 
         ann.Client.SendLobbyChat("Good luck");
         Until(() => bob.LobbyChat == "Ann: Good luck", devices);
+
+        // Their games, built from GameFound as the front end builds them, play through the service's relay.
+        var match = new NetworkTests.NetMatch((Guid)a.RemotePeerId, (Guid)a.LocalPeerId, (Guid)b.LocalPeerId,
+            (IPEndPoint)ann.Client.ParseServerEndPoint((string)a.LobbyGameRunning.PublicEndPoint), (int)a.LocalPlayerNumber);
+        match.Play(400);
+        match.AssertSameWorlds(400);
     }
 
     [Fact]
