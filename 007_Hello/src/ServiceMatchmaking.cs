@@ -146,6 +146,7 @@ public class ServiceMatchmaking
             this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_048), new object[0]);
             yield break;
         }
+        this._callback = callback;
         // Only a local-area connection (Wi-Fi or cable) passes; mobile data is rejected as "no
         // Wi-Fi".
         if (Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork)
@@ -165,7 +166,6 @@ public class ServiceMatchmaking
             this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.NotAuthenticated));
             yield break;
         }
-        this._callback = callback;
         this._character = character;
         this._localPlayerNumber = -1;
         // Both handlers are registered before the start request is sent, so an early ready check

@@ -146,10 +146,17 @@ public class LobbyTests : IDisposable
     }
 
     [Fact]
-    public void SearchCancelledEndsWithUserCancelAndLeavesTheQueue()
+    public void SearchEndsWithoutAGameWhenSignedOutOrCancelled()
     {
-        dynamic ann = SignedIn("Ann");
+        dynamic ann = Load("Ann");
         object[] devices = { ann };
+        ann.Matchmake();
+        Until(() => ann.Result != null, devices);
+        Assert.Equal("Could not sign in", ann.Result.Message);
+
+        ann.SignIn("Ann");
+        Until(() => ann.Client.IsAuthenticated, devices);
+        ann.Result = null;
         ann.Matchmake();
         Until(() => UsersInQueue((object)ann) == 1, devices);
         ann.Matchmaking.Cancel();
