@@ -146,6 +146,7 @@ public class ServiceMatchmaking
             this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_048), new object[0]);
             yield break;
         }
+        this._callback = callback;
         // Only a local-area connection (Wi-Fi or cable) passes; mobile data is rejected as "no
         // Wi-Fi".
         if (Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork)
@@ -165,7 +166,6 @@ public class ServiceMatchmaking
             this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.NotAuthenticated));
             yield break;
         }
-        this._callback = callback;
         this._character = character;
         this._localPlayerNumber = -1;
         // Both handlers are registered before the start request is sent, so an early ready check
@@ -241,9 +241,9 @@ public class ServiceMatchmaking
     private void OnMatchmakingStatus(MatchmakingStatus obj)
     {
         Debug.Log("ServiceMatchmaking.OnMatchmakingStatus");
-        // An Idle status for our own group means the queue was dropped. The Guid.Empty test stops
+        // A None (idle) status for our own group means the queue was dropped. The Guid.Empty test stops
         // a match while _group is still unset, since both would then be empty.
-        if (obj.Status == AccountMatchmakingStatus.Idle && obj.Group != Guid.Empty && obj.Group == this._group)
+        if (obj.Status == AccountMatchmakingStatus.None && obj.Group != Guid.Empty && obj.Group == this._group)
         {
             this.AbortWithError(MatchmakingErrors.CODE_047);
         }
