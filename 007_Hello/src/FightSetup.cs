@@ -29,6 +29,13 @@ public class FightSetup
     /// </summary>
     public Arena? unlocked;
 
+    /// <summary>
+    /// The networked game matchmaking found, with the opponent's identity from the name it
+    /// signed in with; null in single player.
+    /// </summary>
+    public ServiceMatchmaking.GameFound gameFound;
+    public NameIdSerializer opponentId;
+
     public FightSetup(Arena arena, OpponentDefinition opponent)
     {
         this.arena = arena;
@@ -39,16 +46,31 @@ public class FightSetup
     }
 
     /// <summary>
-    /// The local player's index in the game: always 0 against the AI.
+    /// Against the opponent the lobby names, in the arena it chose.
+    /// </summary>
+    public FightSetup(ServiceMatchmaking.GameFound found)
+    {
+        gameFound = found;
+        arena = (Arena)found.ArenaIndex;
+        NorteNor.LobbyPlayer player = found.Players[found.OpponentPlayerNumber];
+        opponentId = new NameIdSerializer();
+        opponentId.Decode(player.Name);
+        opponentName = opponentId.playerName;
+        opponentRank = player.Rank;
+        opponentAvatar = player.Character;
+    }
+
+    /// <summary>
+    /// The local player's index in the game: 0 against the AI.
     /// </summary>
     public int localPlayer
     {
-        get { return 0; }
+        get { return isMulti ? gameFound.LocalPlayerNumber : 0; }
     }
 
     public bool isMulti
     {
-        get { return false; }
+        get { return gameFound != null; }
     }
 
     /// <summary>

@@ -4,8 +4,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The fight: loads the arena's scene beside the screens, plays its camera intro, sets up the HUD
-/// and the arena's sounds and runs a TkdGameRunner. The Scoreboard or a walkover leads to Result;
-/// leaving through the pause menu or a lost connection leads Home.
+/// and the arena's sounds and runs a TkdGameRunner, against the AI or the player matchmaking found.
+/// The Scoreboard or a walkover leads to Result; leaving through the pause menu or a lost
+/// connection leads Home.
 /// </summary>
 public class FightState : ApplicationState
 {
@@ -49,7 +50,14 @@ public class FightState : ApplicationState
 
         gameRunner = new GameObject("TkdGameRunner").AddComponent<TkdGameRunner>();
         gameRunner.Ended = OnEnded;
-        gameRunner.StartSinglePlayer(runner.viewManager, setup.opponent);
+        if (setup.isMulti)
+        {
+            gameRunner.StartMultiPlayer(runner.viewManager, setup.gameFound);
+        }
+        else
+        {
+            gameRunner.StartSinglePlayer(runner.viewManager, setup.opponent);
+        }
     }
 
     private void OnEnded(TkdGameRunner.Outcome outcome)
@@ -63,9 +71,34 @@ public class FightState : ApplicationState
                 runner.ChangeState(new ResultState(runner, setup, new int[2], true));
                 break;
             default:
+                if (setup.isMulti)
+                {
+                    RecordLeft(outcome == TkdGameRunner.Outcome.Quit);
+                }
                 runner.ChangeState(new HomeState(runner));
                 break;
         }
+    }
+
+    /// <summary>
+    /// Leaving a networked match forfeits it: a loss, given up to the service; a lost connection
+    /// is counted as such.
+    /// </summary>
+    private void RecordLeft(bool quit)
+    {
+        LocalPlayerStats stats = runner.session.localPlayerStats;
+        if (quit)
+        {
+            stats.lostMultiPlayer++;
+            stats.playerForfietMultiplayerMatch = true;
+            SingletonObject<ServiceClient2>.Instance.GiveUpCurrentGame();
+        }
+        else
+        {
+            stats.disconnectedMultiPlayer++;
+            GoogleAnalyticsTkd.Disconnected("MultiPlayer");
+        }
+        stats.Save();
     }
 
     public override void OnEnd()

@@ -2,7 +2,8 @@ using System;
 using Hello.ApplicationStateMachine;
 
 /// <summary>
-/// After a fight: records the win or loss in the profile, moves the tournament on (a won
+/// After a fight: records the win or loss in the profile (and in multiplayer the rank the service
+/// reports), moves the tournament on (a won
 /// tournament unlocks the picker's next arena) or ends it, and shows ViewResult with the score and
 /// the skill belt. OK leads to the belt ceremony when the belt rose past the best one reached, and
 /// then back to the picker of a solo fight, or Home.
@@ -29,7 +30,11 @@ public class ResultState : ApplicationState
         bool won = walkover || scores[local] > scores[1 - local];
         int oldRank = stats.rank;
         int oldBeltMax = stats.beltMax;
-        if (won)
+        if (setup.isMulti)
+        {
+            RecordMulti(stats, won);
+        }
+        else if (won)
         {
             stats.wonSinglePlayer++;
         }
@@ -75,8 +80,37 @@ public class ResultState : ApplicationState
                 view.End();
                 runner.ChangeState(next);
             };
-            view.SetOkDojanButton(ok);
+            if (setup.isMulti)
+            {
+                view.SetOkButton(ok);
+            }
+            else
+            {
+                view.SetOkDojanButton(ok);
+            }
         }, won);
+    }
+
+    /// <summary>
+    /// The match against this opponent's device is counted, and the rank is the one the service
+    /// reports.
+    /// </summary>
+    private void RecordMulti(LocalPlayerStats stats, bool won)
+    {
+        if (won)
+        {
+            stats.wonMultiPlayer++;
+        }
+        else
+        {
+            stats.lostMultiPlayer++;
+        }
+        stats.increasePlayedMatchesWithOpponent(setup.opponentId);
+        ServiceClient2 client = SingletonObject<ServiceClient2>.Instance;
+        if (client && client.Rank > 0)
+        {
+            stats.rank = client.Rank;
+        }
     }
 
     /// <summary>

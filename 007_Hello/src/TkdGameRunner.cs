@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using tkd;
 using tkd.net2;
 using tkd_ai_player;
@@ -82,8 +83,18 @@ public class TkdGameRunner : MonoBehaviour
             Guid.Empty, Guid.Empty, null, null, 0);
     }
 
+    /// <summary>
+    /// Against the player matchmaking found, through the relay it names.
+    /// </summary>
+    public void StartMultiPlayer(ViewManager viewManager, ServiceMatchmaking.GameFound found)
+    {
+        Begin(viewManager, new tkd_game.GameConfig { mode = tkd_game.GameConfig.Mode.MultiPlayer }, found.LocalPeerId, found.RemotePeerId,
+            new IPEndPoint(IPAddress.Any, 0), SingletonObject<ServiceClient2>.Instance.ParseServerEndPoint(found.LobbyGameRunning.PublicEndPoint),
+            found.LocalPlayerNumber);
+    }
+
     private void Begin(ViewManager viewManager, tkd_game.GameConfig config, Guid localId, Guid remoteId,
-        System.Net.IPEndPoint localAddress, System.Net.IPEndPoint serverEndPoint, int localPlayer)
+        IPEndPoint localAddress, IPEndPoint serverEndPoint, int localPlayer)
     {
         this.viewManager = viewManager;
         config.repository = new TkdUnityRepository();

@@ -24,28 +24,36 @@ public unsafe class FightTests : EngineTest
     }
 
     /// <summary>
-    /// Runs frames until ViewResult shows, touching the HUD as a player would: in the arena, walk
-    /// right into range and then kick high every 40 frames.
+    /// Runs frames until ViewResult shows, the HUD touched as Touch plays.
     /// </summary>
-    internal static void FightToResult(ViewResult result, int maxFrames = 20000)
+    private static void FightToResult(ViewResult result)
     {
-        ViewHud hud = Resources.FindObjectsOfTypeAll<ViewHud>()[0];
         for (int n = 0; !result.gameObject.activeSelf; n++)
         {
-            Assert.True(n < maxFrames, "the fight did not end");
-            TkdGameRunner fight = Object.FindObjectOfType<TkdGameRunner>();
-            HoverButton touched = null;
-            if (fight != null && fight.game.ConfirmedState.State->PhaseSimulated == SimulationPhase.Arena)
-            {
-                World w = fight.game.ConfirmedState;
-                int me = fight.game.LocalPlayerIndex;
-                bool far = System.Math.Abs((int)w.Player(1)->Position.x - (int)w.Player(0)->Position.x) > 1200;
-                touched = far ? (w.Player(me)->IsRight ? hud.buttonLeft : hud.buttonRight) : n % 40 == 0 ? hud.buttonAttackHigh : null;
-            }
-            Input.touches = touched == null ? new Touch[0] : new[] { new Touch { position = touched.transform.position, phase = TouchPhase.Stationary } };
+            Assert.True(n < 20000, "the fight did not end");
+            Touch(n, true);
             EngineLoop.Step();
         }
         Input.touches = new Touch[0];
+    }
+
+    /// <summary>
+    /// Touches the HUD for frame n as a player would: in the arena, walk into range and then, if
+    /// kick, kick high every 40 frames.
+    /// </summary>
+    internal static void Touch(int n, bool kick)
+    {
+        ViewHud hud = Resources.FindObjectsOfTypeAll<ViewHud>()[0];
+        TkdGameRunner fight = Object.FindObjectOfType<TkdGameRunner>();
+        HoverButton touched = null;
+        if (fight != null && fight.game.ConfirmedState.State->PhaseSimulated == SimulationPhase.Arena)
+        {
+            World w = fight.game.ConfirmedState;
+            int me = fight.game.LocalPlayerIndex;
+            bool far = System.Math.Abs((int)w.Player(1)->Position.x - (int)w.Player(0)->Position.x) > 1200;
+            touched = far ? (w.Player(me)->IsRight ? hud.buttonLeft : hud.buttonRight) : kick && n % 40 == 0 ? hud.buttonAttackHigh : null;
+        }
+        Input.touches = touched == null ? new Touch[0] : new[] { new Touch { position = touched.transform.position, phase = TouchPhase.Stationary } };
     }
 
     [Fact]

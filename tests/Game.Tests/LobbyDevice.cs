@@ -34,14 +34,14 @@ public class LobbyDevice
         ServiceClient2.LobbyChatMessage.Push(typeof(LobbyDevice), m => LobbyChat = m.Username + ": " + m.Message);
     }
 
-    public static dynamic Load(string name)
+    public static dynamic Load(string name, string type = nameof(LobbyDevice))
     {
         AssemblyLoadContext context = new AssemblyLoadContext(name);
         foreach (string assembly in new[] { "Engine", "Game", "Game.Tests" })
         {
             context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, assembly + ".dll"));
         }
-        return Activator.CreateInstance(context.LoadFromAssemblyName(typeof(LobbyDevice).Assembly.GetName()).GetType("LobbyDevice"));
+        return Activator.CreateInstance(context.LoadFromAssemblyName(typeof(LobbyDevice).Assembly.GetName()).GetType(type));
     }
 
     public void Frame()
