@@ -8,6 +8,7 @@ using EventType = tkd.State.Arena.EventType;
 using Mode = tkd_game.GameConfig.Mode;
 using static SimulationTests;
 
+[Collection("Engine")]
 public class AiTests
 {
     public AiTests()

@@ -38,6 +38,29 @@ public class FightDevice : LobbyDevice
         }
     }
 
+    public unsafe string Phase
+    {
+        get
+        {
+            TkdGameRunner fight = UnityEngine.Object.FindObjectOfType<TkdGameRunner>();
+            return fight == null ? null : fight.game.ConfirmedState.State->PhaseSimulated.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Clicks OK on ViewDisconnected if it shows, and says whether it did.
+    /// </summary>
+    public bool ConfirmDisconnected()
+    {
+        ViewDisconnected view = Resources.FindObjectsOfTypeAll<ViewDisconnected>()[0];
+        bool shown = view.gameObject.activeSelf;
+        if (shown)
+        {
+            ViewTree.Click(view, "ButtonOK");
+        }
+        return shown;
+    }
+
     /// <summary>
     /// The scores ViewResult shows, by player index; null until it shows.
     /// </summary>

@@ -149,4 +149,41 @@ public unsafe class FightTests : EngineTest
         Assert.True(fight == null && ArenaRoot.loadedArenaRoot == null);
         Assert.Equal(0, LocalPlayerStats.Load().playedSinglePlayer);
     }
+
+    /// <summary>
+    /// Without premium, closing the buy-or-ad gate leads Home. With no ad to watch, TkdAds makes
+    /// up for it in keys, the region is asked once and saved, and a search that fails (here for
+    /// want of a lobby client) shows the error and leads Home.
+    /// </summary>
+    [Fact]
+    public void MultiGateRegionAndMatchmakingErrorWithoutPremium()
+    {
+        runner.session.store = new GameObject("Store").AddComponent<TKDStore>();
+        ViewPreGame preGame = Resources.FindObjectsOfTypeAll<ViewPreGame>()[0];
+        runner.ChangeState(new MultiState(runner));
+        ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonBack");
+        EngineLoop.Step();
+        Assert.False(preGame.gameObject.activeSelf);
+
+        runner.ChangeState(new MultiState(runner));
+        ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonAds");
+        EngineLoop.Step();
+        Assert.Equal(TkdAds.KEY_REWARD_AMOUNT, runner.session.localPlayerStats.keys);
+        ViewTree.Click(Shown<ViewNoMoreAds>(), "ButtonOk");
+        for (int i = 0; i < 70; i++)
+        {
+            EngineLoop.Step();
+        }
+        ViewTree.Click(Shown<ViewSelectRegion>(), "RegionEurope");
+        Assert.Equal("Europe", LocalPlayerStats.Load().viewSelectRegion);
+        EngineLoop.Step();
+        ViewErrorPopup error = Shown<ViewErrorPopup>();
+        Assert.Equal("Matchmaking error CODE_049", error.GetElement<tk2dTextMesh>("*/TextBread").text);
+        ViewTree.Click(error, "ButtonOk");
+        for (int i = 0; i < 70; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.False(preGame.gameObject.activeSelf);
+    }
 }

@@ -7,8 +7,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// What the Boot scene and the arena scenes would hold for the fight flows: the runner with its
-/// view manager and profile, each screen of Solo, PreGame, Fight, Result and the belt ceremony
-/// with the parts it looks up (ViewTree), and every arena's scene with its ArenaRoot. The HUD's
+/// view manager and profile, each screen of Solo, Multi, PreGame, Fight, Result and the belt
+/// ceremony, with their popups, built with the parts it looks up (ViewTree), and every arena's
+/// scene with its ArenaRoot. The HUD's
 /// controls sit side by side under its camera, for touches.
 /// </summary>
 public static class Screens
@@ -44,6 +45,11 @@ public static class Screens
         ViewTree.Build<ViewResult>(All(Button, "ButtonOK", "ButtonOKDojang", "ButtonHome", "ButtonEmojiTongue", "ButtonEmojiLaugh", "ButtonEmojiSmiley")
             .Concat(All(Sequence, "ResultLose", "ResultWin")).Concat(All(Text, "Player0/GameScore", "Player1/GameScore", "YouWin/ScoreBoard/TitleSpace/Text"))
             .Concat(Belt("SkillBeltRightNarrow")).ToArray());
+        ViewTree.Build<ViewDisconnected>(All(Button, "ButtonOK").Concat(All(Text, "ButtonOK/Label", "AnchorUpperCenter/Text")).ToArray());
+        ViewTree.Build<ViewSelectRegion>(All(Button, "RegionEurope"));
+        ViewTree.Build<ViewChooseBuyGameOrAdsPopup>(All(Button, "ButtonAds", "ButtonBuy", "ButtonBack").Concat(All(Text, "TextTitle", "TextPrice", "TextBread", "TextAds")).ToArray());
+        ViewTree.Build<ViewNoMoreAds>(All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray());
+        ViewTree.Build<ViewErrorPopup>(All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray());
         ViewTree.Build<ViewBeltCeremony>(All(Button, "ButtonBoard").Concat(All(Sequence, "# Sequences #/BoardBreak")).Concat(All(Text, "TextHeader", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremonySecondPart>(All(null, Enumerable.Range(0, BeltInfo.BeltCount).Select(i => "NiceBelt" + i).ToArray()));
         return runner;

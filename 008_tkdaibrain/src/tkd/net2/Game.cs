@@ -333,6 +333,14 @@ namespace tkd.net2
 			// The scale is chosen from the prediction depth left by the previous update, before
 			// this tick's time is accumulated.
 			UpdateTimeScale();
+			// Stalling is true only when the time scale is 0. StallingSelf changes only while
+			// stalling, set when nothing was received for over a second, and otherwise keeps its
+			// last value. Both are set before simulating, as a refused frame ends the update.
+			Stalling = gameRunner.TimeScale <= 0;
+			if(Stalling)
+			{
+				StallingSelf = _netClient.LastRecv.AddSeconds(1) < DateTime.UtcNow;
+			}
 			gameRunner.AccumulateTime(time);
 
 			while(gameRunner.CanSimulate)
@@ -367,15 +375,6 @@ namespace tkd.net2
 						return;
 					}
 				}
-			}
-
-			// Stalling is true only when the time scale is 0. StallingSelf changes only while
-			// stalling, set when nothing was received for over a second, and otherwise keeps its
-			// last value.
-			Stalling = gameRunner.TimeScale <= 0;
-			if(Stalling)
-			{
-				StallingSelf = _netClient.LastRecv.AddSeconds(1) < DateTime.UtcNow;
 			}
 		}
 
