@@ -3,16 +3,43 @@ using UnityEngine;
 
 /// <summary>
 /// The Boot scene's root: holds what the states share and runs the current state every frame.
+/// It stays through scene loads.
 /// </summary>
 public class ApplicationRunner : MonoBehaviour
 {
     public ApplicationSession session;
     public ViewManager viewManager;
+    public AudioHandler audioHandler;
     private ApplicationStateHandler<ApplicationState> stateHandler = new ApplicationStateHandler<ApplicationState>();
+
+    public ApplicationState currentState
+    {
+        get { return stateHandler.currentState; }
+    }
 
     public void ChangeState(ApplicationState state)
     {
         stateHandler.ChangeState(state);
+    }
+
+    /// <summary>
+    /// The boot: the profile, the store, audio with the profile's mutes, ads, analytics and the
+    /// views; then the loading screen.
+    /// </summary>
+    void Start()
+    {
+        DontDestroyOnLoad(gameObject);
+        LocalPlayerStats stats = LocalPlayerStats.Load();
+        session = new ApplicationSession { localPlayerStats = stats, store = gameObject.AddComponent<TKDStore>(), hasPremium = stats.isPayingUser };
+        Debug.Log("Profile: " + stats.name + ", avatar " + stats.avatar + ", skill " + stats.rank + ", premium " + session.hasPremium
+            + ", music off " + stats.hasTurnedOffMusic + ", sound off " + stats.hasTurnedOffSoundEffects);
+
+        audioHandler = new AudioHandler(Resources.Load<AudioMixer>("AudioMixer"), Resources.Load<AudioDatabase>("AudioDatabase"));
+        SettingsState.ApplyMutes(stats);
+        TkdAds.Init();
+        GoogleAnalyticsTkd.Boot(stats.isPayingUser);
+        viewManager = gameObject.AddComponent<ViewManager>();
+        ChangeState(new LoadState(this));
     }
 
     void Update()

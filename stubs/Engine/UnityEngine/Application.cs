@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Application and NetworkReachability: this computer is taken to be on
-// a local network.
+// a local network; the version is the player settings' one; no browser opens here.
 namespace UnityEngine
 {
     public enum NetworkReachability
@@ -14,6 +14,19 @@ namespace UnityEngine
         public static NetworkReachability internetReachability
         {
             get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
+        }
+
+        public static string version
+        {
+            get { return "1.0"; }
+        }
+
+        /// <summary>
+        /// Logs the address: there is no browser to open it in.
+        /// </summary>
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Open URL " + url);
         }
     }
 }
