@@ -23,8 +23,8 @@ public class ApplicationRunner : MonoBehaviour
     }
 
     /// <summary>
-    /// The boot: the profile, the store, audio with the profile's mutes, ads, analytics and the
-    /// views; then the loading screen.
+    /// The boot: the profile, the store, audio with the profile's mutes, ads, analytics, the lobby
+    /// client in the profile's service mode and the views; then the loading screen.
     /// </summary>
     void Start()
     {
@@ -38,6 +38,7 @@ public class ApplicationRunner : MonoBehaviour
         SettingsState.ApplyMutes(stats);
         TkdAds.Init();
         GoogleAnalyticsTkd.Boot(stats.isPayingUser);
+        gameObject.AddComponent<ServiceClient2>().SetServiceModeFromString(stats.serviceClientMode);
         viewManager = gameObject.AddComponent<ViewManager>();
         ChangeState(new LoadState(this));
     }
