@@ -9,12 +9,11 @@ using UnityEngine;
 /// the region, asked once (ViewSelectRegion), then sign-in with ServiceClient2 under the device's
 /// name id and ranked matchmaking, the status showing and the back button cancelling while the
 /// search may still be cancelled. A game found goes to PreGame; an error shows ViewErrorPopup and
-/// leads Home, as do a cancel and a gate closed without an answer.
+/// leads Home, as do a cancel and a gate closed without an answer. Without the screens (no scene
+/// holds them) it waits.
 /// </summary>
 public class MultiState : ApplicationState
 {
-    public const string VERSION = "1.0";
-
     private ApplicationRunner runner;
     private ViewPreGame view;
     private ViewChooseBuyGameOrAdsPopup gate;
@@ -40,6 +39,10 @@ public class MultiState : ApplicationState
     public override void OnBegin()
     {
         view = viewManager.AddToActiveViews<ViewPreGame>();
+        if (view == null)
+        {
+            return;
+        }
         viewManager.AddToActiveViews<ViewPreGameBackground>().ShowPlayerAvatar(stats.avatar);
         view.SetPlayerTexts(stats.name, stats.rank);
         view.SetOpponentTexts(null);
@@ -115,7 +118,7 @@ public class MultiState : ApplicationState
     private void Matchmake()
     {
         view.ShowStatus(Globalizer.GetLocalizedPhrase("select.waiting"), true);
-        matchmaking = new ServiceMatchmaking(VERSION, stats.viewSelectRegion);
+        matchmaking = new ServiceMatchmaking(Application.version, stats.viewSelectRegion);
         search = runner.StartCoroutine(Search());
     }
 

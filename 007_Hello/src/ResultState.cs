@@ -6,7 +6,7 @@ using Hello.ApplicationStateMachine;
 /// reports), moves the tournament on (a won
 /// tournament unlocks the picker's next arena) or ends it, and shows ViewResult with the score and
 /// the skill belt. OK leads to the belt ceremony when the belt rose past the best one reached, and
-/// then back to the picker of a solo fight, or Home.
+/// then back to the picker of a solo fight, or Home, whose belt moves from the old rank.
 /// </summary>
 public class ResultState : ApplicationState
 {
@@ -56,7 +56,7 @@ public class ResultState : ApplicationState
         stats.beltMax = Math.Max(stats.beltMax, stats.belt);
         stats.Save();
 
-        ApplicationState next = setup.isMulti ? (ApplicationState)new HomeState(runner) : new SoloState(runner, setup);
+        ApplicationState next = setup.isMulti ? (ApplicationState)new HomeState(runner, oldRank) : new SoloState(runner, setup);
         if (stats.beltMax > oldBeltMax)
         {
             next = new BeltCeremonyState(runner, stats.beltMax, next);

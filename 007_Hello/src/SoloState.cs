@@ -6,7 +6,8 @@ using Hello.ApplicationStateMachine;
 /// (ViewSelectDojanOpponent), where the first opponent is the tutorial, and to the arenas of
 /// tournament 1 and 2 (ViewSelectTournament1 and 2). An arena's saved tournament goes on, or a new
 /// one is drawn from its pool; either way the user's next opponent comes to PreGame. Back leads
-/// Home. After a fight it reopens the picker the fight was chosen on.
+/// Home. After a fight it reopens the picker the fight was chosen on. Without the screens (no
+/// scene holds them) it waits.
 /// </summary>
 public class SoloState : ApplicationState
 {
@@ -66,6 +67,10 @@ public class SoloState : ApplicationState
     private void ShowStages()
     {
         ViewSelectTournament view = Show<ViewSelectTournament>();
+        if (view == null)
+        {
+            return;
+        }
         view.Setup(runner.session);
         view.buttonBack.Click = () => runner.ChangeState(new HomeState(runner));
         OnClick(view.buttonsSelect[0], ShowDojang);

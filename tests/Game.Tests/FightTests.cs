@@ -59,7 +59,7 @@ public unsafe class FightTests : EngineTest
     [Fact]
     public void DojangTutorialFightReachesTheScoreboardAndTheResultIsRecorded()
     {
-        runner.ChangeState(new SoloState(runner));
+        ViewTree.Click(Shown<ViewHome>(), "ButtonSolo");
         ViewTree.Click(Shown<ViewSelectTournament>(), "Button1");
         ViewTree.Click(Shown<ViewSelectDojanOpponent>(), "ButtonOpponent1");
         Assert.Equal("Min-jun", Shown<ViewPreGame>().GetElement<tk2dTextMesh>("*/OpponentUsernameText").text);
@@ -71,8 +71,9 @@ public unsafe class FightTests : EngineTest
         Assert.NotEqual(scores[0], scores[1]);
         bool won = scores[0] > scores[1];
         ViewTree.Click(result, "ButtonOKDojang");
-        EngineLoop.Step();
-        Shown<ViewSelectDojanOpponent>();
+        ViewTree.Click(Shown<ViewSelectDojanOpponent>(), "ButtonBack");
+        ViewTree.Click(Shown<ViewSelectTournament>(), "ButtonBack");
+        Assert.IsType<HomeState>(runner.currentState);
         LocalPlayerStats saved = LocalPlayerStats.Load();
         Assert.Equal((won ? 1 : 0, won ? 0 : 1), (saved.wonSinglePlayer, saved.lostSinglePlayer));
         Assert.True(saved.hasPlayedTutorial);
@@ -90,7 +91,7 @@ public unsafe class FightTests : EngineTest
     {
         LocalPlayerStats stats = runner.session.localPlayerStats;
         OpponentDefinition user = stats.GetUserAvatarDefinition();
-        runner.ChangeState(new SoloState(runner));
+        ViewTree.Click(Shown<ViewHome>(), "ButtonSolo");
         ViewTree.Click(Shown<ViewSelectTournament>(), "Button2");
         ViewSelectTournament1 picker = Shown<ViewSelectTournament1>();
         ViewTree.Click(picker, "Button3");
@@ -147,25 +148,25 @@ public unsafe class FightTests : EngineTest
         Assert.False(hud.gameObject.activeSelf);
         Assert.False(Resources.FindObjectsOfTypeAll<ViewPause>()[0].gameObject.activeSelf);
         Assert.True(fight == null && ArenaRoot.loadedArenaRoot == null);
+        Assert.IsType<HomeState>(runner.currentState);
         Assert.Equal(0, LocalPlayerStats.Load().playedSinglePlayer);
     }
 
     /// <summary>
     /// Without premium, closing the buy-or-ad gate leads Home. With no ad to watch, TkdAds makes
     /// up for it in keys, the region is asked once and saved, and a search that fails (here for
-    /// want of a lobby client) shows the error and leads Home.
+    /// want of a lobby client, which is taken away) shows the error and leads Home.
     /// </summary>
     [Fact]
     public void MultiGateRegionAndMatchmakingErrorWithoutPremium()
     {
-        runner.session.store = new GameObject("Store").AddComponent<TKDStore>();
-        ViewPreGame preGame = Resources.FindObjectsOfTypeAll<ViewPreGame>()[0];
-        runner.ChangeState(new MultiState(runner));
+        Object.Destroy(runner.GetComponent<ServiceClient2>());
+        ViewTree.Click(Shown<ViewHome>(), "ButtonMulti");
         ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonBack");
         EngineLoop.Step();
-        Assert.False(preGame.gameObject.activeSelf);
+        Assert.IsType<HomeState>(runner.currentState);
 
-        runner.ChangeState(new MultiState(runner));
+        ViewTree.Click(Shown<ViewHome>(), "ButtonMulti");
         ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonAds");
         EngineLoop.Step();
         Assert.Equal(TkdAds.KEY_REWARD_AMOUNT, runner.session.localPlayerStats.keys);
@@ -184,6 +185,6 @@ public unsafe class FightTests : EngineTest
         {
             EngineLoop.Step();
         }
-        Assert.False(preGame.gameObject.activeSelf);
+        Assert.IsType<HomeState>(runner.currentState);
     }
 }

@@ -6,26 +6,28 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// What the Boot scene and the arena scenes would hold for the fight flows: the runner with its
-/// view manager and profile, each screen of Solo, Multi, PreGame, Fight, Result and the belt
-/// ceremony, with their popups, built with the parts it looks up (ViewTree), and every arena's
-/// scene with its ArenaRoot. The HUD's
+/// What the Boot scene and the arena scenes would hold for the fight flows: the runner, each
+/// screen of Home, Solo, Multi, PreGame, Fight, Result and the belt ceremony, with their popups,
+/// built with the parts it looks up (ViewTree), and every arena's scene with its ArenaRoot. The HUD's
 /// controls sit side by side under its camera, for touches.
 /// </summary>
 public static class Screens
 {
     private static readonly Type Text = typeof(tk2dTextMesh), Sequence = typeof(CalmefenSequencePlayer), Button = typeof(Button);
 
+    /// <summary>
+    /// The runner, booted (one frame) and at Home.
+    /// </summary>
     public static ApplicationRunner Build()
     {
         ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
-        runner.viewManager = runner.gameObject.AddComponent<ViewManager>();
-        runner.session = new ApplicationSession { localPlayerStats = LocalPlayerStats.Load() };
         foreach (Arena arena in Enum.GetValues(typeof(Arena)))
         {
             SceneManager.scenes[arena.ToString()] = BuildArena;
         }
 
+        ViewTree.Build<ViewHome>(All(Button, "ButtonSolo", "ButtonMulti", "ButtonWWW", "ButtonSelectCharacter", "ButtonOptions")
+            .Concat(All(Text, "TextPlayerName", "TextVersion")).Concat(All(null, "StoryAssets")).Concat(Belt("SkillBeltRightNarrow")).ToArray());
         ViewTree.Build<ViewSelectTournament>(All(Button, "ButtonBack", "Button1", "Button2", "Button3"));
         ViewSelectTournament1 tournament1 = ViewTree.Build<ViewSelectTournament1>(All(Button, "ButtonBack").Concat(All(typeof(ArenaButton), "Button1", "Button2", "Button3", "Button4")).ToArray());
         Arena[] arenas = { Arena.Iran, Arena.Mexico, Arena.Korea, Arena.Manchester };
@@ -52,6 +54,7 @@ public static class Screens
         ViewTree.Build<ViewErrorPopup>(All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray());
         ViewTree.Build<ViewBeltCeremony>(All(Button, "ButtonBoard").Concat(All(Sequence, "# Sequences #/BoardBreak")).Concat(All(Text, "TextHeader", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremonySecondPart>(All(null, Enumerable.Range(0, BeltInfo.BeltCount).Select(i => "NiceBelt" + i).ToArray()));
+        EngineLoop.Step();
         return runner;
     }
 
