@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using tkd;
 using tkd.net2;
@@ -227,12 +228,30 @@ public class TkdGameRunner : MonoBehaviour
         AudioInterface.PlaySound(sound);
     }
 
+    private static readonly Dictionary<State.Arena.EventType, string> eventSounds = new Dictionary<State.Arena.EventType, string>
+    {
+        { State.Arena.EventType.AttackStarted, AudioHandler.FX_SWING },
+        { State.Arena.EventType.HitBlocked, AudioHandler.FX_BLOCK },
+        { State.Arena.EventType.HitBlockedSuccess, AudioHandler.FX_BLOCK_SUCCESS },
+        { State.Arena.EventType.HitBlockedFail, AudioHandler.FX_BLOCK_FAIL },
+        { State.Arena.EventType.FocusStarted, AudioHandler.FX_FOCUS_CHARGE },
+        { State.Arena.EventType.FocusAttacks, AudioHandler.FX_FOCUS_ACTIVATE },
+    };
+
+    /// <summary>
+    /// Each event's sound; the fighters' voices on attacking and on being hit; a flash of the
+    /// arena's screen effect on a hit; the golden point's call.
+    /// </summary>
     private void OnEvent(World w, State.Arena.Event e)
     {
+        string sound;
+        if (eventSounds.TryGetValue(e.EventType, out sound))
+        {
+            AudioInterface.PlaySound(sound);
+        }
         switch (e.EventType)
         {
             case State.Arena.EventType.AttackStarted:
-                AudioInterface.PlaySound(AudioHandler.FX_SWING);
                 AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_VO, AudioHandler.DEFINITION_PLAY_VOICE, e.Player, "vo_Attack_{0}", 30);
                 break;
             case State.Arena.EventType.AttackHit:
@@ -241,21 +260,6 @@ public class TkdGameRunner : MonoBehaviour
                 break;
             case State.Arena.EventType.Hit:
                 AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_VO, AudioHandler.DEFINITION_PLAY_VOICE, e.Player, "vo_Hurt_{0}");
-                break;
-            case State.Arena.EventType.HitBlocked:
-                AudioInterface.PlaySound(AudioHandler.FX_BLOCK);
-                break;
-            case State.Arena.EventType.HitBlockedSuccess:
-                AudioInterface.PlaySound(AudioHandler.FX_BLOCK_SUCCESS);
-                break;
-            case State.Arena.EventType.HitBlockedFail:
-                AudioInterface.PlaySound(AudioHandler.FX_BLOCK_FAIL);
-                break;
-            case State.Arena.EventType.FocusStarted:
-                AudioInterface.PlaySound(AudioHandler.FX_FOCUS_CHARGE);
-                break;
-            case State.Arena.EventType.FocusAttacks:
-                AudioInterface.PlaySound(AudioHandler.FX_FOCUS_ACTIVATE);
                 break;
             case State.Arena.EventType.GoldenPointStarted:
                 hud.animationGoldenPoint.PlayFromStart();

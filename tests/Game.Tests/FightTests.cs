@@ -1,3 +1,4 @@
+using System.Linq;
 using tkd;
 using UnityEngine;
 using Xunit;
@@ -24,15 +25,15 @@ public unsafe class FightTests : EngineTest
     }
 
     /// <summary>
-    /// Runs frames until ViewResult shows, the HUD touched as Touch plays.
+    /// Runs frames of 3 game frames each until ViewResult shows, the HUD touched as Touch plays.
     /// </summary>
     private static void FightToResult(ViewResult result)
     {
         for (int n = 0; !result.gameObject.activeSelf; n++)
         {
-            Assert.True(n < 20000, "the fight did not end");
+            Assert.True(n < 8000, "the fight did not end");
             Touch(n, true);
-            EngineLoop.Step();
+            EngineLoop.Step(0.05f);
         }
         Input.touches = new Touch[0];
     }
@@ -186,5 +187,23 @@ public unsafe class FightTests : EngineTest
             EngineLoop.Step();
         }
         Assert.IsType<HomeState>(runner.currentState);
+    }
+
+    /// <summary>
+    /// A new belt: pressing the board shows it, and a while later the next state comes.
+    /// </summary>
+    [Fact]
+    public void BeltCeremonyShowsTheNewBeltOnceTheBoardIsBroken()
+    {
+        runner.ChangeState(new BeltCeremonyState(runner, 3, new HomeState(runner)));
+        Shown<ViewBeltCeremony>().GetElement<Button>("*/ButtonBoard").Press();
+        ViewBeltCeremonySecondPart belts = Shown<ViewBeltCeremonySecondPart>();
+        Assert.Equal(new[] { false, false, false, true, false }, new[] { 0, 1, 2, 3, 4 }.Select(i => belts.GetElement<Transform>("*/NiceBelt" + i).gameObject.activeSelf));
+        for (int i = 0; i < 60 * BeltCeremonyState.SHOW_SECONDS + 1; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.IsType<HomeState>(runner.currentState);
+        Assert.False(belts.gameObject.activeSelf);
     }
 }
