@@ -90,6 +90,7 @@ public class MultiState : ApplicationState
         {
             matchmaking.Cancel();
         }
+        viewManager.RemoveFromActiveViews<ViewSelectRegion>();
         viewManager.RemoveFromActiveViews<ViewPreGame>();
         viewManager.RemoveFromActiveViews<ViewPreGameBackground>();
     }

@@ -3,10 +3,10 @@ using Hello.ApplicationStateMachine;
 
 /// <summary>
 /// After a fight: records the win or loss in the profile (and in multiplayer the rank the service
-/// reports), moves the tournament on (a won
-/// tournament unlocks the picker's next arena) or ends it, and shows ViewResult with the score and
-/// the skill belt. OK leads to the belt ceremony when the belt rose past the best one reached, and
-/// then back to the picker of a solo fight, or Home, whose belt moves from the old rank.
+/// reports), moves the tournament on (a won tournament unlocks the picker's next arena) or ends
+/// it, and shows ViewResult with the score, a walkover's X and the skill belt. OK leads to the belt
+/// ceremony when the belt rose past the best one reached, and then back to the picker of a solo
+/// fight, or Home, whose belt moves from the old rank.
 /// </summary>
 public class ResultState : ApplicationState
 {
