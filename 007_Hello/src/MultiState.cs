@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Multiplayer, on ViewPreGame: without premium first the buy-or-ad gate
-/// (ViewChooseBuyGameOrAdsPopup; when no ad finished, TkdAds.ShowAds makes it up in keys), then
+/// (ViewChooseBuyGameOrAdsPopup; a purchase gives premium and ViewBoughtTheGame; when no ad
+/// finished, TkdAds.ShowAds makes it up in keys), then
 /// the region, asked once (ViewSelectRegion), then sign-in with ServiceClient2 under the device's
 /// name id and ranked matchmaking, the status showing and the back button cancelling while the
 /// search may still be cancelled. A game found goes to PreGame; an error shows ViewErrorPopup and
@@ -53,10 +54,15 @@ public class MultiState : ApplicationState
             SelectRegion();
             return;
         }
+        bool buying = false;
         ViewChooseBuyGameOrAdsPopup.ShowPopup(viewManager, view, "multiplayer.gate.title", "multiplayer.gate.bread", "lobby", runner.session, finished =>
         {
             gateAnswered = true;
-            if (finished)
+            if (buying)
+            {
+                Bought();
+            }
+            else if (finished)
             {
                 SelectRegion();
             }
@@ -66,6 +72,25 @@ public class MultiState : ApplicationState
             }
         }, "lobby");
         gate = viewManager.AddToActiveViews<ViewChooseBuyGameOrAdsPopup>();
+        Action<ViewChooseBuyGameOrAdsPopup.Response> close = gate.CloseCallback;
+        gate.CloseCallback = response =>
+        {
+            buying = response == ViewChooseBuyGameOrAdsPopup.Response.BuyGame;
+            close(response);
+        };
+    }
+
+    /// <summary>
+    /// The game bought (the gate hears of a purchase only when it succeeds): premium from now on,
+    /// said with ViewBoughtTheGame and its chest.
+    /// </summary>
+    private void Bought()
+    {
+        stats.isPayingUser = true;
+        stats.Save();
+        runner.session.hasPremium = true;
+        GoogleAnalyticsTkd.Buy("lobby");
+        ViewStoryPopup.ShowPopup<ViewBoughtTheGame>(viewManager, view, "boughtgame.title", "boughtgame.bread", "ok", SelectRegion).ChestActive(true);
     }
 
     public override void OnUpdate()

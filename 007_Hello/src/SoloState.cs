@@ -3,7 +3,8 @@ using Hello.ApplicationStateMachine;
 
 /// <summary>
 /// Single player: ViewSelectTournament's three buttons lead to training in the Dojang
-/// (ViewSelectDojanOpponent), where the first opponent is the tutorial, and to the arenas of
+/// (ViewSelectDojanOpponent), where the first opponent is the tutorial, told first how to fight
+/// (ViewStoryPopup), and to the arenas of
 /// tournament 1 and 2 (ViewSelectTournament1 and 2). An arena's saved tournament goes on, or a new
 /// one is drawn from its pool; either way the user's next opponent comes to PreGame. Back leads
 /// Home. After a fight it reopens the picker the fight was chosen on. Without the screens (no
@@ -83,8 +84,19 @@ public class SoloState : ApplicationState
         ViewSelectDojanOpponent view = Show<ViewSelectDojanOpponent>();
         view.EnableDojanSelectOpponentButtons();
         view.buttonBack.Click = ShowStages;
-        view.ClickedOpponent = opponent => runner.ChangeState(new PreGameState(runner,
-            new FightSetup(Arena.Dojang, opponent) { isTutorial = opponent == view.dojanOpponents[0] }));
+        view.ClickedOpponent = opponent =>
+        {
+            FightSetup setup = new FightSetup(Arena.Dojang, opponent) { isTutorial = opponent == view.dojanOpponents[0] };
+            if (setup.isTutorial)
+            {
+                ViewStoryPopup.ShowPopup<ViewStoryPopup>(runner.viewManager, view, "tutorial.title", "tutorial.bread", "ok",
+                    () => runner.ChangeState(new PreGameState(runner, setup)));
+            }
+            else
+            {
+                runner.ChangeState(new PreGameState(runner, setup));
+            }
+        };
     }
 
     /// <summary>

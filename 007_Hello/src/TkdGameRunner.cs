@@ -268,7 +268,8 @@ public class TkdGameRunner : MonoBehaviour
     }
 
     /// <summary>
-    /// Single player stops while paused; a networked match goes on with the controls let go.
+    /// Single player stops while paused; a networked match goes on with the controls let go, and
+    /// leaving it is asked again (ViewDialog), as it counts as a loss.
     /// </summary>
     private void Pause()
     {
@@ -282,7 +283,22 @@ public class TkdGameRunner : MonoBehaviour
             hud.inputEnabled = true;
             paused = false;
         };
-        view.buttonHome.Click = () => Stop(Outcome.Quit);
+        view.buttonHome.Click = () =>
+        {
+            if (!game.IsNetworkedGame)
+            {
+                Stop(Outcome.Quit);
+                return;
+            }
+            viewManager.AddToActiveViews<ViewDialog>().ShowLocalized(viewManager, "viewpause.forfeit.title", "viewpause.forfeit.body", "ok", "viewpause.resume",
+                result =>
+                {
+                    if (result == ViewDialog.DialogResult.Ok)
+                    {
+                        Stop(Outcome.Quit);
+                    }
+                });
+        };
     }
 
     /// <summary>

@@ -63,6 +63,11 @@ public unsafe class FightTests : EngineTest
         ViewTree.Click(Shown<ViewHome>(), "ButtonSolo");
         ViewTree.Click(Shown<ViewSelectTournament>(), "Button1");
         ViewTree.Click(Shown<ViewSelectDojanOpponent>(), "ButtonOpponent1");
+        ViewTree.Click(Shown<ViewStoryPopup>(), "ButtonOk");
+        for (int i = 0; i < 70; i++)
+        {
+            EngineLoop.Step();
+        }
         Assert.Equal("Min-jun", Shown<ViewPreGame>().GetElement<tk2dTextMesh>("*/OpponentUsernameText").text);
         ViewResult result = Resources.FindObjectsOfTypeAll<ViewResult>()[0];
         FightToResult(result);
@@ -154,7 +159,8 @@ public unsafe class FightTests : EngineTest
     }
 
     /// <summary>
-    /// Without premium, closing the buy-or-ad gate leads Home. With no ad to watch, TkdAds makes
+    /// Without premium, a purchase (the store answers unpaid) closes the buy-or-ad gate unanswered,
+    /// which leads Home. With no ad to watch, TkdAds makes
     /// up for it in keys, the region is asked once and saved, and a search that fails (here for
     /// want of a lobby client, which is taken away) shows the error and leads Home.
     /// </summary>
@@ -163,7 +169,7 @@ public unsafe class FightTests : EngineTest
     {
         Object.Destroy(runner.GetComponent<ServiceClient2>());
         ViewTree.Click(Shown<ViewHome>(), "ButtonMulti");
-        ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonBack");
+        ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonBuy");
         EngineLoop.Step();
         Assert.IsType<HomeState>(runner.currentState);
 

@@ -50,8 +50,12 @@ public static class Screens
         ViewTree.Build<ViewDisconnected>(All(Button, "ButtonOK").Concat(All(Text, "ButtonOK/Label", "AnchorUpperCenter/Text")).ToArray());
         ViewTree.Build<ViewSelectRegion>(All(Button, "RegionEurope"));
         ViewTree.Build<ViewChooseBuyGameOrAdsPopup>(All(Button, "ButtonAds", "ButtonBuy", "ButtonBack").Concat(All(Text, "TextTitle", "TextPrice", "TextBread", "TextAds")).ToArray());
-        ViewTree.Build<ViewNoMoreAds>(All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray());
-        ViewTree.Build<ViewErrorPopup>(All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray());
+        (string, Type)[] popup = All(Button, "ButtonOk").Concat(All(Text, "ButtonOk/Label", "TextTitle", "TextBread")).ToArray();
+        ViewTree.Build<ViewStoryPopup>(popup);
+        ViewTree.Build<ViewNoMoreAds>(popup);
+        ViewTree.Build<ViewErrorPopup>(popup);
+        ViewTree.Build<ViewBoughtTheGame>(popup.Concat(All(null, "ChestMoveOut")).ToArray());
+        ViewTree.Build<ViewDialog>(All(Button, "ButtonOk", "ButtonCancel").Concat(All(Text, "TextOk", "TextCancel", "TextTitle", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremony>(All(Button, "ButtonBoard").Concat(All(Sequence, "# Sequences #/BoardBreak")).Concat(All(Text, "TextHeader", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremonySecondPart>(All(null, Enumerable.Range(0, BeltInfo.BeltCount).Select(i => "NiceBelt" + i).ToArray()));
         EngineLoop.Step();
