@@ -120,7 +120,7 @@ public class TkdGameRunner : MonoBehaviour
         {
             CheckConnection();
         }
-        if (scores != null && (endLeft -= Time.deltaTime) <= 0)
+        if (!stopped && scores != null && (endLeft -= Time.deltaTime) <= 0)
         {
             Stop(Outcome.Scoreboard);
         }
