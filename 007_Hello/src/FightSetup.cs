@@ -16,6 +16,7 @@ public class FightSetup
     public int opponentAvatar;
 
     public bool isTutorial;
+    public bool isFirstBoot;
 
     /// <summary>
     /// The bracket this match is part of, and the picker its arena was chosen on; both null in

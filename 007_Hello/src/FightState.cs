@@ -40,7 +40,7 @@ public class FightState : ApplicationState
         AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_MUSIC, AudioHandler.DEFINITION_PLAY_INTRO_MUSIC, setup.arena);
         AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_AMBIENCE, AudioHandler.DEFINITION_PLAY_AMBIENCE, setup.arena);
 
-        GameMode mode = setup.isMulti ? GameMode.Multi : setup.isTutorial ? GameMode.Tutorial : GameMode.Solo;
+        GameMode mode = setup.isMulti ? GameMode.Multi : setup.isFirstBoot ? GameMode.FirstBoot : setup.isTutorial ? GameMode.Tutorial : GameMode.Solo;
         GoogleAnalyticsTkd.MatchStart(setup.arena, mode);
         if (setup.isTutorial)
         {

@@ -24,6 +24,10 @@ public class PreGameState : ApplicationState
         LocalPlayerStats stats = runner.session.localPlayerStats;
         ViewPreGame view = runner.viewManager.AddToActiveViews<ViewPreGame>();
         ViewPreGameBackground background = runner.viewManager.AddToActiveViews<ViewPreGameBackground>();
+        if (view == null || background == null)
+        {
+            return;
+        }
         view.SetButtonBack(null);
         view.SetPlayerTexts(stats.name, stats.rank);
         view.SetOpponentTexts(setup.opponentName, setup.opponentRank);

@@ -16,10 +16,14 @@ public static class Screens
     private static readonly Type Text = typeof(tk2dTextMesh), Sequence = typeof(CalmefenSequencePlayer), Button = typeof(Button);
 
     /// <summary>
-    /// The runner, booted (one frame) and at Home.
+    /// The runner, booted (one frame) and at Home; on a first boot, in the tutorial fight's PreGame.
     /// </summary>
-    public static ApplicationRunner Build()
+    public static ApplicationRunner Build(bool firstBoot = false)
     {
+        if (!firstBoot)
+        {
+            StartTests.SkipFirstBoot();
+        }
         ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
         foreach (Arena arena in Enum.GetValues(typeof(Arena)))
         {

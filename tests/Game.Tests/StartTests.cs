@@ -9,8 +9,16 @@ public class StartTests : EngineTest
 {
     private static readonly Type Text = typeof(tk2dTextMesh);
 
+    internal static void SkipFirstBoot()
+    {
+        LocalPlayerStats stats = LocalPlayerStats.Load();
+        stats.hasPlayerFirstBoot = true;
+        stats.Save();
+    }
+
     private static ApplicationRunner Boot()
     {
+        SkipFirstBoot();
         ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
         EngineLoop.Step();
         return runner;
@@ -34,6 +42,17 @@ public class StartTests : EngineTest
         Assert.IsType<HomeState>(runner.currentState);
         AudioSource music = UnityEngine.Object.FindObjectOfType<AudioSource>();
         Assert.Equal(("music_Menu", true), (music.clip.name, music.mute));
+    }
+
+    [Fact]
+    public void TheFirstBootGoesStraightIntoTheTutorialFight()
+    {
+        ApplicationRunner runner = Screens.Build(firstBoot: true);
+
+        Assert.IsType<PreGameState>(runner.currentState);
+        ViewPreGame preGame = Resources.FindObjectsOfTypeAll<ViewPreGame>()[0];
+        Assert.Equal("Min-jun", preGame.GetElement<tk2dTextMesh>("*/OpponentUsernameText").text);
+        Assert.True(LocalPlayerStats.Load().hasPlayerFirstBoot);
     }
 
     [Fact]
