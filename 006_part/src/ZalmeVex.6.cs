@@ -39,7 +39,7 @@ public sealed partial class ZalmeVex : TypeModel {
       return default(NorteNor.AccountMatchmakingStatus);
     }
     /// <summary>
-    /// NetworkQoS uses the wire numbers 0 to 2, with Unknown as 0. The same mapping is repeated
+    /// NetworkQoS uses the wire numbers 0 to 2, with Working as 0. The same mapping is repeated
     /// inside the LobbyPlayer code and must stay in step with this one.
     /// </summary>
     private static void Write(NorteNor.NetworkQoS obj, ProtoBuf.ProtoWriter dest){
@@ -140,7 +140,7 @@ public sealed partial class ZalmeVex : TypeModel {
         ProtoBuf.ProtoWriter.WriteString(value5, dest);
       }
       NorteNor.NetworkQoS value6 = obj.NetworkQoS;
-      // Unknown is 0 and is not written, so the Unknown case in the switch below is never taken
+      // Working is 0 and is not written, so the 0 case in the switch below is never taken
       // here. An absent field 6 leaves NetworkQoS at its constructed value.
       if (value6 != (NorteNor.NetworkQoS)0){
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);

@@ -37,6 +37,8 @@ public class ApplicationRunner : MonoBehaviour
         audioHandler = new AudioHandler(Resources.Load<AudioMixer>("AudioMixer"), Resources.Load<AudioDatabase>("AudioDatabase"));
         SettingsState.ApplyMutes(stats);
         TkdAds.Init();
+        // Nothing in the game asks for consent to ads, so the provider starts without it.
+        Ads.Provider.Initialize(false);
         GoogleAnalyticsTkd.Boot(stats.isPayingUser);
         gameObject.AddComponent<ServiceClient2>().SetServiceModeFromString(stats.serviceClientMode);
         viewManager = gameObject.AddComponent<ViewManager>();

@@ -1,20 +1,12 @@
 namespace Hello.Ads
 {
     /// <summary>
-    /// An ad network: banners, skippable (interstitial) and non-skippable ads. Events come back
-    /// through the Callbacks given to each Show call.
+    /// An ad network: skippable (interstitial) and non-skippable ads. Events come back through the
+    /// Callbacks given to each Show call.
     /// </summary>
     public interface IAdProvider
     {
         void Initialize(bool hasConsent);
-
-        void ShowBannerTop(string placement, Callbacks callbacks);
-
-        void ShowBannerBottom(string placement, Callbacks callbacks);
-
-        void HideBanner();
-
-        bool BannerReady();
 
         void ShowSkippable(string placement, Callbacks callbacks);
 
