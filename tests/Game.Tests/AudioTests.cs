@@ -20,10 +20,7 @@ public class AudioTests : EngineTest
         AudioInterface.GenericAction(AudioHandler.DEFINITION_SET_BUS_MUTE_VALUE, AudioHandler.BUS_SFX, true);
         Assert.True(source.mute);
 
-        for (int i = 0; i < 70; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(70);
         Assert.Equal("AudioSource[GUI] Free", source.name);
         AudioInterface.PlaySound("gui_Swish");
         Assert.Equal(("AudioSource[GUI]", "gui_Swish", true), (source.name, source.clip.name, source.mute));
@@ -35,10 +32,7 @@ public class AudioTests : EngineTest
         AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_AMBIENCE, AudioHandler.DEFINITION_PLAY_AMBIENCE, Arena.Iran);
         AudioSource ambience = Object.FindObjectOfType<AudioSource>();
         Assert.Equal(0f, ambience.volume);
-        for (int i = 0; i < 130; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(130);
         Assert.Equal(("amb_IranDay", 1f, true), (ambience.clip.name, ambience.volume, ambience.isPlaying));
 
         AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_MENU_MUSIC, AudioHandler.DEFINITION_PLAY_MENU_MUSIC, Arena.Iran);

@@ -21,4 +21,12 @@ public abstract class EngineTest : IDisposable
     {
         File.Delete(prefsFile);
     }
+
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            EngineLoop.Step();
+        }
+    }
 }

@@ -64,10 +64,7 @@ public unsafe class FightTests : EngineTest
         ViewTree.Click(Shown<ViewSelectTournament>(), "Button1");
         ViewTree.Click(Shown<ViewSelectDojanOpponent>(), "ButtonOpponent1");
         ViewTree.Click(Shown<ViewStoryPopup>(), "ButtonOk");
-        for (int i = 0; i < 70; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(70);
         Assert.Equal("Min-jun", Shown<ViewPreGame>().GetElement<tk2dTextMesh>("*/OpponentUsernameText").text);
         ViewResult result = Resources.FindObjectsOfTypeAll<ViewResult>()[0];
         FightToResult(result);
@@ -89,8 +86,8 @@ public unsafe class FightTests : EngineTest
 
     /// <summary>
     /// Picking an arena draws its bracket; each match won through ViewResult takes the user a
-    /// round on in the saved bracket, and winning the final unlocks the picker's next arena. A
-    /// loss ends the tournament.
+    /// round on in the saved bracket (which the arena's night variant shares), and winning the
+    /// final unlocks the picker's next arena. A loss ends the tournament.
     /// </summary>
     [Fact]
     public void TournamentMatchesWonThroughTheResultAdvanceTheSavedBracket()
@@ -105,9 +102,10 @@ public unsafe class FightTests : EngineTest
         Assert.False(stats.GetIsArenaUnlocked(Arena.Manchester));
         for (int depth = 2; depth >= 0; depth--)
         {
-            Tournament tournament = Tournament.Load(Arena.Korea, user);
+            Tournament tournament = Tournament.Load(Arena.Korea_Night, user);
             Assert.Equal(depth, tournament.GetNextMatchDepth());
             FightSetup setup = new FightSetup(Arena.Korea, tournament.GetNextMatchOpponent()) { tournament = tournament, picker = picker };
+            Assert.NotEqual("user", setup.opponent.id);
             runner.ChangeState(new ResultState(runner, setup, new[] { 3, 1 }, false));
             ViewTree.Click(Shown<ViewResult>(), "ButtonOKDojang");
             Shown<ViewSelectTournament1>();
@@ -131,18 +129,12 @@ public unsafe class FightTests : EngineTest
     {
         runner.ChangeState(new FightState(runner, new FightSetup(Arena.Dojang, OpponentDatabase.Instance.Opponents[1])));
         TkdGameRunner fight = Object.FindObjectOfType<TkdGameRunner>();
-        for (int i = 0; i < 300; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(300);
         ViewHud hud = Shown<ViewHud>();
         ViewTree.Click(hud, "ButtonPause");
         EngineLoop.Step();
         int countdown = fight.game.ConfirmedState.State->CountdownFrame;
-        for (int i = 0; i < 10; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(10);
         Assert.Equal(countdown, fight.game.ConfirmedState.State->CountdownFrame);
         ViewTree.Click(Shown<ViewPause>(), "ButtonResume");
         EngineLoop.Step();
@@ -178,20 +170,14 @@ public unsafe class FightTests : EngineTest
         EngineLoop.Step();
         Assert.Equal(TkdAds.KEY_REWARD_AMOUNT, runner.session.localPlayerStats.keys);
         ViewTree.Click(Shown<ViewNoMoreAds>(), "ButtonOk");
-        for (int i = 0; i < 70; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(70);
         ViewTree.Click(Shown<ViewSelectRegion>(), "RegionEurope");
         Assert.Equal("Europe", LocalPlayerStats.Load().viewSelectRegion);
         EngineLoop.Step();
         ViewErrorPopup error = Shown<ViewErrorPopup>();
         Assert.Equal("Matchmaking error CODE_049", error.GetElement<tk2dTextMesh>("*/TextBread").text);
         ViewTree.Click(error, "ButtonOk");
-        for (int i = 0; i < 70; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames(70);
         Assert.IsType<HomeState>(runner.currentState);
     }
 
@@ -205,10 +191,7 @@ public unsafe class FightTests : EngineTest
         Shown<ViewBeltCeremony>().GetElement<Button>("*/ButtonBoard").Press();
         ViewBeltCeremonySecondPart belts = Shown<ViewBeltCeremonySecondPart>();
         Assert.Equal(new[] { false, false, false, true, false }, new[] { 0, 1, 2, 3, 4 }.Select(i => belts.GetElement<Transform>("*/NiceBelt" + i).gameObject.activeSelf));
-        for (int i = 0; i < 60 * BeltCeremonyState.SHOW_SECONDS + 1; i++)
-        {
-            EngineLoop.Step();
-        }
+        Frames((int)(60 * BeltCeremonyState.SHOW_SECONDS + 1));
         Assert.IsType<HomeState>(runner.currentState);
         Assert.False(belts.gameObject.activeSelf);
     }

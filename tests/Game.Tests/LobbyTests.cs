@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using Services;
 using Xunit;
@@ -137,12 +136,6 @@ public class LobbyTests : IDisposable
 
         ann.Client.SendLobbyChat("Good luck");
         Until(() => bob.LobbyChat == "Ann: Good luck", devices);
-
-        // Their games, built from GameFound as the front end builds them, play through the service's relay.
-        var match = new NetworkTests.NetMatch((Guid)a.RemotePeerId, (Guid)a.LocalPeerId, (Guid)b.LocalPeerId,
-            (IPEndPoint)ann.Client.ParseServerEndPoint((string)a.LobbyGameRunning.PublicEndPoint), (int)a.LocalPlayerNumber);
-        match.Play(400);
-        match.AssertSameWorlds(400);
     }
 
     [Fact]

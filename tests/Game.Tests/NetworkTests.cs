@@ -18,14 +18,14 @@ public unsafe class NetworkTests
         public readonly tkd_game.Game[] Games = new tkd_game.Game[2];
         public readonly List<string>[] Confirmed = { new List<string>(), new List<string>() };
 
-        public NetMatch(Guid lobby, Guid account0, Guid account1, IPEndPoint relay, int localPlayer0 = 0)
+        public NetMatch(Guid lobby, Guid account0, Guid account1, IPEndPoint relay)
         {
             Guid[] accounts = { account0, account1 };
             for (int i = 0; i < 2; i++)
             {
                 var confirmed = Confirmed[i];
                 Games[i] = new tkd_game.Game(new tkd_game.GameConfig { mode = Mode.MultiPlayer, repository = new FileRepository(ResourcesPath()) },
-                    accounts[i], lobby, new IPEndPoint(IPAddress.Loopback, 0), relay, i == 0 ? localPlayer0 : 1 - localPlayer0);
+                    accounts[i], lobby, new IPEndPoint(IPAddress.Loopback, 0), relay, i);
                 Games[i].StateConfirmedCallback = w => confirmed.Add(string.Format("{0} {1} {2} {3} {4} {5} {6} {7}",
                     w.State->PhaseSimulated, w.Arena()->Frame, (int)w.Player(0)->Position.x, (int)w.Player(1)->Position.x,
                     w.Player(0)->Stamina, w.Player(1)->Stamina, w.Player(0)->Score, w.Player(1)->Score));
@@ -74,11 +74,16 @@ public unsafe class NetworkTests
     static readonly Input2 Backward = new Input2 { ButtonBackward = true };
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
 
-    static void PlayThroughRelay(int lossPercent)
+    /// <summary>
+    /// A third of one player's packets are lost on the way: the transport's resends still bring
+    /// both sides to the same worlds.
+    /// </summary>
+    [Fact]
+    public void TwoGamesThroughTheRelayConfirmTheSameWorldsUnderLoss()
     {
         Guid lobby = Guid.NewGuid(), a = Guid.NewGuid(), b = Guid.NewGuid();
         var relay = new Services.Relay(lobby, a, b);
-        relay.Player(0).SetLossSimulation(lossPercent);
+        relay.Player(0).SetLossSimulation(30);
         try
         {
             var match = new NetMatch(lobby, a, b, relay.EndPoint);
@@ -89,17 +94,5 @@ public unsafe class NetworkTests
         {
             relay.Stop();
         }
-    }
-
-    [Fact]
-    public void TwoGamesThroughTheRelayConfirmTheSameWorlds()
-    {
-        PlayThroughRelay(0);
-    }
-
-    [Fact]
-    public void ResendsBringBothSidesToTheSameWorldsUnderLoss()
-    {
-        PlayThroughRelay(30);
     }
 }

@@ -16,15 +16,10 @@ public static class Screens
     private static readonly Type Text = typeof(tk2dTextMesh), Sequence = typeof(CalmefenSequencePlayer), Button = typeof(Button);
 
     /// <summary>
-    /// The runner, booted (one frame) and at Home; on a first boot, in the tutorial fight's PreGame.
+    /// The screens, then the runner booted on them (Boot).
     /// </summary>
     public static ApplicationRunner Build(bool firstBoot = false)
     {
-        if (!firstBoot)
-        {
-            StartTests.SkipFirstBoot();
-        }
-        ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
         foreach (Arena arena in Enum.GetValues(typeof(Arena)))
         {
             SceneManager.scenes[arena.ToString()] = BuildArena;
@@ -62,6 +57,21 @@ public static class Screens
         ViewTree.Build<ViewDialog>(All(Button, "ButtonOk", "ButtonCancel").Concat(All(Text, "TextOk", "TextCancel", "TextTitle", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremony>(All(Button, "ButtonBoard").Concat(All(Sequence, "# Sequences #/BoardBreak")).Concat(All(Text, "TextHeader", "TextBody")).ToArray());
         ViewTree.Build<ViewBeltCeremonySecondPart>(All(null, Enumerable.Range(0, BeltInfo.BeltCount).Select(i => "NiceBelt" + i).ToArray()));
+        return Boot(firstBoot);
+    }
+
+    /// <summary>
+    /// The runner, booted (one frame) and at Home; on a first boot, in the tutorial fight's PreGame.
+    /// </summary>
+    public static ApplicationRunner Boot(bool firstBoot = false)
+    {
+        if (!firstBoot)
+        {
+            LocalPlayerStats stats = LocalPlayerStats.Load();
+            stats.hasPlayerFirstBoot = true;
+            stats.Save();
+        }
+        ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
         EngineLoop.Step();
         return runner;
     }

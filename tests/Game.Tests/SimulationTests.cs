@@ -18,14 +18,12 @@ public unsafe class SimulationTests
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
     static readonly Input2 BlockHigh = new Input2 { ButtonBlock = true, ButtonHigh = true };
 
+    /// <summary>
+    /// The Resources folder beside the program, which the engine stand-in reads too.
+    /// </summary>
     internal static string ResourcesPath()
     {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))
-        {
-            dir = dir.Parent;
-        }
-        return Path.Combine(dir.FullName, "007_Hello", "Resources");
+        return Path.Combine(AppContext.BaseDirectory, "Resources");
     }
 
     static tkd.GameConfig LoadConfig()

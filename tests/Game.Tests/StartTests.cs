@@ -9,21 +9,6 @@ public class StartTests : EngineTest
 {
     private static readonly Type Text = typeof(tk2dTextMesh);
 
-    internal static void SkipFirstBoot()
-    {
-        LocalPlayerStats stats = LocalPlayerStats.Load();
-        stats.hasPlayerFirstBoot = true;
-        stats.Save();
-    }
-
-    private static ApplicationRunner Boot()
-    {
-        SkipFirstBoot();
-        ApplicationRunner runner = new GameObject("ApplicationRunner").AddComponent<ApplicationRunner>();
-        EngineLoop.Step();
-        return runner;
-    }
-
     private static string TextOf(View view, string name)
     {
         return view.GetElement<tk2dTextMesh>("*/" + name).text;
@@ -35,7 +20,7 @@ public class StartTests : EngineTest
         new LocalPlayerStats { name = "Jin", hasTurnedOffMusic = true, isPayingUser = true }.Save();
         ViewLoad load = ViewTree.Build<ViewLoad>(("Loadingtxt", Text));
 
-        ApplicationRunner runner = Boot();
+        ApplicationRunner runner = Screens.Boot();
 
         Assert.Equal(("Jin", true), (runner.session.localPlayerStats.name, runner.session.hasPremium));
         Assert.Equal(("Loading...", false), (TextOf(load, "Loadingtxt"), load.gameObject.activeSelf));
@@ -72,7 +57,7 @@ public class StartTests : EngineTest
         }
         ViewHome home = ViewTree.Build<ViewHome>(parts.ToArray());
 
-        ApplicationRunner runner = Boot();
+        ApplicationRunner runner = Screens.Boot();
 
         Assert.Equal(("Jin", "1.0", "250"), (TextOf(home, "TextPlayerName"), TextOf(home, "TextVersion"), TextOf(home, "TextRankNumber")));
         Assert.True(home.GetElement<Transform>("*/Belt (2)").gameObject.activeSelf);
@@ -100,7 +85,7 @@ public class StartTests : EngineTest
             parts.Add(("Button" + i, typeof(Button)));
         }
         ViewSelectCharacter select = ViewTree.Build<ViewSelectCharacter>(parts.ToArray());
-        ApplicationRunner runner = Boot();
+        ApplicationRunner runner = Screens.Boot();
         runner.ChangeState(new SelectCharacterState(runner));
 
         ViewTree.Click(select, "Button6");
@@ -119,7 +104,7 @@ public class StartTests : EngineTest
     public void ANameTypedIsSavedAndACancelKeepsIt()
     {
         ViewTree.Build<ViewChangeName>(("ButtonSubmitName", typeof(Button)), ("TextPlayerName", Text), ("TextStatus", Text), ("CreateUsername", null));
-        ApplicationRunner runner = Boot();
+        ApplicationRunner runner = Screens.Boot();
 
         runner.ChangeState(new ChangeNameState(runner));
         TouchScreenKeyboard.opened.text = "Jin";
@@ -136,13 +121,14 @@ public class StartTests : EngineTest
     }
 
     [Fact]
-    public void SettingsSaveTheMusicToggleMuteTheMusicBusAndSaveTheRegion()
+    public void SettingsSaveTheMusicToggleMuteTheMusicBusSaveTheRegionAndLeadToCredits()
     {
         ViewSettings settings = ViewTree.Build<ViewSettings>(("ButtonBack", typeof(Button)), ("ButtonCredits", typeof(Button)),
             ("ButtonSound", typeof(ToggleButton)), ("ButtonMusic", typeof(ToggleButton)), ("ButtonRecord", typeof(ToggleButton)),
             ("ButtonRegion", typeof(ToggleButton)), ("TextStats", Text));
         ViewSelectRegion regions = ViewTree.Build<ViewSelectRegion>(("RegionEurope", typeof(Button)));
-        ApplicationRunner runner = Boot();
+        ViewCredits credits = ViewTree.Build<ViewCredits>(("ButtonBack", typeof(Button)), ("TextBody", Text));
+        ApplicationRunner runner = Screens.Boot();
         AudioSource music = UnityEngine.Object.FindObjectOfType<AudioSource>();
         Assert.False(music.mute);
         runner.ChangeState(new SettingsState(runner));
@@ -155,5 +141,11 @@ public class StartTests : EngineTest
         ViewTree.Click(regions, "RegionEurope");
         Assert.Equal("Europe", LocalPlayerStats.Load().viewSelectRegion);
         Assert.Equal(("Solo 0/0\nMulti 0/0\nRegion Europe", false), (settings.textStats.text, regions.gameObject.activeSelf));
+
+        ViewTree.Click(settings, "ButtonCredits");
+        Assert.IsType<CreditsState>(runner.currentState);
+        Assert.False(string.IsNullOrEmpty(credits.GetElement<tk2dTextMesh>("*/TextBody").text));
+        ViewTree.Click(credits, "ButtonBack");
+        Assert.IsType<SettingsState>(runner.currentState);
     }
 }

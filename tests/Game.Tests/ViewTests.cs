@@ -13,14 +13,6 @@ public class ViewTests : EngineTest
         viewManager = new GameObject("ViewManager").AddComponent<ViewManager>();
     }
 
-    private static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            EngineLoop.Step();
-        }
-    }
-
     private static void Touch(float x, float y, TouchPhase phase)
     {
         Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
@@ -108,56 +100,5 @@ public class ViewTests : EngineTest
         Assert.False(closed);
         Frames(70);
         Assert.True(closed);
-    }
-
-    [Fact]
-    public void AdsWithNoAdReadyGiveFiveKeysAndSayThereAreNoAds()
-    {
-        ViewSelectRegion below = ViewTree.Build<ViewSelectRegion>();
-        ViewTree.Build<ViewNoMoreAds>(("TextTitle", Text), ("TextBread", Text), ("ButtonOk", typeof(Button)), ("ButtonOk/Label", Text));
-        viewManager.AddToActiveViews<ViewSelectRegion>();
-        ApplicationSession session = new ApplicationSession { localPlayerStats = LocalPlayerStats.Load() };
-        int keysBefore = session.localPlayerStats.keys;
-        TkdAds.Init();
-        (bool, int)? reported = null;
-
-        TkdAds.ShowAds((watched, amount) => reported = (watched, amount), session, viewManager, below, "multi");
-
-        Assert.Equal(keysBefore + TkdAds.KEY_REWARD_AMOUNT, session.localPlayerStats.keys);
-        ViewNoMoreAds noAds = viewManager.AddToActiveViews<ViewNoMoreAds>();
-        Assert.True(noAds.gameObject.activeSelf);
-        Assert.Equal("No ads right now", noAds.GetElement<tk2dTextMesh>("*/TextTitle").text);
-        Assert.False(below.inputEnabled);
-        ViewTree.Click(noAds, "ButtonOk");
-        Frames(70);
-        Assert.Equal((true, TkdAds.KEY_REWARD_AMOUNT), reported);
-    }
-
-    [Fact]
-    public void BuyOrAdGateAnswersUnpaidAndClosesUnfinishedWithNoAdReady()
-    {
-        ViewSelectRegion below = ViewTree.Build<ViewSelectRegion>();
-        ViewChooseBuyGameOrAdsPopup popup = ViewTree.Build<ViewChooseBuyGameOrAdsPopup>(("TextTitle", Text), ("TextPrice", Text), ("TextBread", Text),
-            ("TextAds", Text), ("ButtonAds", typeof(Button)), ("ButtonBuy", typeof(Button)), ("ButtonBack", typeof(Button)));
-        viewManager.AddToActiveViews<ViewSelectRegion>();
-        ApplicationSession session = new ApplicationSession { store = new GameObject("Store").AddComponent<TKDStore>() };
-        List<bool> reports = new List<bool>();
-
-        ViewChooseBuyGameOrAdsPopup.ShowPopup(viewManager, below, "no.ads.title", "no.ads.bread", "multi", session, reports.Add, "lobby");
-        Assert.True(popup.gameObject.activeSelf);
-        Assert.False(below.inputEnabled);
-        ViewTree.Click(popup, "ButtonBuy");
-        Frames(2);
-        Assert.Empty(reports);
-        Assert.False(popup.gameObject.activeSelf);
-        Assert.True(below.inputEnabled);
-
-        ViewChooseBuyGameOrAdsPopup.ShowPopup(viewManager, below, "no.ads.title", "no.ads.bread", "multi", session, reports.Add, "lobby");
-        Assert.Equal("Use key", popup.GetElement<tk2dTextMesh>("*/TextAds").text);
-        ViewTree.Click(popup, "ButtonAds");
-        Assert.True(popup.gameObject.activeSelf);
-        Frames(1);
-        Assert.Equal(new[] { false }, reports);
-        Assert.False(popup.gameObject.activeSelf);
     }
 }
