@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The line-up before a fight: both fighters' names, belts and avatars on ViewPreGame and
-/// ViewPreGameBackground, then the VS animation, and after VS_SECONDS the fight.
+/// ViewPreGameBackground, then the VS animation, and after VS_SECONDS the fight. Without the
+/// screens (no scene holds them) it waits.
 /// </summary>
 public class PreGameState : ApplicationState
 {
@@ -12,6 +13,7 @@ public class PreGameState : ApplicationState
     private ApplicationRunner runner;
     private FightSetup setup;
     private float left = VS_SECONDS;
+    private bool shown;
 
     public PreGameState(ApplicationRunner runner, FightSetup setup)
     {
@@ -28,6 +30,7 @@ public class PreGameState : ApplicationState
         {
             return;
         }
+        shown = true;
         view.SetButtonBack(null);
         view.SetPlayerTexts(stats.name, stats.rank);
         view.SetOpponentTexts(setup.opponentName, setup.opponentRank);
@@ -38,7 +41,7 @@ public class PreGameState : ApplicationState
 
     public override void OnUpdate()
     {
-        if ((left -= Time.deltaTime) <= 0)
+        if (shown && (left -= Time.deltaTime) <= 0)
         {
             runner.ChangeState(new FightState(runner, setup));
         }
