@@ -11,7 +11,7 @@ using UnityEngine;
 /// name id and ranked matchmaking, the status showing and the back button cancelling while the
 /// search may still be cancelled. A game found goes to PreGame; an error shows ViewErrorPopup and
 /// leads Home, as do a cancel and a gate closed without an answer. Without the screens (no scene
-/// holds them) it waits.
+/// holds them) it waits. Once entered, Home no longer highlights the lobby mode (hasSeenLobbyGuide).
 /// </summary>
 public class MultiState : ApplicationState
 {
@@ -39,6 +39,11 @@ public class MultiState : ApplicationState
 
     public override void OnBegin()
     {
+        if (!stats.hasSeenLobbyGuide)
+        {
+            stats.hasSeenLobbyGuide = true;
+            stats.Save();
+        }
         view = viewManager.AddToActiveViews<ViewPreGame>();
         if (view == null)
         {

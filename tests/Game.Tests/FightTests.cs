@@ -164,6 +164,7 @@ public unsafe class FightTests : EngineTest
         ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonBuy");
         EngineLoop.Step();
         Assert.IsType<HomeState>(runner.currentState);
+        Assert.True(LocalPlayerStats.Load().hasSeenLobbyGuide);
 
         ViewTree.Click(Shown<ViewHome>(), "ButtonMulti");
         ViewTree.Click(Shown<ViewChooseBuyGameOrAdsPopup>(), "ButtonAds");
