@@ -6,10 +6,6 @@ namespace UnityEngine
 {
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
-        Loop = 2,
-        PingPong = 4,
         ClampForever = 8,
     }
 
@@ -32,7 +28,7 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
-        public AnimationClip clip { get; set; } = new AnimationClip();
+        public AnimationClip clip { get; } = new AnimationClip();
 
         public WrapMode wrapMode { get; set; }
 

@@ -5,9 +5,12 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         /// <summary>
-        /// The layers the camera sees, one bit a layer: all by default.
+        /// The layers the camera sees, one bit a layer: all.
         /// </summary>
-        public int cullingMask { get; set; } = -1;
+        public int cullingMask
+        {
+            get { return -1; }
+        }
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {

@@ -34,11 +34,6 @@ namespace UnityEngine
             return gameObject == null ? default(T) : gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject == null ? null : gameObject.GetComponent(type);
-        }
-
         public Component[] GetComponents(Type type)
         {
             return gameObject == null ? new Component[0] : gameObject.GetComponents(type);

@@ -1,15 +1,11 @@
-// Stands in for UnityEngine.YieldInstruction, Coroutine and WaitForSeconds: what a coroutine yields.
+// Stands in for UnityEngine.Coroutine and WaitForSeconds: what a coroutine yields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -22,7 +18,7 @@ namespace UnityEngine
     /// <summary>
     /// A running routine: a stack of the nested IEnumerators it is inside.
     /// </summary>
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         internal bool done;

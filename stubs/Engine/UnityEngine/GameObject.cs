@@ -14,10 +14,6 @@ namespace UnityEngine
         /// </summary>
         internal bool keptOnLoad;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -28,16 +24,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
-        /// <summary>
-        /// The physics layer (0 to 31); a camera's culling mask selects layers by bit.
-        /// </summary>
-        public int layer { get; set; }
 
         public bool activeSelf
         {
@@ -124,7 +110,6 @@ namespace UnityEngine
         {
             GameObject clone = new GameObject(name);
             clone.active = active;
-            clone.layer = layer;
             clone.transform.parent = parent;
             clone.transform.localPosition = transform.localPosition;
             clone.transform.localRotation = transform.localRotation;

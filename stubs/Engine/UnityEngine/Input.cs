@@ -8,16 +8,12 @@ namespace UnityEngine
     public enum TouchPhase
     {
         Began,
-        Moved,
         Stationary,
         Ended,
-        Canceled,
     }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-
         public Vector2 position { get; set; }
 
         public TouchPhase phase { get; set; }
@@ -25,7 +21,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
         Backspace = 8,
         Return = 13,
         Escape = 27,

@@ -60,28 +60,16 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A GameObject or a component is cloned with its whole hierarchy (named "X(Clone)"); other
-        /// objects are copied field by field. References between the clone's parts are not remapped.
+        /// The component's GameObject is cloned with its whole hierarchy (named "X(Clone)"); the
+        /// clone's component of the same type is returned. References between the clone's parts are
+        /// not remapped.
         /// </summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Component
         {
-            Component component = original as Component;
-            GameObject source = original as GameObject ?? component?.gameObject;
-            if (source == null)
-            {
-                Object copy = (Object)original.MemberwiseClone();
-                copy.destroyed = false;
-                return copy;
-            }
-            GameObject clone = source.CloneHierarchy(null);
-            clone.name = source.name + "(Clone)";
+            GameObject clone = original.gameObject.CloneHierarchy(null);
+            clone.name = original.gameObject.name + "(Clone)";
             clone.WakeHierarchy();
-            return component == null ? clone : clone.GetComponent(component.GetType());
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Instantiate((Object)original);
+            return (T)clone.GetComponent(original.GetType());
         }
 
         private static bool IsNull(Object obj)

@@ -4,7 +4,6 @@ namespace UnityEngine
 {
     public enum TouchScreenKeyboardType
     {
-        Default,
         NamePhonePad = 6,
     }
 

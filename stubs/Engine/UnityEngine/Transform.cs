@@ -28,18 +28,16 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
-        }
-
-        public void SetParent(Transform newParent)
-        {
-            Detach();
-            parentTransform = newParent;
-            if (newParent != null)
+            set
             {
-                newParent.children.Add(this);
+                Detach();
+                parentTransform = value;
+                if (value != null)
+                {
+                    value.children.Add(this);
+                }
+                gameObject.WakeHierarchy();
             }
-            gameObject.WakeHierarchy();
         }
 
         internal void Detach()

@@ -1,5 +1,5 @@
 // Stands in for the Unity IAP types the store module hands back (UnityEngine.Purchasing): a
-// product's metadata, a purchase's event and the reasons a purchase fails.
+// product's metadata, a purchase's event and the reason a purchase fails here.
 namespace UnityEngine.Purchasing
 {
     public class ProductMetadata
@@ -19,12 +19,5 @@ namespace UnityEngine.Purchasing
     public enum PurchaseFailureReason
     {
         PurchasingUnavailable,
-        ExistingPurchasePending,
-        ProductUnavailable,
-        SignatureInvalid,
-        UserCancelled,
-        PaymentDeclined,
-        DuplicateTransaction,
-        Unknown,
     }
 }
