@@ -37,13 +37,13 @@ namespace Services
         Thread _thread;
         volatile bool _running;
 
-        public LobbyService(int port = 10100, string listingsFile = null)
+        public LobbyService()
         {
-            string json = File.ReadAllText(listingsFile ?? Path.Combine(AppContext.BaseDirectory, "Listings.json"));
+            string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Listings.json"));
             JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
             _news = JsonSerializer.Deserialize<NewsListing>(json, options);
             _notices = JsonSerializer.Deserialize<NoticeListing>(json, options);
-            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener = new TcpListener(IPAddress.Loopback, 10100);
         }
 
         public IPEndPoint EndPoint => (IPEndPoint)_listener.LocalEndpoint;

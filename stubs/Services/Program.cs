@@ -8,10 +8,9 @@ namespace Services
     {
         public static void Main(string[] args)
         {
-            if (args.Length >= 4 && args[0] == "relay")
+            if (args.Length == 4 && args[0] == "relay")
             {
-                Relay relay = new Relay(Guid.Parse(args[1]), Guid.Parse(args[2]), Guid.Parse(args[3]),
-                    args.Length > 4 ? int.Parse(args[4]) : 0);
+                Relay relay = new Relay(Guid.Parse(args[1]), Guid.Parse(args[2]), Guid.Parse(args[3]));
                 Console.WriteLine("relay on " + relay.EndPoint);
                 while (relay.Running)
                 {
@@ -21,7 +20,7 @@ namespace Services
             }
             if (args.Length > 0)
             {
-                Console.WriteLine("usage: (no arguments: the lobby service) | relay <lobby id> <account id A> <account id B> [port]");
+                Console.WriteLine("usage: (no arguments: the lobby service) | relay <lobby id> <account id A> <account id B>");
                 return;
             }
             LobbyService service = new LobbyService();

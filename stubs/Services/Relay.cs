@@ -25,10 +25,10 @@ namespace Services
             new fenvibex.net.simple.Client(); // registers the message types once per process, as the game does
         }
 
-        public Relay(Guid lobbyId, Guid accountA, Guid accountB, int port = 0) : base(() => Clock.ElapsedMilliseconds)
+        public Relay(Guid lobbyId, Guid accountA, Guid accountB) : base(() => Clock.ElapsedMilliseconds)
         {
             _players = new[] { new Connection(this, accountA), new Connection(this, accountB) };
-            EndPoint = new IPEndPoint(IPAddress.Loopback, port);
+            EndPoint = new IPEndPoint(IPAddress.Loopback, 0);
             Bind(lobbyId, EndPoint, _players);
             _socket.Bind(EndPoint);
             EndPoint = (IPEndPoint)_socket.LocalEndPoint;
