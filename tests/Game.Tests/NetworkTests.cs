@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using tkd;
 using Xunit;
@@ -18,17 +20,18 @@ public unsafe class NetworkTests
         public readonly tkd_game.Game[] Games = new tkd_game.Game[2];
         public readonly List<string>[] Confirmed = { new List<string>(), new List<string>() };
 
-        public NetMatch(Guid lobby, Guid account0, Guid account1, IPEndPoint relay)
+        public NetMatch(Guid lobby, Guid account0, Guid account1, IPEndPoint relay0, IPEndPoint relay1)
         {
+            IPEndPoint[] relay = { relay0, relay1 };
             Guid[] accounts = { account0, account1 };
             for (int i = 0; i < 2; i++)
             {
                 var confirmed = Confirmed[i];
                 Games[i] = new tkd_game.Game(new tkd_game.GameConfig { mode = Mode.MultiPlayer, repository = new FileRepository(ResourcesPath()) },
-                    accounts[i], lobby, new IPEndPoint(IPAddress.Loopback, 0), relay, i);
-                Games[i].StateConfirmedCallback = w => confirmed.Add(string.Format("{0} {1} {2} {3} {4} {5} {6} {7}",
+                    accounts[i], lobby, new IPEndPoint(IPAddress.Loopback, 0), relay[i], i);
+                Games[i].StateConfirmedCallback = w => confirmed.Add(string.Format("{0} {1} {2} {3} {4} {5} {6} {7} {8}",
                     w.State->PhaseSimulated, w.Arena()->Frame, (int)w.Player(0)->Position.x, (int)w.Player(1)->Position.x,
-                    w.Player(0)->Stamina, w.Player(1)->Stamina, w.Player(0)->Score, w.Player(1)->Score));
+                    w.Player(0)->Stamina, w.Player(1)->Stamina, w.Player(0)->Score, w.Player(1)->Score, w.Arena()->Round));
             }
         }
 
@@ -57,10 +60,13 @@ public unsafe class NetworkTests
 
         /// <summary>
         /// Both sides confirmed the same worlds, in which player 1 walked in first and player 0
-        /// later, so each side saw the other's inputs.
+        /// later, so each side saw the other's inputs, and neither reported an arena frame
+        /// confirmed twice with different values.
         /// </summary>
         public void AssertSameWorlds(int frames)
         {
+            foreach (var side in Confirmed)
+                Assert.All(side.Where(c => c.StartsWith("Arena ")).GroupBy(c => c.Split(' ')[1] + " " + c.Split(' ')[8]), frame => Assert.Single(frame.Distinct()));
             Assert.Equal(Confirmed[0].GetRange(0, frames), Confirmed[1].GetRange(0, frames));
             string[] second = Confirmed[0].Find(c => c.StartsWith("Arena 60 ")).Split(' ');
             Assert.True(int.Parse(second[2]) == -START && int.Parse(second[3]) < START, string.Join(" ", second));
@@ -75,23 +81,66 @@ public unsafe class NetworkTests
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
 
     /// <summary>
-    /// A third of one player's packets are lost on the way: the transport's resends still bring
-    /// both sides to the same worlds.
+    /// Passes one player's datagrams to the relay and the relay's back, losing every fifth one
+    /// on the way back.
+    /// </summary>
+    sealed class LossyLink
+    {
+        readonly Socket _player = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+        readonly Socket _relay = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+        readonly Thread _thread;
+        volatile bool _running = true;
+
+        public LossyLink(IPEndPoint relay)
+        {
+            _player.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            _relay.Connect(relay);
+            _thread = new Thread(() =>
+            {
+                byte[] buffer = new byte[2048];
+                EndPoint player = new IPEndPoint(IPAddress.Any, 0);
+                for (int back = 0; _running;)
+                {
+                    if (_player.Poll(1000, SelectMode.SelectRead))
+                        _relay.Send(buffer, _player.ReceiveFrom(buffer, ref player), SocketFlags.None);
+                    if (_relay.Poll(1000, SelectMode.SelectRead) && _relay.Receive(buffer) is int size && ++back % 5 != 0)
+                        _player.SendTo(buffer, size, SocketFlags.None, player);
+                }
+            }) { IsBackground = true };
+            _thread.Start();
+        }
+
+        public IPEndPoint EndPoint => (IPEndPoint)_player.LocalEndPoint;
+
+        public void Stop()
+        {
+            _running = false;
+            _thread.Join();
+            _player.Close();
+            _relay.Close();
+        }
+    }
+
+    /// <summary>
+    /// A third of one player's packets are lost on the way to the relay and every fifth on the
+    /// way back: the transport's resends still bring both sides to the same worlds.
     /// </summary>
     [Fact]
     public void TwoGamesThroughTheRelayConfirmTheSameWorldsUnderLoss()
     {
         Guid lobby = Guid.NewGuid(), a = Guid.NewGuid(), b = Guid.NewGuid();
         var relay = new Services.Relay(lobby, a, b);
+        var link = new LossyLink(relay.EndPoint);
         relay.Player(0).SetLossSimulation(30);
         try
         {
-            var match = new NetMatch(lobby, a, b, relay.EndPoint);
+            var match = new NetMatch(lobby, a, b, link.EndPoint, relay.EndPoint);
             match.Play(400);
             match.AssertSameWorlds(400);
         }
         finally
         {
+            link.Stop();
             relay.Stop();
         }
     }

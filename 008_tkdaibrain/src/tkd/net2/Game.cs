@@ -380,8 +380,8 @@ namespace tkd.net2
 
 		unsafe void PollNetwork()
 		{
-			// Poll is told whether the confirmed state is still in the Loading phase.
-			_netClient.Poll(ConfirmedState.State->PhaseSimulated == SimulationPhase.Loading);
+			// Packets are handed over in order in every phase, so remote inputs queue in frame order.
+			_netClient.Poll(true);
 		}
 
 		void ChangeStatus(NetGameStatus state)
@@ -399,7 +399,7 @@ namespace tkd.net2
 		}
 
 		/// <summary>
-		/// Remote inputs queue in arrival order. Front entries whose frame is at or before the
+		/// Remote inputs queue in arrival order, which PollNetwork keeps as frame order. Front entries whose frame is at or before the
 		/// current simulation frame are confirmed into the runner and removed.
 		/// </summary>
 		void netClient_OnMessage(NetMessage obj)
