@@ -73,6 +73,14 @@ public class SoloState : ApplicationState
             return;
         }
         view.Setup(runner.session);
+        foreach (Button button in view.buttonsSelect)
+        {
+            // Setup locks these once per view; Manchester may have been unlocked since.
+            if (button is TournamentButton && stats.GetIsArenaUnlocked(Arena.Manchester))
+            {
+                ((TournamentButton)button).isLocked = false;
+            }
+        }
         view.buttonBack.Click = () => runner.ChangeState(new HomeState(runner));
         OnClick(view.buttonsSelect[0], ShowDojang);
         OnClick(view.buttonsSelect[1], () => ShowTournament(1));
@@ -100,8 +108,8 @@ public class SoloState : ApplicationState
     }
 
     /// <summary>
-    /// Coming back from a won tournament, the arena it unlocked opens and, the first time the whole
-    /// tournament is won, the picker plays WinGame.
+    /// Coming back from a won tournament, the arena it unlocked opens (playing its unlock animation,
+    /// if it has one) and, the first time the whole tournament is won, the picker plays WinGame.
     /// </summary>
     private void ShowTournament(int id)
     {
@@ -112,11 +120,14 @@ public class SoloState : ApplicationState
         {
             ArenaButton arenaButton = (ArenaButton)button;
             OnClick(button, () => StartTournament(arenaButton.arena, view));
-            if (last != null && last.unlocked == arenaButton.arena && arenaButton.unlockAnimation != null)
+            if (last != null && last.unlocked == arenaButton.arena)
             {
                 arenaButton.isLocked = false;
-                arenaButton.unlockAnimation.PlayFromStart();
-                AudioInterface.PlaySound(view.SoundUnlockTournament);
+                if (arenaButton.unlockAnimation != null)
+                {
+                    arenaButton.unlockAnimation.PlayFromStart();
+                    AudioInterface.PlaySound(view.SoundUnlockTournament);
+                }
             }
         }
         if (stats.GetWonTournament(id) && !stats.GetHasPlayedWonTournament(id) && view.winGame != null)

@@ -87,7 +87,8 @@ public unsafe class FightTests : EngineTest
     /// <summary>
     /// Picking an arena draws its bracket; each match won through ViewResult takes the user a
     /// round on in the saved bracket (which the arena's night variant shares), and winning the
-    /// final unlocks the picker's next arena. A loss ends the tournament.
+    /// final unlocks the picker's next arena, here Manchester, which opens tournament 2 at once.
+    /// A loss ends the tournament.
     /// </summary>
     [Fact]
     public void TournamentMatchesWonThroughTheResultAdvanceTheSavedBracket()
@@ -112,6 +113,11 @@ public unsafe class FightTests : EngineTest
         }
         Assert.True(Tournament.Load(Arena.Korea, user).isWon);
         Assert.True(LocalPlayerStats.Load().GetIsArenaUnlocked(Arena.Manchester));
+        Assert.False(((LockButton)picker.buttonsSelect[3]).isLocked);
+        ViewTree.Click(picker, "ButtonBack");
+        ViewTree.Click(Shown<ViewSelectTournament>(), "Button3");
+        ViewTree.Click(Shown<ViewSelectTournament2>(), "ButtonBack");
+        ViewTree.Click(Shown<ViewSelectTournament>(), "Button2");
 
         ViewTree.Click(picker, "Button1");
         Tournament iran = Tournament.Load(Arena.Iran, user);

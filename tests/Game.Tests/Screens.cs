@@ -27,12 +27,19 @@ public static class Screens
 
         ViewTree.Build<ViewHome>(All(Button, "ButtonSolo", "ButtonMulti", "ButtonWWW", "ButtonSelectCharacter", "ButtonOptions")
             .Concat(All(Text, "TextPlayerName", "TextVersion")).Concat(All(null, "StoryAssets")).Concat(Belt("SkillBeltRightNarrow")).ToArray());
-        ViewTree.Build<ViewSelectTournament>(All(Button, "ButtonBack", "Button1", "Button2", "Button3"));
-        ViewSelectTournament1 tournament1 = ViewTree.Build<ViewSelectTournament1>(All(Button, "ButtonBack").Concat(All(typeof(ArenaButton), "Button1", "Button2", "Button3", "Button4")).ToArray());
+        ViewSelectTournament stages = ViewTree.Build<ViewSelectTournament>(All(Button, "ButtonBack", "Button1", "Button2").Concat(All(typeof(TournamentButton), "Button3")).ToArray());
+        (string, Type)[] arenaPicker = All(Button, "ButtonBack").Concat(All(typeof(ArenaButton), "Button1", "Button2", "Button3", "Button4")).ToArray();
+        ViewSelectTournament1 tournament1 = ViewTree.Build<ViewSelectTournament1>(arenaPicker);
+        ViewTree.Build<ViewSelectTournament2>(arenaPicker);
         Arena[] arenas = { Arena.Iran, Arena.Mexico, Arena.Korea, Arena.Manchester };
         for (int i = 0; i < arenas.Length; i++)
         {
             ((ArenaButton)tournament1.buttonsSelect[i]).arena = arenas[i];
+        }
+        // Tournament 2 and the last arena of tournament 1 are locked (no unlock animation).
+        foreach (LockButton button in new[] { stages.buttonsSelect[2], tournament1.buttonsSelect[3] })
+        {
+            button.rattleLockAnimation = button.gameObject.AddComponent<CalmefenSequencePlayer>();
         }
         ViewTree.Build<ViewSelectDojanOpponent>(All(Button, "ButtonBack", "ButtonOpponent1", "ButtonOpponent2", "ButtonOpponent3", "ButtonOpponent4")
             .Concat(All(Text, "ButtonOpponent2/AnimatedSprite1/trainingText", "ButtonOpponent3/AnimatedSprite1/trainingText", "ButtonOpponent4/AnimatedSprite1/trainingText")).ToArray());
