@@ -143,12 +143,11 @@ public class ViewChangeName : View {
 
 		if (inputMode)
 		{
-			if (keyboard.done && onSubmit != null)
-				onSubmit(keyboard.text);
-
 			textPlayerName.text = keyboard.text;
+			if (keyboard.done && onSubmit != null)
+				Finish(keyboard.text);
 			// Cancelling hides the keyboard and reports an empty string to any pending callback.
-			if (keyboard.wasCanceled)
+			else if (keyboard.wasCanceled)
 			{
 				HideKeyboard();
 				if (onSubmit != null)

@@ -24,6 +24,14 @@ public class FightDevice : LobbyDevice
         runner.session.localPlayerStats.viewSelectRegion = "Europe";
     }
 
+    /// <summary>
+    /// The runner's client, which the game signs in with.
+    /// </summary>
+    public new ServiceClient2 Client
+    {
+        get { return SingletonObject<ServiceClient2>.Instance; }
+    }
+
     public LocalPlayerStats Saved
     {
         get { return LocalPlayerStats.Load(); }
@@ -77,6 +85,36 @@ public class FightDevice : LobbyDevice
     {
         runner.session.localPlayerStats.name = name;
         runner.ChangeState(new MultiState(runner));
+    }
+
+    /// <summary>
+    /// Types the name on ViewChangeName; Frame runs the rename.
+    /// </summary>
+    public void Rename(string name)
+    {
+        runner.ChangeState(new ChangeNameState(runner));
+        TouchScreenKeyboard.opened.text = name;
+        TouchScreenKeyboard.opened.done = true;
+    }
+
+    public string NameStatus
+    {
+        get { return Resources.FindObjectsOfTypeAll<ViewChangeName>()[0].GetElement<tk2dTextMesh>("*/TextStatus").text; }
+    }
+
+    public bool AtHome
+    {
+        get { return runner.currentState is HomeState; }
+    }
+
+    /// <summary>
+    /// The name id this device signs in under with that name.
+    /// </summary>
+    public string NameId(string name)
+    {
+        NameIdSerializer id = new NameIdSerializer();
+        id.GenerateForThisDevice(name);
+        return id.data;
     }
 
     public void Play(float deltaTime, bool kick)

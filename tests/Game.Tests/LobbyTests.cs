@@ -30,9 +30,9 @@ public class LobbyTests : IDisposable
         service.Stop();
     }
 
-    private dynamic Load(string name)
+    private dynamic Load(string name, string type = nameof(LobbyDevice))
     {
-        object device = LobbyDevice.Load(name);
+        object device = LobbyDevice.Load(name, type);
         loaded.Add(device);
         return device;
     }
@@ -156,5 +156,33 @@ public class LobbyTests : IDisposable
         Until(() => ann.Result != null, devices);
         Assert.Equal("UserCancel", ann.Result.GetType().Name);
         Assert.Equal(0, UsersInQueue((object)ann));
+    }
+
+    /// <summary>
+    /// A player who signed in through Multi renames on ViewChangeName and signs in again under the
+    /// new name to the same lobby account; a name whose id another account holds is refused there,
+    /// and the old name stays.
+    /// </summary>
+    [Fact]
+    public void ARenameKeepsTheLobbyAccountAndATakenNameIsRefused()
+    {
+        dynamic ann = Load("Ann", "FightDevice");
+        object[] devices = { ann };
+        ann.Multi("Ann");
+        Until(() => ann.Client.IsAuthenticated, devices);
+        Guid account = ann.Client.AccountId;
+        ann.Rename("Jin");
+        Until(() => ann.AtHome, devices);
+        Assert.Equal("Jin", (string)ann.Saved.name);
+        ann.Client.DestroyAuthState();
+        ann.Multi("Jin");
+        Until(() => ann.Client.IsAuthenticated, devices);
+        Assert.Equal(account, (Guid)ann.Client.AccountId);
+
+        dynamic kim = SignedIn((string)ann.NameId("Kim"), (object)ann);
+        ann.Rename("Kim");
+        Until(() => ann.NameStatus.Contains("taken"), devices.Append((object)kim).ToArray());
+        Assert.Equal("Jin", (string)ann.Saved.name);
+        Assert.False(ann.AtHome);
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// What the Boot scene and the arena scenes would hold for the fight flows: the runner, each
-/// screen of Home, Solo, Multi, PreGame, Fight, Result and the belt ceremony, with their popups,
+/// screen of Home, Solo, Multi, PreGame, Fight, Result, the belt ceremony and name entry, with their popups,
 /// built with the parts it looks up (ViewTree), and every arena's scene with its ArenaRoot. The HUD's
 /// controls sit side by side under its camera, for touches.
 /// </summary>
@@ -53,6 +53,7 @@ public static class Screens
         ViewTree.Build<ViewResult>(All(Button, "ButtonOK", "ButtonOKDojang", "ButtonHome", "ButtonEmojiTongue", "ButtonEmojiLaugh", "ButtonEmojiSmiley")
             .Concat(All(Sequence, "ResultLose", "ResultWin")).Concat(All(Text, "Player0/GameScore", "Player1/GameScore", "YouWin/ScoreBoard/TitleSpace/Text"))
             .Concat(Belt("SkillBeltRightNarrow")).ToArray());
+        ViewTree.Build<ViewChangeName>(All(Button, "ButtonSubmitName").Concat(All(Text, "TextPlayerName", "TextStatus")).Concat(All(null, "CreateUsername")).ToArray());
         ViewTree.Build<ViewDisconnected>(All(Button, "ButtonOK").Concat(All(Text, "ButtonOK/Label", "AnchorUpperCenter/Text")).ToArray());
         ViewTree.Build<ViewSelectRegion>(All(Button, "RegionEurope"));
         ViewTree.Build<ViewChooseBuyGameOrAdsPopup>(All(Button, "ButtonAds", "ButtonBuy", "ButtonBack").Concat(All(Text, "TextTitle", "TextPrice", "TextBread", "TextAds")).ToArray());

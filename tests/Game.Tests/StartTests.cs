@@ -103,8 +103,7 @@ public class StartTests : EngineTest
     [Fact]
     public void ANameTypedIsSavedAndACancelKeepsIt()
     {
-        ViewTree.Build<ViewChangeName>(("ButtonSubmitName", typeof(Button)), ("TextPlayerName", Text), ("TextStatus", Text), ("CreateUsername", null));
-        ApplicationRunner runner = Screens.Boot();
+        ApplicationRunner runner = Screens.Build();
 
         runner.ChangeState(new ChangeNameState(runner));
         TouchScreenKeyboard.opened.text = "Jin";
