@@ -282,7 +282,14 @@ namespace fenvibex.net
             {
                 if ((netMsg = NetMessage.Read(recvBuffer)) != null)
                 {
-                    packet.Messages.Add(netMsg);
+                    if (netMsg is NetMessage_Internal)
+                    {
+                        InternalMessage(netMsg);
+                    }
+                    else
+                    {
+                        packet.Messages.Add(netMsg);
+                    }
                 }
                 else
                 {
@@ -371,10 +378,16 @@ namespace fenvibex.net
             p.Sequence = ++_msgSequenceLocal;
             _sendStream.Reset(1200);
             WritePacketHeader(p);
-            _sendStream.WriteUIntVarLenEncoding((uint)_missingMessages.Count);
+            // no more entries than surely fit (5 bytes each at most), so that the count is what is written
+            int missingCount = Math.Min(_missingMessages.Count, (_sendStream.Size - _sendStream.Position) / 5 - 1);
+            _sendStream.WriteUIntVarLenEncoding((uint)missingCount);
             int beforeMissingPosition;
             foreach (var missingMessage in _missingMessages)
             {
+                if (missingCount-- == 0)
+                {
+                    break;
+                }
                 beforeMissingPosition = _sendStream.Position;
                 _sendStream.WriteUIntVarLenEncoding(missingMessage);
                 if (_sendStream.Position > _sendStream.Size)
@@ -832,7 +845,7 @@ namespace fenvibex.net
             long now = GetTime();
             foreach (var connection in _connections)
             {
-                while (connection.DelayQueue.Count > 0)
+                while (connection.EndPoint != null && connection.DelayQueue.Count > 0)
                 {
                     var front = connection.DelayQueue.Peek();
                     long targetDelay = GetRandom(connection.SimulatedPingMin, connection.SimulatedPingMax);
@@ -934,7 +947,7 @@ namespace fenvibex.net
         }
         internal void SendBuffer(Connection connection, ByteStream sendBuffer)
         {
-            if (connection.SimulatedPingMax > connection.SimulatedPingMin)
+            if (connection.SimulatedPingMax > 0)
             {
                 connection.DelayQueue.Enqueue(new SimulateDelay {
                     Buffer = sendBuffer.Duplicate(),
@@ -1058,8 +1071,9 @@ namespace fenvibex.net
                         return true;
                     }
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
+                    // a socket error, or a datagram whose messages can't be read: it is dropped
                 }
             }
             connection = null;

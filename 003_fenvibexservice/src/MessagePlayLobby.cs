@@ -18,6 +18,7 @@ namespace fenvibex.service
     [ProtoInclude(15800, typeof(MessagePlayLobbyClose))]
     [ProtoInclude(15900, typeof(MessagePlayLobbyReconnect))]
     [ProtoInclude(16000, typeof(MessagePlayLobbyPlayerStats))]
+    [ProtoInclude(16100, typeof(MessagePlayLobbyChat))]
     public abstract class MessagePlayLobby : MessagePlay
     {
         /// <summary>

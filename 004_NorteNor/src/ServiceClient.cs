@@ -118,21 +118,22 @@ namespace NorteNor
                                         _in.Enqueue( message );
                                     }
                                 }
-                                catch ( System.Exception )
+                                catch ( System.Exception e )
                                 {
-                                    // A decode failure ends the loop; the _in lock is still held
-                                    // here.
+                                    // A decode failure ends the loop and says why; the _in lock is
+                                    // still held here.
+                                    Error = e.Message;
                                     _running = false;
                                 }
                             }
                         }
                     }
 
-                    idle = SendMessages( client );
+                    idle &= SendMessages( client );
 
                     if ( idle )
                     {
-                        // Sleeps 1 ms when nothing was sent, to avoid spinning a core.
+                        // Sleeps 1 ms when nothing was read or sent, to avoid spinning a core.
                         Thread.Sleep( 1 );
                     }
 
@@ -182,8 +183,12 @@ namespace NorteNor
                     {
                         ProtoBufUtils.WriteTCP( client.GetStream( ), message, TypeModel );
                     }
-                    catch ( Exception )
+                    catch ( Exception e )
                     {
+                        // The connection is gone: the loop stops and says why.
+                        Error = e.Message;
+                        _running = false;
+                        break;
                     }
                 }
             }

@@ -1089,7 +1089,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             }
         }
         var pushback = obj.pushback;
-        if(pushback!=default(int))
+        if(pushback!=250)
         {
             ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(pushback, writer);

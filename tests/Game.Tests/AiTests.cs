@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using tkd;
 using tkd_ai_brain;
 using tkd_ai_player;
@@ -45,7 +46,7 @@ public class AiTests
         var config = AvatarBrainConfigLoader.GetPassiveBrainConfig();
         set(config);
         BrainConfigSerializer.Deserialize = _ => config;
-        return new Match(Mode.SinglePlayer, "custom");
+        return new Match(Mode.SinglePlayer, "Passive"); // its text is read, then set's config is given
     }
 
     [Fact]
@@ -62,6 +63,19 @@ public class AiTests
         Assert.Equal(SimulationPhase.Scoreboard, passive.Phase);
         Assert.False(passive.Raised(EventType.AttackStarted, 1));
         Assert.True(passive.Score(0) > 0);
+    }
+
+    /// <summary>
+    /// The config is the one that the named text resource holds.
+    /// </summary>
+    [Fact]
+    public void TheConfigIsReadFromTheNamedTextResource()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(folder, "Boss.txt"), "Extreme");
+        var config = AvatarBrainConfigLoader.Load(new TextResourceFileRepository(folder + Path.DirectorySeparatorChar), "Boss");
+        Directory.Delete(folder, true);
+        Assert.Equal(AvatarBrainConfigLoader.GetExtremeBrainConfig().ChanceBlock.Value, config.ChanceBlock.Value);
     }
 
     [Fact]

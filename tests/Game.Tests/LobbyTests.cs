@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Services;
 using Xunit;
@@ -93,6 +95,31 @@ public class LobbyTests : IDisposable
         Assert.Single(ann.Notices);
         Assert.Equal(1, ann.Statistics.UsersOnline);
         Assert.Equal(("Ann", "Stuck"), (service.Feedback[0].Username, service.Feedback[0].Header));
+    }
+
+    /// <summary>
+    /// A write to a service that dropped the connection stops the client and says why.
+    /// </summary>
+    [Fact]
+    public void AClientWhoseServiceDroppedTheConnectionStopsWithAnError()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        NorteNor.ServiceClient client = new NorteNor.ServiceClient { TypeModel = new ZalmeVex() };
+        client.Start((IPEndPoint)listener.LocalEndpoint);
+        using (Socket accepted = listener.AcceptSocket())
+        {
+            accepted.LingerState = new LingerOption(true, 0); // closes with a reset
+        }
+        listener.Stop();
+        Stopwatch clock = Stopwatch.StartNew();
+        while (client.Error == null)
+        {
+            Assert.True(clock.ElapsedMilliseconds < 10000, "no error");
+            client.Send(new NorteNor.KeepAlive());
+            Thread.Sleep(10);
+        }
+        Assert.False(client.Running);
     }
 
     [Fact]

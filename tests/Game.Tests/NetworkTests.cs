@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using fenvibex.net;
 using tkd;
 using Xunit;
 using Mode = tkd_game.GameConfig.Mode;
@@ -122,8 +123,9 @@ public unsafe class NetworkTests
     }
 
     /// <summary>
-    /// A third of one player's packets are lost on the way to the relay and every fifth on the
-    /// way back: the transport's resends still bring both sides to the same worlds.
+    /// A third of one player's packets are lost on the way to the relay, and on the way back a
+    /// third (the relay's loss simulation reaches the player too) and every fifth: the
+    /// transport's resends still bring both sides to the same worlds.
     /// </summary>
     [Fact]
     public void TwoGamesThroughTheRelayConfirmTheSameWorldsUnderLoss()
@@ -143,5 +145,75 @@ public unsafe class NetworkTests
             link.Stop();
             relay.Stop();
         }
+    }
+
+    /// <summary>
+    /// A peer whose datagrams stay in a list, for the test to deliver or lose.
+    /// </summary>
+    sealed class MemoryPeer : PeerBase
+    {
+        public readonly List<ByteStream> Sent = new List<ByteStream>();
+
+        public MemoryPeer() : base(() => 0) { SendRate = 0; }
+
+        protected override void SendBufferOnSocket(Connection connection, ByteStream buffer) => Sent.Add(buffer.Duplicate());
+
+        public ByteStream Datagram(int index, int skip)
+        {
+            ByteStream datagram = Sent[index];
+            datagram.Size = datagram.Position;
+            datagram.Position = skip;
+            return datagram;
+        }
+    }
+
+    /// <summary>
+    /// After 800 lost packets the receiver's list of missing ones overflows its packet: the count
+    /// says what was written, so a message packed behind the list still arrives.
+    /// </summary>
+    [Fact]
+    public void AMessageBehindAnOverflowingMissingListArrives()
+    {
+        new fenvibex.net.simple.Client(); // registers the default message types, as the program does
+        Guid idA = Guid.NewGuid(), idB = Guid.NewGuid();
+        IPEndPoint endPoint = new IPEndPoint(IPAddress.Loopback, 1);
+        MemoryPeer a = new MemoryPeer(), b = new MemoryPeer();
+        a.Bind(idA, endPoint, new Connection(a, idB));
+        b.Bind(idB, endPoint, new Connection(b, idA));
+        Connection toB = a.Connect(idB, endPoint);
+        for (int i = 0; i <= 800; i++) a.Send();
+        b.OnPacketReceived(a.Datagram(800, 16), endPoint); // past the receiver's id, as the relay reads it
+        b.Connections.Single().Send(new NetMessage_Hello());
+        b.Send();
+        a.OnPacketReceived(b.Datagram(0, 0), endPoint);
+        List<NetMessage> messages;
+        Assert.True(toB.Recv(out messages));
+        Assert.IsType<NetMessage_Hello>(Assert.Single(messages));
+    }
+
+    /// <summary>
+    /// A datagram from a known peer whose message can't be read is dropped, and the next one is
+    /// read.
+    /// </summary>
+    [Fact]
+    public void AGarbledDatagramIsDroppedAndTheNextIsRead()
+    {
+        new fenvibex.net.simple.Client();
+        Guid idA = Guid.NewGuid(), idB = Guid.NewGuid();
+        PeerSocket peer = new PeerSocket(() => 0) { SetConnectionResetFlag = false };
+        peer.Bind(idB, new IPEndPoint(IPAddress.Loopback, 0), new Connection(peer, idA));
+        using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        {
+            Connection from;
+            foreach (byte id in new byte[] { 200, 3 }) // no such message, then a hello
+            {
+                socket.SendTo(idA.ToByteArray().Concat(new byte[] { 0, 0, 0, 0, 1, 0, 0, id }).ToArray(), peer.EndPoint);
+                Assert.Equal(id == 3, peer.Poll(1000000, out from));
+            }
+            List<NetMessage> messages;
+            Assert.True(peer.Connections.Single().Recv(out messages));
+            Assert.IsType<NetMessage_Hello>(Assert.Single(messages));
+        }
+        peer.Close();
     }
 }

@@ -17,6 +17,7 @@ public unsafe class SimulationTests
     internal static readonly Input2 High = new Input2 { ButtonHigh = true };
     static readonly Input2 Block = new Input2 { ButtonBlock = true };
     static readonly Input2 BlockHigh = new Input2 { ButtonBlock = true, ButtonHigh = true };
+    static readonly Input2 Power = new Input2 { ButtonPower = true };
 
     /// <summary>
     /// The Resources folder beside the program, which the engine stand-in reads too.
@@ -30,6 +31,7 @@ public unsafe class SimulationTests
     {
         var cfg = new tkd.GameConfig();
         cfg.arenaConfig.repository = new FileRepository(ResourcesPath());
+        cfg.arenaConfig.avatar0Name = cfg.arenaConfig.avatar1Name = "AvatarMale01";
         cfg.arenaConfig.LoadAvatars(false);
         return cfg;
     }
@@ -146,6 +148,26 @@ public unsafe class SimulationTests
         Assert.Equal(SimulationPhase.Scoreboard, m.Phase);
     }
 
+    /// <summary>
+    /// A kick into a focus wind-up is answered by the second focus attack, which stuns the kicker
+    /// until its first active frame and lands for 4.
+    /// </summary>
+    [Fact]
+    public void AKickIntoAFocusWindUpIsCounteredByTheSecondFocusAttack()
+    {
+        var m = new Match();
+        m.Step(Go, Go);
+        m.StartRound();
+        m.WalkIntoRange();
+        m.Step(None, Power);
+        m.Step(High, Power);
+        m.RunUntil(None, Power, () => m.Raised(EventType.FocusAttacks, 1), 40);
+        Assert.Equal(2, ArenaSim.GetPlayingAnimIndex(m.W, 1));
+        Assert.Equal(ArenaSim.GetPlayingAnim(m.W, 1).firstActiveFrame, m.W.Player(0)->TimerStun);
+        m.RunUntil(None, Power, () => m.Raised(EventType.Hit, 0), 60);
+        Assert.Equal(4, m.Score(1));
+    }
+
     [Fact]
     public void TiedMatchGoesToGoldenPointUntilSomeoneScores()
     {
@@ -218,5 +240,13 @@ public unsafe class SimulationTests
         var kick = avatar.moves[4].anims[0];
         Assert.Contains(kick.frames[kick.firstActiveFrame].colliders, c => c.type == ColliderType.AttackBox);
         Assert.True(avatar.staminaConfig.lowIdleAmount > 0);
+
+        // Each side loads the avatar named for it, and a pushback of 0 is kept through the serializer.
+        var other = new ArenaConfig { repository = new FileRepository(ResourcesPath()), avatar0Name = "AvatarMale01", avatar1Name = "AvatarFemale01" };
+        Assert.Throws<FileNotFoundException>(() => other.LoadAvatars());
+        var stream = new MemoryStream();
+        new TkdSerializer().Serialize(stream, new Move { pushback = 0 });
+        stream.Position = 0;
+        Assert.Equal(0, ((Move)new TkdSerializer().Deserialize(stream, null, typeof(Move))).pushback);
     }
 }

@@ -42,7 +42,7 @@ namespace behavior
 
         public override string ToString()
         {
-            return string.Format("[Timer: {0} -> {1}]", this.parent, this.child);
+            return string.Format("[{0}: {1} -> {2}]", GetType().Name, this.parent, this.child);
         }
     }
 }

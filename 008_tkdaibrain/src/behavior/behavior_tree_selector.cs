@@ -507,7 +507,8 @@ namespace behavior
                 if (enumerator.MovePrevious())
                     it = enumerator;
             }
-            else
+
+            if (it == null)
             {
                 it = new BehaviorTreeEnumerator<Node<T>>(nodes);
             }

@@ -24,10 +24,10 @@ namespace tkd
 
 		public void LoadAvatars( bool singlePlayerMode = false )
 		{
-			// Both sides load the same avatar name; only the second load uses the single-player
+			// Each side loads its configured avatar; only the second load uses the single-player
 			// flag.
-			this._avatarNew0 = repository.LoadAvatarNew( "AvatarMale01", false ); 
-			this._avatarNew1 = repository.LoadAvatarNew( "AvatarMale01", singlePlayerMode ); 
+			this._avatarNew0 = repository.LoadAvatarNew( avatar0Name, false ); 
+			this._avatarNew1 = repository.LoadAvatarNew( avatar1Name, singlePlayerMode ); 
 			// Must run after loading; Avatar.moves and Move.anims are not serialized and stay
 			// empty or null until it runs.
 			InitAvatar( _avatarNew0 );

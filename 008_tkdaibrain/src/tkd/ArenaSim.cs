@@ -861,7 +861,7 @@ namespace tkd
                 ApplyFocusAttack(w, i.Target, false);
                 // Set the stun of the attacker based on the defenders focus attack animation.
                 var move = w.Avatars[i.Target].FindMove(MoveType.PowerAttack);
-                AdjustStun(w, i.Attacker, move.anims[1].firstActiveFrame);
+                AdjustStun(w, i.Attacker, move.anims[2].firstActiveFrame);
                 return;
             }
 

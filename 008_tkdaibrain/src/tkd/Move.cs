@@ -40,10 +40,10 @@ namespace tkd
         [ProtoMember(15, IsRequired=false)]
         public Keyframe[] movementKeyframes;
         /// <summary>
-        /// Used when the field is absent from the serialized data, because the constructor default
-        /// stays in place.
+        /// 250 is the default: it is not written, and a move read without the field keeps the
+        /// initializer's 250. Any other value, 0 too, is written.
         /// </summary>
-        [ProtoMember(16, IsRequired=false)]
+        [ProtoMember(16, IsRequired=false), System.ComponentModel.DefaultValue(250)]
         public int pushback = 250;
         [ProtoMember(17, IsRequired=false)]
         public MoveModifiersGroup onHit;

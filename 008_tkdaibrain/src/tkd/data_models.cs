@@ -56,14 +56,14 @@ namespace tkd
         }
 
         /// <summary>
-        /// The scan stops before index 0, so an active frame 0 is never found this way. When
-        /// nothing is found the result is frames.Length, which is past the end.
+        /// Index of the last Active frame. When nothing is found the result is frames.Length, which
+        /// is past the end.
         /// </summary>
         public int lastActiveFrame
         {
             get
             {
-                for (int i = frames.Length - 1; i > 0; i--)
+                for (int i = frames.Length - 1; i >= 0; i--)
                 {
                     if (frames[i].mode == AnimFrameMode.Active)
                         return i;

@@ -7,11 +7,12 @@ namespace tkd_ai_player
     public static class AvatarBrainConfigLoader
     {
         /// <summary>
-        /// Deserializes the config by name through BrainConfigSerializer.
+        /// Reads the named text resource and deserializes the config in it through
+        /// BrainConfigSerializer.
         /// </summary>
         public static BrainConfig Load(ITextResourceRepository repository, string name)
         {
-            var config = BrainConfigSerializer.Deserialize(name);
+            var config = BrainConfigSerializer.Deserialize(repository.LoadText(name));
 
             return config;
         }

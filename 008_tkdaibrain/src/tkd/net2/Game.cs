@@ -386,7 +386,7 @@ namespace tkd.net2
 
 		void ChangeStatus(NetGameStatus state)
 		{
-			state = NetGameStatus.Connected;
+			NetworkStatus = state;
 			if(StateChanged != null)
 			{
 				StateChanged(NetworkStatus);
