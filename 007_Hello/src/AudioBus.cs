@@ -52,6 +52,9 @@ public class AudioBus : AudioBase
                     {
                         channel.UpdateOutputVolume();
                     }
+                }
+                if (ingoingBuses != null)
+                {
                     foreach (AudioBus bus in ingoingBuses)
                     {
                         bus.UpdateOutputVolume();

@@ -51,7 +51,8 @@ public class AudioInstanceHandler
     }
 
     /// <summary>
-    /// Entries leave runningInstances in ResetInstance, when each fade reaches zero.
+    /// Entries leave runningInstances in ResetInstance, when each fade reaches zero. Nothing is
+    /// current after a stop, so the setting that was playing can be asked for again at once.
     /// </summary>
     public void Stop( float fadeOutDuration = 0 )
     {       
@@ -59,6 +60,7 @@ public class AudioInstanceHandler
         {
             FadeOutSource(runningInstance.channel, runningInstance.source, fadeOutDuration);
         }
+        instance = null;
     }
 
     public void FadeOutSource(AudioChannel channel, AudioSource source, float duration = 0)

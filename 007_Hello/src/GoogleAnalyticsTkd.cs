@@ -129,7 +129,7 @@ public static class GoogleAnalyticsTkd
 				LogEvent(CATEGORY_MULTIPLAYER, ACTION_START, GetArenaName(pArena));
 				break;
 			case GameMode.Solo:
-				LogEvent(CATEGORY_MULTIPLAYER, ACTION_START, GetArenaName(pArena));
+				LogEvent(CATEGORY_SINGLEPLAYER, ACTION_START, GetArenaName(pArena));
 				break;
 			case GameMode.Tutorial:
 				TutorialStart();

@@ -65,6 +65,7 @@ public class OpponentDatabase : ValidatableScriptableObject
         fail |= !ValidateOpponentArray(OpponentsShanghai);
         fail |= !ValidateOpponentArray(OpponentsTanzania);
         fail |= !ValidateOpponentArray(OpponentsRio);
+        fail |= !ValidateOpponentArray(OpponentsManchester);
         return !fail;
     }
 
@@ -133,7 +134,7 @@ public class OpponentDatabase : ValidatableScriptableObject
                 opponents = OpponentsTanzania;
                 break;
             case Arena.Rio:
-                opponents = OpponentsTanzania;
+                opponents = OpponentsRio;
                 break;
             case Arena.Manchester:
                 opponents = OpponentsManchester;

@@ -138,14 +138,14 @@ public class ServiceMatchmaking
     /// </summary>
     public IEnumerator Begin(int character, Action<Result> callback)
     {
-        this._cancelAllowed = true;
         // A non-null callback means an earlier Begin is still in flight, so a second one fails
-        // with CODE_048.
+        // with CODE_048, to its own callback, and leaves the first search as it is.
         if (this._callback != null)
         {
-            this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_048), new object[0]);
+            callback(new Error { Message = ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_048) });
             yield break;
         }
+        this._cancelAllowed = true;
         this._callback = callback;
         // Only a local-area connection (Wi-Fi or cable) passes; mobile data is rejected as "no
         // Wi-Fi".
@@ -161,6 +161,11 @@ public class ServiceMatchmaking
         }
         // Waits for the reauth attempt to finish, so IsAuthenticated below reflects its result.
         yield return SingletonObject<ServiceClient2>.Instance.StartCoroutine(SingletonObject<ServiceClient2>.Instance.AttemptReauth(null, null));
+        // A cancel while signing in again has already answered the caller: no search starts.
+        if (this._aborted)
+        {
+            yield break;
+        }
         if (!SingletonObject<ServiceClient2>.Instance.IsAuthenticated)
         {
             this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.NotAuthenticated));
@@ -219,7 +224,7 @@ public class ServiceMatchmaking
         this._aborted = true;
         this.Callback(new Error
         {
-            Message = string.Format(error, args)
+            Message = args.Length == 0 ? error : string.Format(error, args)
         });
         this._callback = null;
     }
@@ -316,7 +321,8 @@ public class ServiceMatchmaking
     private void Callback(Result result)
     {
         // Handlers are removed before the result is delivered, so no further lobby messages reach
-        // this instance.
+        // this instance; only a late ready check still does, to be declined.
+        ServiceClient2.LobbyOpen.Pop(typeof(ServiceMatchmaking));
         ServiceClient2.LobbyGameRunning.Pop(typeof(ServiceMatchmaking));
         ServiceClient2.LobbyGameStarting.Pop(typeof(ServiceMatchmaking));
         ServiceClient2.LobbyPlayerUpdate.Pop(typeof(ServiceMatchmaking));

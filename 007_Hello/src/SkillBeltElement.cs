@@ -152,6 +152,8 @@ public class SkillBeltElement : ValidatableGUIElement {
 
     IEnumerator AnimateSkillText(int oldSkill, int newSkill, float duration)
     {
+        if (replaceSkillLevelWithName)
+            yield break;
         var counter = 0f;
         while (counter < 1f)
         {
@@ -190,7 +192,8 @@ public class SkillBeltElement : ValidatableGUIElement {
         AudioInterface.PlaySound("gui_Swish");
         yield return AnimateScaleChange(1f, 1.5f, 0.2f);
 
-        nextBeltText.text = BeltInfo.GetApproachingBeltBoundry(oldSkill, newSkill).ToString();
+        if (!doesNotHaveSlip)
+            nextBeltText.text = BeltInfo.GetApproachingBeltBoundry(oldSkill, newSkill).ToString();
         ShowSlip();
 
         yield return new WaitForSeconds(0.4f);

@@ -83,6 +83,8 @@ public class VirtualOnScreenKeyboard : IInputKeyboard
 			{
 				if (char.IsLetter(c))
 					text += c;
+				else if (c == '\n' || c == '\r')
+					done = true;
 			}
 		}
 		else if (Input.GetKeyDown(KeyCode.Escape))

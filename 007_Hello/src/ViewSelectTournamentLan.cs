@@ -83,9 +83,9 @@ public class ViewSelectTournamentLan : View
 		TextWaitingForOpponent = GetElement<tk2dTextMesh>("*/WaitingForOponent/TextMesh4");
 	}
 
-	protected override void OnViewDisabled()
+	protected override void OnViewEnabled()
 	{
-		base.OnViewDisabled();
+		base.OnViewEnabled();
 		if (TextSelectStage != null)
 		{
 			TextSelectStage.text = Globalizer.GetLocalizedPhrase("select.stage");

@@ -4,9 +4,11 @@ using Xunit;
 [Collection("Engine")]
 public class AudioTests : EngineTest
 {
+    private readonly AudioMixer mixer = Resources.Load<AudioMixer>("AudioMixer");
+
     public AudioTests()
     {
-        new AudioHandler(Resources.Load<AudioMixer>("AudioMixer"), Resources.Load<AudioDatabase>("AudioDatabase"));
+        new AudioHandler(mixer, Resources.Load<AudioDatabase>("AudioDatabase"));
     }
 
     [Fact]
@@ -34,10 +36,18 @@ public class AudioTests : EngineTest
         Assert.Equal(0f, ambience.volume);
         Frames(130);
         Assert.Equal(("amb_IranDay", 1f, true), (ambience.clip.name, ambience.volume, ambience.isPlaying));
+        mixer.GetBus("ArenaAmbience").Volume = 0.5f; // a bus that no other bus feeds
+        Assert.Equal(0.5f, ambience.volume);
 
         AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_MENU_MUSIC, AudioHandler.DEFINITION_PLAY_MENU_MUSIC, Arena.Iran);
         Assert.NotNull(ambience.clip);
         EngineLoop.Step();
         Assert.Equal((null, "AudioSource[Ambience] Free"), (ambience.clip, ambience.name));
+
+        // Stopped, then asked for again before the fade-out ends: it plays on.
+        AudioInterface.GenericAction(AudioHandler.DEFINITION_STOP_MUSIC);
+        AudioInterface.PlayDefinedSound(AudioHandler.CHANNEL_MENU_MUSIC, AudioHandler.DEFINITION_PLAY_MENU_MUSIC, Arena.Iran);
+        Frames(130);
+        Assert.Contains(Resources.FindObjectsOfTypeAll<AudioSource>(), s => s.name == "AudioSource[MenuMusic]" && s.isPlaying && s.volume == 1f);
     }
 }

@@ -26,6 +26,8 @@ public class LobbyDevice
 
     public ServiceMatchmaking.Result Result;
 
+    public ServiceMatchmaking.Result SecondResult;
+
     public LobbyDevice()
     {
         ServiceClient2.NewsUpdate.Push(typeof(LobbyDevice), n => News = n);
@@ -66,5 +68,13 @@ public class LobbyDevice
     {
         Matchmaking = new ServiceMatchmaking("1.0", "Europe");
         Client.StartCoroutine(Matchmaking.Begin(0, r => Result = r));
+    }
+
+    /// <summary>
+    /// Begins the running search's matchmaking a second time.
+    /// </summary>
+    public void MatchmakeAgain()
+    {
+        Client.StartCoroutine(Matchmaking.Begin(0, r => SecondResult = r));
     }
 }

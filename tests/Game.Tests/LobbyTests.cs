@@ -179,9 +179,21 @@ public class LobbyTests : IDisposable
         ann.Result = null;
         ann.Matchmake();
         Until(() => UsersInQueue((object)ann) == 1, devices);
+        ann.MatchmakeAgain(); // refused to the second caller alone
+        Assert.EndsWith("CODE_048", (string)ann.SecondResult.Message);
+        Assert.Null(ann.Result);
         ann.Matchmaking.Cancel();
         Until(() => ann.Result != null, devices);
         Assert.Equal("UserCancel", ann.Result.GetType().Name);
+        Assert.Equal(0, UsersInQueue((object)ann));
+
+        // Cancelled while it signs in again: the search never starts.
+        ann.Result = null;
+        ann.Matchmake();
+        ann.Matchmaking.Cancel();
+        Assert.Equal("UserCancel", ann.Result.GetType().Name);
+        int frames = 0;
+        Until(() => ann.Client.IsAuthenticated && ++frames > 10, devices);
         Assert.Equal(0, UsersInQueue((object)ann));
     }
 

@@ -13,6 +13,7 @@ public class TournamentTests : EngineTest
         Assert.Same(user, entrants[0]);
         Assert.Equal(8, entrants.Select(e => e.id).Distinct().Count());
         Assert.Null(OpponentDatabase.Instance.GetRandomAndUser(Arena.Iran, 9, user));
+        Assert.All(OpponentDatabase.Instance.GetRandomAndUser(Arena.Rio, 8, user).Skip(1), o => Assert.Equal("Brazil", o.country));
     }
 
     [Fact]
