@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Resources: loads the assets shipped in the Resources folder beside the
-// program (007_Hello/Resources, copied by Game.csproj). A path names a file without its extension,
+// program (copied there by Game.csproj). A path names a file without its extension,
 // in any case. Asked for a TextAsset it gives any such file's bytes; asked for another asset type it
 // reads <path>.json onto a new instance (see AssetReader). Each call loads afresh.
 // FindObjectsOfTypeAll finds components on the GameObjects, active or not.
