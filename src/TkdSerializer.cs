@@ -813,7 +813,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             default:
                 ProtoWriter.ThrowEnumException(writer, obj);
                 break;
-            case (global::tkd.ColliderType)0 :
+            case global::tkd.ColliderType.Body :
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             case (global::tkd.ColliderType)1 :
@@ -837,8 +837,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 reader.ThrowEnumException(typeof(global::tkd.ColliderType), raw_value);
                 result_value = default(global::tkd.ColliderType);
                 break;
-            case (int)0 :
-                result_value = (global::tkd.ColliderType)0;
+            case (int)global::tkd.ColliderType.Body :
+                result_value = global::tkd.ColliderType.Body;
                 break;
             case (int)1 :
                 result_value = (global::tkd.ColliderType)1;
@@ -2067,7 +2067,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
             {
                 default: ProtoWriter.ThrowEnumException(writer, type); break;
                 // The wire number is the enum's own number, on write and on read.
-                case (global::tkd.ColliderType)0: ProtoWriter.WriteInt32((int) 0, writer); break;
+                case global::tkd.ColliderType.Body: ProtoWriter.WriteInt32((int) 0, writer); break;
                 case (global::tkd.ColliderType)1: ProtoWriter.WriteInt32((int) 1, writer); break;
                 case (global::tkd.ColliderType)2: ProtoWriter.WriteInt32((int) 2, writer); break;
             }
@@ -2113,8 +2113,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                         default:
                             reader.ThrowEnumException(typeof(global::tkd.ColliderType), raw_value);
                             break;
-                        case (int)0:
-                            obj.type = (global::tkd.ColliderType)0;
+                        case (int)global::tkd.ColliderType.Body:
+                            obj.type = global::tkd.ColliderType.Body;
                             break;
                         case (int)1 :
                             obj.type = (global::tkd.ColliderType)1;
