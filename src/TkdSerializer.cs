@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using global::System.Reflection;
 
 /// <summary>
-/// A fixed TypeModel with a hand-written Write/Read pair for each tkd type, selected by the key
+/// A precompiled TypeModel with a Write/Read pair for each tkd type, selected by the key
 /// from knownTypes. Members holding their default are not written. Reads merge into the object
 /// passed in, append repeated fields, and throw on enum numbers that have no case.
 /// </summary>
@@ -171,7 +171,7 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                     do
                     {
                         // The token brackets one element, so the nested Read stops at that
-                        // element's length and not at the end of the frame.
+                        // element's length and not at the end of the Anim.
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         items.Add(Read(default(global::tkd.AnimFrame), reader));
                         ProtoReader.EndSubItem(token, reader);
@@ -221,8 +221,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
     }
     
     /// <summary>
-    /// This type has no subtype check and no NoteObject. The caller's value is filled in and
-    /// returned.
+    /// This type has no subtype check, and its Read has no NoteObject: Read fills in the caller's
+    /// value and returns it.
     /// </summary>
     private static void Write(global::tkd.AnimBone obj, ProtoBuf.ProtoWriter writer)
     {
@@ -231,8 +231,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
         // byte.
         var position = obj.position;
         ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-        // null is passed as the instance; of the sub-items here, only staminaConfig is started
-        // with its object.
+        // null is passed as the instance; of the sub-items in this file, only staminaConfig is
+        // started with its object.
         var token_position = ProtoWriter.StartSubItem(null, writer);
         Write(position, writer);
         ProtoWriter.EndSubItem(token_position, writer);
@@ -653,8 +653,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
     }
     
     /// <summary>
-    /// No subtype check and no null handling. Only name and bone may be skipped; offset and radius
-    /// are always written.
+    /// No subtype check and no null handling. Only name, bone and mode may be skipped; offset and
+    /// radius are always written.
     /// </summary>
     private static void Write(global::tkd.AvatarCollider obj, ProtoBuf.ProtoWriter writer)
     {
@@ -1005,8 +1005,8 @@ public sealed class TkdSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        // Each int below is skipped at zero. On read, a skipped field leaves the target's value as
-        // it was.
+        // Each int below is skipped at zero, pushback at 250. On read, a skipped field leaves the
+        // target's value as it was.
         var framesFeint = obj.framesFeint;
         if(framesFeint!=default(int))
         {
