@@ -280,17 +280,17 @@ namespace behavior
 
         public virtual void OnSuccess(T state)
         {
-            foreach (var successMethod in OnSuccessList.Keys)
+            foreach (var node in OnSuccessList.Keys)
             {
-                successMethod.Reset();
+                node.Reset();
             }
         }
 
         public virtual void OnFail(T state)
         {
-            foreach (var successMethod in OnFailList.Keys)
+            foreach (var node in OnFailList.Keys)
             {
-                successMethod.Reset();
+                node.Reset();
             }
         }
 
