@@ -140,13 +140,13 @@ namespace behavior
             string line = "";
 
             // Create a stack for storing the nodes
-            Stack<PrintNode> queue = new Stack<PrintNode>();
+            Stack<PrintNode> stack = new Stack<PrintNode>();
 
-            queue.Push(new PrintNode(this, 0)); // First node is the root node
+            stack.Push(new PrintNode(this, 0)); // First node is the root node
 
-            while (queue.Count > 0)
+            while (stack.Count > 0)
             {
-                var node = queue.Pop();
+                var node = stack.Pop();
 
                 line += GetIndention(node.Level) + node.Node.GetType().Name + Environment.NewLine;
 
@@ -159,15 +159,13 @@ namespace behavior
 
                     foreach (Node<T> item in parentNode.Nodes)
                     {
-                        Node<T> theOne = (item as Node<T>);
-                        reverse.AddFirst(theOne);
+                        reverse.AddFirst(item);
                     }
 
                     // Iterate the child nodes
                     foreach (Node<T> item in reverse)
                     {
-                        Node<T> theOne = (item as Node<T>);
-                        queue.Push(new PrintNode(theOne, node.Level + 1));
+                        stack.Push(new PrintNode(item, node.Level + 1));
                     }
                 }
             }
