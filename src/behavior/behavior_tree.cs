@@ -57,10 +57,10 @@ namespace behavior
             randomIndex = new List<int>();
             // Fills the map with the identity order 0..Count-1. It is sized at construction and
             // does not follow later changes to the list.
-            int dummy = -1;
+            int i = -1;
             foreach (T t in values)
             {
-                randomIndex.Add(++dummy);
+                randomIndex.Add(++i);
             }
         }
 
@@ -79,10 +79,10 @@ namespace behavior
             {
                 // Lets initialize the random index to order
                 randomIndex = new List<int>();
-                int dummy = -1;
+                int i = -1;
                 foreach (T t in values)
                 {
-                    randomIndex.Add(++dummy);
+                    randomIndex.Add(++i);
                 }
 
                 // Shuffle the random numbers
