@@ -34,7 +34,7 @@ namespace tkd_ai_brain
             if (!triggered)
             {
                 triggered = true;
-                triggerFrame = (int)state.frame;
+                triggerFrame = state.frame;
                 // Sampled once per trigger. Only Reset re-arms it.
                 duration = reactionTime.GetRandomTimeSpan();
             }
