@@ -11,10 +11,10 @@ namespace tkd_ai_brain
         public override bool EvaluateBool(GameState state)
         {
             uint opponentStamina = state.opponent.staminaPercentage;
-            uint staminaAdvantage = state.me.staminaPercentage;
+            uint myStamina = state.me.staminaPercentage;
             // Unsigned subtraction wraps when the opponent has less stamina, and the int cast
             // turns it negative: 30 - 50 gives -20, so the check fails.
-            return (int)(opponentStamina - staminaAdvantage) > maxStaminaAdvantage;
+            return (int)(opponentStamina - myStamina) > maxStaminaAdvantage;
         }
     }
 }
