@@ -20,11 +20,11 @@ namespace tkd_game
 		public World ConfirmedState
 		{ get { return runner.ConfirmedState; } }
 
-		Action<World> ai;
+		Action<World> stateConfirmedCallback;
 		public Action<World> StateConfirmedCallback
 		{
-			get { return ai; }
-			set { ai = value; }
+			get { return stateConfirmedCallback; }
+			set { stateConfirmedCallback = value; }
 		}
 
 		public StateEventsCallback StateSimulatedCallback

@@ -16,11 +16,11 @@ namespace tkd_game
 		public World ConfirmedState
 		{ get { return runner.ConfirmedState; } }
 
-		Action<World> ak;
+		Action<World> stateConfirmedCallback;
 		public Action<World> StateConfirmedCallback
 		{
-			get { return ak; }
-			set { ak = value; }
+			get { return stateConfirmedCallback; }
+			set { stateConfirmedCallback = value; }
 		}
 
 		public StateEventsCallback StateSimulatedCallback
