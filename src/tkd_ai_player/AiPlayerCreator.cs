@@ -12,8 +12,7 @@ namespace tkd_ai_player
         {
             var brainConfig = AvatarBrainConfigLoader.Load(repository, name);
             // Every player created here gets seed 99.
-            var player = new AiPlayer(arenaConfig, brainConfig, iAmPlayerIndex, 99);
-            return player;
+            return new AiPlayer(arenaConfig, brainConfig, iAmPlayerIndex, 99);
         }
 
         /// <summary>
@@ -24,8 +23,7 @@ namespace tkd_ai_player
         {
             var str = repository.LoadText("ai_player/debug");
             var config = yaml.YamlDeserializer.Deserialize<DebugAiPlayerConfig>(str);
-            var player = CreatePlayer(arenaConfig, iAmPlayerIndex, repository, config.name);
-            return player;
+            return CreatePlayer(arenaConfig, iAmPlayerIndex, repository, config.name);
         }
     }
 }

@@ -12,9 +12,7 @@ namespace tkd_ai_player
         /// </summary>
         public static BrainConfig Load(ITextResourceRepository repository, string name)
         {
-            var config = BrainConfigSerializer.Deserialize(repository.LoadText(name));
-
-            return config;
+            return BrainConfigSerializer.Deserialize(repository.LoadText(name));
         }
 
         /// <summary>
