@@ -21,8 +21,7 @@ namespace tkd_ai_brain
 
         public override Result Update(T state)
         {
-            var result = this.EvaluateBool(state) ? Result.Success : Result.Fail;
-            return result;
+            return this.EvaluateBool(state) ? Result.Success : Result.Fail;
         }
     }
 }

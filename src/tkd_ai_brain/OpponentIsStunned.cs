@@ -7,8 +7,7 @@ namespace tkd_ai_brain
     {
         public override bool EvaluateBool(GameState state)
         {
-            var isStunned = state.opponent.mode == AvatarState.Mode.Stunned;
-            return isStunned;
+            return state.opponent.mode == AvatarState.Mode.Stunned;
         }
     }
 }
