@@ -1,3 +1,4 @@
+// Stands in for the JSON library (JohJSON.JSONNode) that the profile and the tournament save their progress with.
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Nodes;
