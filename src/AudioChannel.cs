@@ -135,43 +135,43 @@ public class AudioChannel : AudioBase
     /// Runs when a source is taken from the pool. It gets the current output volume and mute, and
     /// is handed back to the pool once it stops playing.
     /// </summary>
-    private void SetupAudio(AudioSource obj, PoolCollection<AudioSource> pool)
+    private void SetupAudio(AudioSource source, PoolCollection<AudioSource> pool)
     {
-        obj.volume = OutputVolume;
-        obj.mute = Mute;
-        obj.name = "AudioSource[" + Name + "]";
-        obj.gameObject.SetActive(true);
+        source.volume = OutputVolume;
+        source.mute = Mute;
+        source.name = "AudioSource[" + Name + "]";
+        source.gameObject.SetActive(true);
         // GetOrAdd keeps a reused source from getting a second component; the callback is replaced
         // each time.
-        GameObjectExtensions.GetOrAddComponent<AudioActionOnStoppedPlaying>(obj.gameObject).CallbackOnStoppedPlaying = () =>
+        GameObjectExtensions.GetOrAddComponent<AudioActionOnStoppedPlaying>(source.gameObject).CallbackOnStoppedPlaying = () =>
         {
-            pool.Return(obj);
+            pool.Return(source);
         };
         // Must come after the component above, because ApplyTo calls Init on it.
         if (_effects != null)
         {
-            _effects.ApplyTo(ref obj);
+            _effects.ApplyTo(ref source);
         }
-        _audioSources.Add(obj);
+        _audioSources.Add(source);
     }
 
-    private void ResetAudio(AudioSource obj)
+    private void ResetAudio(AudioSource source)
     {
-        obj.clip = null;
-        obj.mute = Mute;
-        obj.pitch = 1f;
+        source.clip = null;
+        source.mute = Mute;
+        source.pitch = 1f;
         // Uses the channel's own volume, not the output volume. SetupAudio sets the output volume
         // again on reuse.
-        obj.volume = Volume;
-        obj.loop = false;
-        obj.name = "AudioSource[" + Name + "] Free";
+        source.volume = Volume;
+        source.loop = false;
+        source.name = "AudioSource[" + Name + "] Free";
         if (_effects != null)
         {
-            _effects.RemoveFrom(ref obj);
+            _effects.RemoveFrom(ref source);
         }
-        if (_audioSources.Contains(obj))
+        if (_audioSources.Contains(source))
         {
-            _audioSources.Remove(obj);
+            _audioSources.Remove(source);
         }
     }
 
