@@ -261,8 +261,7 @@ public class AudioHandler : MonoBehaviour
     /// </summary>
     private void PlayVoice(int playerId, string format, int chance = 100)
     {
-        var action = random.Next(100);
-        if (action >= chance) return;
+        if (random.Next(100) >= chance) return;
         
         if (playerId == 0)
         {
