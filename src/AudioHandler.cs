@@ -154,7 +154,7 @@ public class AudioHandler : MonoBehaviour
     public void PlaySound( AudioSetting setting )
     {
         if(setting != null)
-            PlaySound( GetChannel( setting.channel ), setting);
+            PlaySound( GetChannelName( setting.channel ), setting);
     }
 
     /// <summary>
@@ -482,7 +482,7 @@ public class AudioHandler : MonoBehaviour
     /// <summary>
     /// Enum values not listed here return null.
     /// </summary>
-    private string GetChannel(AudioChannelDefinitions.AudioChannels channel)
+    private string GetChannelName(AudioChannelDefinitions.AudioChannels channel)
     {
         switch(channel)
         {
