@@ -92,8 +92,8 @@ namespace JohJSON
         {
             get
             {
-                bool flag;
-                return json is JsonValue && ((JsonValue)json).TryGetValue(out flag) && flag;
+                bool value;
+                return json is JsonValue && ((JsonValue)json).TryGetValue(out value) && value;
             }
             set { Set(JsonValue.Create(value)); }
         }
