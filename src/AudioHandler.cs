@@ -154,7 +154,7 @@ public class AudioHandler : MonoBehaviour
     public void PlaySound( AudioSetting setting )
     {
         if(setting != null)
-            PlaySound( GetChannel( setting.channel ), setting);
+            PlaySound( GetChannelName( setting.channel ), setting);
     }
 
     /// <summary>
@@ -261,8 +261,7 @@ public class AudioHandler : MonoBehaviour
     /// </summary>
     private void PlayVoice(int playerId, string format, int chance = 100)
     {
-        var action = random.Next(100);
-        if (action >= chance) return;
+        if (random.Next(100) >= chance) return;
         
         if (playerId == 0)
         {
@@ -483,7 +482,7 @@ public class AudioHandler : MonoBehaviour
     /// <summary>
     /// Enum values not listed here return null.
     /// </summary>
-    private string GetChannel(AudioChannelDefinitions.AudioChannels channel)
+    private string GetChannelName(AudioChannelDefinitions.AudioChannels channel)
     {
         switch(channel)
         {

@@ -1,3 +1,4 @@
+// Stands in for the JSON library (JohJSON.JSONNode) that the profile and the tournament save their progress with.
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -91,8 +92,8 @@ namespace JohJSON
         {
             get
             {
-                bool flag;
-                return json is JsonValue && ((JsonValue)json).TryGetValue(out flag) && flag;
+                bool value;
+                return json is JsonValue && ((JsonValue)json).TryGetValue(out value) && value;
             }
             set { Set(JsonValue.Create(value)); }
         }
