@@ -63,7 +63,7 @@ namespace NorteNor
     /// Message's own members, so a tag must never equal 1 or 2, never be reused, and never change
     /// once data has been exchanged. A new subtype needs an unused tag.
     /// </summary>
-    [Serializable, ProtoContract, ProtoInclude(100, typeof(Dialog)), ProtoInclude(200, typeof(KeepAlive)), ProtoInclude(300, typeof(Authenticate)), ProtoInclude(400, typeof(NewsListing)), ProtoInclude(500, typeof(NoticeListing)), ProtoInclude(600, typeof(FeedbackSubmit)), ProtoInclude(700, typeof(StatisticsListing)), ProtoInclude(800, typeof(FrameDump)), ProtoInclude(900, typeof(Logout)), ProtoInclude(0x834, typeof(FriendList)), ProtoInclude(0x898, typeof(FriendListStatus)), ProtoInclude(0x8fc, typeof(FriendListInvites)), ProtoInclude(0x960, typeof(FriendListRequest)), ProtoInclude(0x9c4, typeof(FriendWhisper)), ProtoInclude(0xa28, typeof(FriendInvite)), ProtoInclude(0xd48, typeof(MatchmakingSoloStart)), ProtoInclude(0xdac, typeof(MatchmakingCancel)), ProtoInclude(0xe10, typeof(MatchmakingStatus)), ProtoInclude(0xe74, typeof(MatchmakingReconnectBegin)), ProtoInclude(0xed8, typeof(MatchmakingReconnectEnd)), ProtoInclude(0xf3c, typeof(MatchmakingGroupCreate)), ProtoInclude(0xfa0, typeof(MatchmakingGroupJoin)), ProtoInclude(0x1004, typeof(MatchmakingGroupLeave)), ProtoInclude(0x1068, typeof(MatchmakingGroupStart)), ProtoInclude(0x10cc, typeof(MatchmakingGroupInvite)), ProtoInclude(0x1130, typeof(MatchmakingGroupUpdate)), ProtoInclude(0x1388, typeof(LobbyMessage)), ProtoInclude(0x1f40, typeof(ChatMessage))]
+    [Serializable, ProtoContract, ProtoInclude(100, typeof(Dialog)), ProtoInclude(200, typeof(KeepAlive)), ProtoInclude(300, typeof(Authenticate)), ProtoInclude(400, typeof(NewsListing)), ProtoInclude(500, typeof(NoticeListing)), ProtoInclude(600, typeof(FeedbackSubmit)), ProtoInclude(700, typeof(StatisticsListing)), ProtoInclude(800, typeof(FrameDump)), ProtoInclude(900, typeof(Logout)), ProtoInclude(2100, typeof(FriendList)), ProtoInclude(2200, typeof(FriendListStatus)), ProtoInclude(2300, typeof(FriendListInvites)), ProtoInclude(2400, typeof(FriendListRequest)), ProtoInclude(2500, typeof(FriendWhisper)), ProtoInclude(2600, typeof(FriendInvite)), ProtoInclude(3400, typeof(MatchmakingSoloStart)), ProtoInclude(3500, typeof(MatchmakingCancel)), ProtoInclude(3600, typeof(MatchmakingStatus)), ProtoInclude(3700, typeof(MatchmakingReconnectBegin)), ProtoInclude(3800, typeof(MatchmakingReconnectEnd)), ProtoInclude(3900, typeof(MatchmakingGroupCreate)), ProtoInclude(4000, typeof(MatchmakingGroupJoin)), ProtoInclude(4100, typeof(MatchmakingGroupLeave)), ProtoInclude(4200, typeof(MatchmakingGroupStart)), ProtoInclude(4300, typeof(MatchmakingGroupInvite)), ProtoInclude(4400, typeof(MatchmakingGroupUpdate)), ProtoInclude(5000, typeof(LobbyMessage)), ProtoInclude(8000, typeof(ChatMessage))]
     public abstract class Message
     {
         public const string STREAM_NAMESPACE = "GameClientMessage";
@@ -118,7 +118,7 @@ namespace NorteNor
     /// These tags live in ChatMessage's own scope, alongside its members 1 and 2, and must stay
     /// unique and stable there.
     /// </summary>
-    [ProtoContract, ProtoInclude(0x1fa4, typeof(ChatMessageUser)), ProtoInclude(0x2008, typeof(ChatMessageJoin)), ProtoInclude(0x206c, typeof(ChatMessageLeave))]
+    [ProtoContract, ProtoInclude(8100, typeof(ChatMessageUser)), ProtoInclude(8200, typeof(ChatMessageJoin)), ProtoInclude(8300, typeof(ChatMessageLeave))]
     public abstract class ChatMessage : Message
     {
         /// <summary>
@@ -333,7 +333,7 @@ namespace NorteNor
     /// Lobby subtypes are nested under LobbyMessage's own tag, and their tags share that scope with
     /// LobbyId at 1.
     /// </summary>
-    [Serializable, ProtoContract, ProtoInclude(0x13ec, typeof(LobbyError)), ProtoInclude(0x1450, typeof(LobbyChatMessage)), ProtoInclude(0x14b4, typeof(LobbyPickCharacter)), ProtoInclude(0x1518, typeof(LobbyPlayerUpdate)), ProtoInclude(0x157c, typeof(LobbyOpen)), ProtoInclude(0x15e0, typeof(LobbyCharacterSelect)), ProtoInclude(0x1644, typeof(LobbyGameStarting)), ProtoInclude(0x16a8, typeof(LobbyGameRunning)), ProtoInclude(0x170c, typeof(LobbyReadyCheck)), ProtoInclude(0x1770, typeof(LobbyGameDone))]
+    [Serializable, ProtoContract, ProtoInclude(5100, typeof(LobbyError)), ProtoInclude(5200, typeof(LobbyChatMessage)), ProtoInclude(5300, typeof(LobbyPickCharacter)), ProtoInclude(5400, typeof(LobbyPlayerUpdate)), ProtoInclude(5500, typeof(LobbyOpen)), ProtoInclude(5600, typeof(LobbyCharacterSelect)), ProtoInclude(5700, typeof(LobbyGameStarting)), ProtoInclude(5800, typeof(LobbyGameRunning)), ProtoInclude(5900, typeof(LobbyReadyCheck)), ProtoInclude(6000, typeof(LobbyGameDone))]
     public abstract class LobbyMessage : Message
     {
         [ProtoMember(1)]
