@@ -716,7 +716,7 @@ namespace fenvibex.net
     public abstract class PeerBase
     {
         int _sendRate = 50;
-        int _bufferSize = 2048;
+        int _windowSize = 2048;
 		int _stallTimeout = 2000;
 		bool _sendEmpty = true;
 		Guid _peerId;
@@ -764,11 +764,11 @@ namespace fenvibex.net
         {
             get
             {
-                return _bufferSize;
+                return _windowSize;
             }
             set
             {
-                _bufferSize = value;
+                _windowSize = value;
             }
         }
         public int StallTimeout
