@@ -1021,7 +1021,7 @@ namespace fenvibex.net
 
             if (SetConnectionResetFlag)
             {
-                _socket.IOControl((IOControlCode)(uint)0x9800000C, new byte[] { Convert.ToByte(false) }, null);
+                _socket.IOControl((IOControlCode)0x9800000C, new byte[] { Convert.ToByte(false) }, null);
             }
 
             _socket.Bind(endpoint);
