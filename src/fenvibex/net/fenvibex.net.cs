@@ -184,9 +184,9 @@ namespace fenvibex.net
         {
             _sendQueue.Enqueue(msg);
         }
-        public bool Recv(out List<NetMessage> message)
+        public bool Recv(out List<NetMessage> messages)
         {
-            return Recv(false, out message);
+            return Recv(false, out messages);
         }
         public bool Recv(bool inorder, out List<NetMessage> messages)
         {
