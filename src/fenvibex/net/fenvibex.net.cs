@@ -343,11 +343,9 @@ namespace fenvibex.net
             _sendStream.Reset(1200);
             WritePacketHeader (p);
             _sendStream.WriteUIntVarLenEncoding(0);
-            bool success;
             foreach (var msg in p.Messages)
             {
-                success = NetMessage.Pack(_sendStream, msg);
-                if (!success)
+                if (!NetMessage.Pack(_sendStream, msg))
                 {
                     throw new Exception("THIS SHOULD NEVER HAPPEN");
                 }
