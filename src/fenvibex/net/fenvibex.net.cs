@@ -184,9 +184,9 @@ namespace fenvibex.net
         {
             _sendQueue.Enqueue(msg);
         }
-        public bool Recv(out List<NetMessage> message)
+        public bool Recv(out List<NetMessage> messages)
         {
-            return Recv(false, out message);
+            return Recv(false, out messages);
         }
         public bool Recv(bool inorder, out List<NetMessage> messages)
         {
@@ -343,11 +343,9 @@ namespace fenvibex.net
             _sendStream.Reset(1200);
             WritePacketHeader (p);
             _sendStream.WriteUIntVarLenEncoding(0);
-            bool success;
             foreach (var msg in p.Messages)
             {
-                success = NetMessage.Pack(_sendStream, msg);
-                if (!success)
+                if (!NetMessage.Pack(_sendStream, msg))
                 {
                     throw new Exception("THIS SHOULD NEVER HAPPEN");
                 }
@@ -716,7 +714,7 @@ namespace fenvibex.net
     public abstract class PeerBase
     {
         int _sendRate = 50;
-        int _bufferSize = 2048;
+        int _windowSize = 2048;
 		int _stallTimeout = 2000;
 		bool _sendEmpty = true;
 		Guid _peerId;
@@ -764,11 +762,11 @@ namespace fenvibex.net
         {
             get
             {
-                return _bufferSize;
+                return _windowSize;
             }
             set
             {
-                _bufferSize = value;
+                _windowSize = value;
             }
         }
         public int StallTimeout
@@ -1021,7 +1019,7 @@ namespace fenvibex.net
 
             if (SetConnectionResetFlag)
             {
-                _socket.IOControl((IOControlCode)(uint)0x9800000C, new byte[] { Convert.ToByte(false) }, null);
+                _socket.IOControl((IOControlCode)0x9800000C, new byte[] { Convert.ToByte(false) }, null);
             }
 
             _socket.Bind(endpoint);
