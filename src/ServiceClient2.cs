@@ -690,7 +690,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		_state.RequestQueue.Enqueue(new ServiceRequest
 		{
 			Request = message,
-			Timeout = UnityEngine.Time.realtimeSinceStartup + (float)timeout,
+			Timeout = UnityEngine.Time.realtimeSinceStartup + timeout,
 			Callback = SendWithResponse_CallbackWrapper(callback)
 		});
 	}
@@ -756,8 +756,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	public IPEndPoint ParseServerEndPoint(string endpoint)
 	{
-		IPEndPoint iPEndPoint = ParseEndPoint(endpoint);
-		return iPEndPoint;
+		return ParseEndPoint(endpoint);
 	}
 
 	/// <summary>
@@ -769,8 +768,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		try
 		{
 			IPHostEntry hostEntry = Dns.GetHostEntry(hostname);
-			IPAddress[] addressList = hostEntry.AddressList;
-			foreach (IPAddress iPAddress in addressList)
+			foreach (IPAddress iPAddress in hostEntry.AddressList)
 			{
 				if (iPAddress.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
 				{
