@@ -768,11 +768,11 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		try
 		{
 			IPHostEntry hostEntry = Dns.GetHostEntry(hostname);
-			foreach (IPAddress iPAddress in hostEntry.AddressList)
+			foreach (IPAddress address in hostEntry.AddressList)
 			{
-				if (iPAddress.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+				if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
 				{
-					return new IPEndPoint(iPAddress, 10100);
+					return new IPEndPoint(address, 10100);
 				}
 			}
 		}
@@ -852,18 +852,18 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	private static IPEndPoint ParseEndPoint(string endpoint)
 	{
-		string[] array = endpoint.Split(':');
-		if (array.Length != 2)
+		string[] parts = endpoint.Split(':');
+		if (parts.Length != 2)
 		{
 			throw new FormatException("Invalid endpoint format");
 		}
 		IPAddress address;
-		if (!IPAddress.TryParse(array[0], out address))
+		if (!IPAddress.TryParse(parts[0], out address))
 		{
 			throw new FormatException("Invalid ip-adress");
 		}
 		int port;
-		if (!int.TryParse(array[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out port))
+		if (!int.TryParse(parts[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out port))
 		{
 			throw new FormatException("Invalid port");
 		}
