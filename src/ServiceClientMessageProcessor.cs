@@ -28,11 +28,11 @@ public class ServiceClientMessageProcessor
 		{
 			return;
 		}
-		Action<object> value;
+		Action<object> callback;
 		// Messages with no registered type are ignored.
-		if (_callbacks.TryGetValue(message.GetType(), out value))
+		if (_callbacks.TryGetValue(message.GetType(), out callback))
 		{
-			value(message);
+			callback(message);
 		}
 	}
 }
