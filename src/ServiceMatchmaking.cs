@@ -46,10 +46,10 @@ public class ServiceMatchmaking
 
     private static string GetLocalizedErrorString(MatchmakingErrors error)
     {
-        string text;
-        if (machmakingErrorLocale.TryGetValue(error, out text))
+        string key;
+        if (machmakingErrorLocale.TryGetValue(error, out key))
         {
-            return Globalizer.GetLocalizedPhrase(text);
+            return Globalizer.GetLocalizedPhrase(key);
         }
         // Errors with no localization key fall back to the generic phrase followed by the enum
         // name, for example "CODE_047".
@@ -243,12 +243,12 @@ public class ServiceMatchmaking
         }
     }
 
-    private void OnMatchmakingStatus(MatchmakingStatus obj)
+    private void OnMatchmakingStatus(MatchmakingStatus message)
     {
         Debug.Log("ServiceMatchmaking.OnMatchmakingStatus");
         // A None (idle) status for our own group means the queue was dropped. The Guid.Empty test stops
         // a match while _group is still unset, since both would then be empty.
-        if (obj.Status == AccountMatchmakingStatus.None && obj.Group != Guid.Empty && obj.Group == this._group)
+        if (message.Status == AccountMatchmakingStatus.None && message.Group != Guid.Empty && message.Group == this._group)
         {
             this.AbortWithError(MatchmakingErrors.CODE_047);
         }
@@ -270,7 +270,7 @@ public class ServiceMatchmaking
         ServiceClient2.LobbyOpen.Push(typeof(ServiceMatchmaking), new Action<LobbyOpen>(this.OnLobbyOpen));
     }
 
-    private void OnLobbyOpen(LobbyOpen obj)
+    private void OnLobbyOpen(LobbyOpen message)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyOpen");
         // Leaves the ready-check phase and registers the in-lobby handlers, which Callback later
@@ -283,37 +283,37 @@ public class ServiceMatchmaking
         ServiceClient2.LobbyCharacterSelect.Push(typeof(ServiceMatchmaking), new Action<LobbyCharacterSelect>(this.OnLobbyCharacterSelect));
     }
 
-    private void OnLobbyPlayerUpdate(LobbyPlayerUpdate obj)
+    private void OnLobbyPlayerUpdate(LobbyPlayerUpdate message)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyPlayerUpdate");
-        this._players = obj.Players;
+        this._players = message.Players;
         // Stays -1, as set in Begin, until the first player update arrives.
-        this._localPlayerNumber = obj.LocalPlayerNumber;
+        this._localPlayerNumber = message.LocalPlayerNumber;
     }
 
-    private void OnLobbyCharacterSelect(LobbyCharacterSelect obj)
+    private void OnLobbyCharacterSelect(LobbyCharacterSelect message)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyCharacterSelect");
         // Submits the character given to Begin.
         SingletonObject<ServiceClient2>.Instance.LobbySelectCharacter(this._character, true);
     }
 
-    private void OnLobbyGameStarting(LobbyGameStarting obj)
+    private void OnLobbyGameStarting(LobbyGameStarting message)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyGameStarting");
     }
 
-    private void OnLobbyGameRunning(LobbyGameRunning obj)
+    private void OnLobbyGameRunning(LobbyGameRunning message)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyGameRunning");
         this.Callback(new GameFound
         {
             LocalPeerId = SingletonObject<ServiceClient2>.Instance.AccountId,
-            RemotePeerId = obj.LobbyId,
+            RemotePeerId = message.LobbyId,
             Players = this._players,
-            LobbyGameRunning = obj,
+            LobbyGameRunning = message,
             ServiceMatchmaking = this,
-            ArenaIndex = obj.Arena,
+            ArenaIndex = message.Arena,
             LocalPlayerNumber = this._localPlayerNumber
         });
     }
