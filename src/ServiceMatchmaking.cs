@@ -58,12 +58,11 @@ public class ServiceMatchmaking
 
     public static string ParseServerError(string error)
     {
-        string code = error;
-        if (code != null)
+        if (error != null)
         {
             // Only code "256" is mapped, to the version-mismatch text; any other server message is
             // returned unchanged.
-            if (code == "256")
+            if (error == "256")
             {
                 return ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.ServerVersionMismatch);
             }
@@ -156,7 +155,7 @@ public class ServiceMatchmaking
         }
         if (!SingletonObject<ServiceClient2>.Instance)
         {
-            this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_049), new object[0]);
+            this.AbortWithError(ServiceMatchmaking.GetLocalizedErrorString(MatchmakingErrors.CODE_049));
             yield break;
         }
         // Waits for the reauth attempt to finish, so IsAuthenticated below reflects its result.
@@ -235,7 +234,7 @@ public class ServiceMatchmaking
         if (dialog != null)
         {
             ServiceClient2.LobbyReadyCheck.Pop(typeof(ServiceMatchmaking));
-            this.AbortWithError(ServiceMatchmaking.ParseServerError(dialog.Message), new object[0]);
+            this.AbortWithError(ServiceMatchmaking.ParseServerError(dialog.Message));
         }
         else
         {
