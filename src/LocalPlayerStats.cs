@@ -85,21 +85,21 @@ public class LocalPlayerStats
     /// </summary>
     public string GetStatsString()
     {
-        float f;
+        float played;
 
         StringBuilder newString = new StringBuilder();
 
-        f = (float)(wonSinglePlayer + lostSinglePlayer);
-        newString.Append("Solo " + wonSinglePlayer + "/" + f);
+        played = wonSinglePlayer + lostSinglePlayer;
+        newString.Append("Solo " + wonSinglePlayer + "/" + played);
 
-        if (f > 0)
-            newString.Append(" (" + ((float)wonSinglePlayer / f * 100.0f).ToString(".0") + "%)");
+        if (played > 0)
+            newString.Append(" (" + (wonSinglePlayer / played * 100.0f).ToString(".0") + "%)");
 
-        f = (float)(wonMultiPlayer + lostMultiPlayer);
-        newString.Append("\nMulti " + wonMultiPlayer + "/" + f);
+        played = wonMultiPlayer + lostMultiPlayer;
+        newString.Append("\nMulti " + wonMultiPlayer + "/" + played);
 
-        if (f > 0)
-            newString.Append(" (" + ((float)wonMultiPlayer / f * 100.0f).ToString(".0") + "%)");
+        if (played > 0)
+            newString.Append(" (" + (wonMultiPlayer / played * 100.0f).ToString(".0") + "%)");
 
         newString.Append("\nRegion " + viewSelectRegion);
 
