@@ -438,8 +438,7 @@ public class LocalPlayerStats
 
         JSONNode savedNode = JSONNode.CreateFromString(savedProgress);
 
-        LocalPlayerStats stats = Deserialize(savedNode);
-        return stats;
+        return Deserialize(savedNode);
     }
 
     /// <summary>
