@@ -239,14 +239,14 @@ public class Tournament
         // the day arena.
         Arena arena = (Arena)node["arena"].asInt;
 
-        var db = new Tournament(arena);
+        var tournament = new Tournament(arena);
 
         if (node.PropertyExists("tree"))
         {
-            db.tree = TournamentMatch.Deserialize(node["tree"], opponents, 0);
+            tournament.tree = TournamentMatch.Deserialize(node["tree"], opponents, 0);
         }
 
-        return db;
+        return tournament;
     }
 
     /// <summary>
@@ -255,15 +255,14 @@ public class Tournament
     /// </summary>
     public void Save()
     {
-        string save = Serialize();
-        PlayerPrefs.SetString("tournament-" + GetArenaSaveKey(arena), save);
+        PlayerPrefs.SetString("tournament-" + GetArenaSaveKey(arena), Serialize());
     }
 
-    public static Tournament Load(Arena arena, OpponentDefinition usedDefintion)
+    public static Tournament Load(Arena arena, OpponentDefinition user)
     {
         string jsonString = PlayerPrefs.GetString("tournament-" + GetArenaSaveKey(arena));
         // The user definition is appended so the user's leaf can be restored.
-        Tournament tournament = Tournament.Deserialize(jsonString, OpponentDatabase.Instance.GetAllOpponents().Append(usedDefintion));
+        Tournament tournament = Tournament.Deserialize(jsonString, OpponentDatabase.Instance.GetAllOpponents().Append(user));
         if(tournament == null)
         {
             Debug.Log("No tournament data, create new!");
