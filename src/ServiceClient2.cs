@@ -690,7 +690,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		_state.RequestQueue.Enqueue(new ServiceRequest
 		{
 			Request = message,
-			Timeout = UnityEngine.Time.realtimeSinceStartup + (float)timeout,
+			Timeout = UnityEngine.Time.realtimeSinceStartup + timeout,
 			Callback = SendWithResponse_CallbackWrapper(callback)
 		});
 	}
@@ -756,8 +756,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	public IPEndPoint ParseServerEndPoint(string endpoint)
 	{
-		IPEndPoint iPEndPoint = ParseEndPoint(endpoint);
-		return iPEndPoint;
+		return ParseEndPoint(endpoint);
 	}
 
 	/// <summary>
@@ -769,12 +768,11 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		try
 		{
 			IPHostEntry hostEntry = Dns.GetHostEntry(hostname);
-			IPAddress[] addressList = hostEntry.AddressList;
-			foreach (IPAddress iPAddress in addressList)
+			foreach (IPAddress address in hostEntry.AddressList)
 			{
-				if (iPAddress.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+				if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
 				{
-					return new IPEndPoint(iPAddress, 10100);
+					return new IPEndPoint(address, 10100);
 				}
 			}
 		}
@@ -854,18 +852,18 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	private static IPEndPoint ParseEndPoint(string endpoint)
 	{
-		string[] array = endpoint.Split(':');
-		if (array.Length != 2)
+		string[] parts = endpoint.Split(':');
+		if (parts.Length != 2)
 		{
 			throw new FormatException("Invalid endpoint format");
 		}
 		IPAddress address;
-		if (!IPAddress.TryParse(array[0], out address))
+		if (!IPAddress.TryParse(parts[0], out address))
 		{
 			throw new FormatException("Invalid ip-adress");
 		}
 		int port;
-		if (!int.TryParse(array[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out port))
+		if (!int.TryParse(parts[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out port))
 		{
 			throw new FormatException("Invalid port");
 		}
