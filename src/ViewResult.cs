@@ -175,8 +175,8 @@ public class ViewResult : View
             b.gameObject.SetActive(true);
             // Each lambda captures its own copy. Capturing i directly would give every button the
             // value 3 once the loop ends.
-            int inedx = i;
-            b.Click = () => clickDance(inedx);
+            int index = i;
+            b.Click = () => clickDance(index);
         }
     }
 
@@ -192,10 +192,10 @@ public class ViewResult : View
         buttonOKDojang.Click = onClickedOKInSinglePlayer;
     }
 
-    public void SetGameScore(string str, string str2)
+    public void SetGameScore(string scorePlayer0, string scorePlayer1)
     {
-        gameScore[0].text = str;
-        gameScore[1].text = str2;
+        gameScore[0].text = scorePlayer0;
+        gameScore[1].text = scorePlayer1;
     }
 
 
