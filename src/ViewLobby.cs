@@ -50,9 +50,9 @@ public class ViewLobby : View
         buttonOpponentTemplate.gameObject.SetActive(false);
     }
 
-    public void SetStatus(string waitingForPlayers)
+    public void SetStatus(string status)
     {
-        textStatus.text = waitingForPlayers;
+        textStatus.text = status;
     }
 
     /// <summary>
@@ -120,17 +120,17 @@ public class ViewLobby : View
     /// <summary>
     /// Test entries store their name in testUser and on the button.
     /// </summary>
-    private Opponent CreateOpponentButton(string u)
+    private Opponent CreateOpponentButton(string userName)
     {
         OpponentButton opponentButton = this.CreateOpponentButton();
-        opponentButton.SetOpponent(u);
+        opponentButton.SetOpponent(userName);
         Opponent opponent = new Opponent();
-        opponent.testUser = u;
+        opponent.testUser = userName;
         opponent.button = opponentButton;
         return opponent;
     }
 
-    private void OnClickedOpponent(Button obj)
+    private void OnClickedOpponent(Button button)
     {
     }
 
@@ -189,17 +189,17 @@ public class ViewLobby : View
     /// </summary>
     private static int SortOpponents(OpponentButton a, OpponentButton b)
     {
-        int ai = a.ManualSortValue - b.ManualSortValue;
-        if (ai != 0)
+        int bySortValue = a.ManualSortValue - b.ManualSortValue;
+        if (bySortValue != 0)
         {
-            return ai;
+            return bySortValue;
         }
-        int bi = a.addedAtTime - b.addedAtTime;
-        if (bi == 0)
+        int order = a.addedAtTime - b.addedAtTime;
+        if (order == 0)
         {
-            bi = a.CurrentName.CompareTo(b.CurrentName);
+            order = a.CurrentName.CompareTo(b.CurrentName);
         }
 
-        return bi;
+        return order;
     }
 }
