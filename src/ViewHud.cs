@@ -258,18 +258,18 @@ public class ViewHud : View
 
 	public HoverButton GetButton(HoverButtonItem item)
 	{
-		HoverButton item1 = null;
+		HoverButton button = null;
 		switch (item)
 		{
-			case HoverButtonItem.ButtonRight: item1 = buttonRight; break;
-			case HoverButtonItem.ButtonLeft: item1 = buttonLeft; break;
-			case HoverButtonItem.ButtonBlock: item1 = buttonBlock; break;
-			case HoverButtonItem.ButtonAttackLow: item1 = buttonAttackLow; break;
-			case HoverButtonItem.ButtonAttackHigh: item1 = buttonAttackHigh; break;
-			case HoverButtonItem.ButtonFocus: item1 = buttonFocus; break;
+			case HoverButtonItem.ButtonRight: button = buttonRight; break;
+			case HoverButtonItem.ButtonLeft: button = buttonLeft; break;
+			case HoverButtonItem.ButtonBlock: button = buttonBlock; break;
+			case HoverButtonItem.ButtonAttackLow: button = buttonAttackLow; break;
+			case HoverButtonItem.ButtonAttackHigh: button = buttonAttackHigh; break;
+			case HoverButtonItem.ButtonFocus: button = buttonFocus; break;
 		}
 		
-		return item1;
+		return button;
 	}
 	
 	/// <summary>
