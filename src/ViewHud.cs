@@ -196,9 +196,7 @@ public class ViewHud : View
 
 		foreach (Touch touch in Input.touches)
 		{
-			Vector3 globalPosition = touch.position;
-            
-			Raycast(globalPosition);
+			Raycast(touch.position);
 		}
 
 		for (int i = 0; i < buttons.Length; i++)
