@@ -28,7 +28,7 @@ public class ViewPreGameBackground : View
         }
     }
 
-    private void SetOpponentAndIdle(int index, int avatarId)
+    private void SetAvatarAndIdle(int index, int avatarId)
     {
         avatars[index].Setup(avatarId);
         // A random speed and start point keep the idle loops of the two avatars out of step.
@@ -38,7 +38,7 @@ public class ViewPreGameBackground : View
 
     public void ShowPlayerAvatar(int avatarId)
     {
-        this.SetOpponentAndIdle(0, avatarId);
+        this.SetAvatarAndIdle(0, avatarId);
         this.bringInPlayer.PlayFromStart(null);
     }
 
@@ -46,13 +46,13 @@ public class ViewPreGameBackground : View
     {
         if (isAI)
         {
-            SetOpponentAndIdle(2, avatarId);
+            SetAvatarAndIdle(2, avatarId);
         }
         else
         {
             // Human opponents use the blue counterpart of their red avatar id. AI opponents keep
             // the id as given.
-            SetOpponentAndIdle(1, AvatarController.GetBlueAvatarIdFromRedAvatarId(avatarId));
+            SetAvatarAndIdle(1, AvatarController.GetBlueAvatarIdFromRedAvatarId(avatarId));
         }
         this.bringInOpponent.PlayFromStart(null);
     }
