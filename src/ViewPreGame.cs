@@ -78,9 +78,9 @@ public class ViewPreGame : View
 		SetTextfield(playerUsernameText, pUsername);
 	}
 
-	private void ShowLoadingSprite(bool pBool)
+	private void ShowLoadingSprite(bool pShow)
 	{
-		animatedLoadingSprite.gameObject.SetActive(pBool);
+		animatedLoadingSprite.gameObject.SetActive(pShow);
 	}
 
 	public void ShowStatus(string pStatus, bool loading)
@@ -94,11 +94,11 @@ public class ViewPreGame : View
 		SetTextfield(titleText, pTitle);
 	}
 
-	private void SetTextfield(tk2dTextMesh m, string t)
+	private void SetTextfield(tk2dTextMesh textMesh, string text)
 	{
 		// A null or empty string hides the text object instead of showing an empty field.
-		m.gameObject.SetActive(!string.IsNullOrEmpty(t));
-		m.text = t;
+		textMesh.gameObject.SetActive(!string.IsNullOrEmpty(text));
+		textMesh.text = text;
 	}
 
 	public void SetButtonBack(Action onBackPressed)
