@@ -15,19 +15,19 @@ public class ViewSelectRegion : View
 	protected override void OnValidateGUIElement(Hello.Validation.ValidationResultHandler pResultHandler)
 	{
 		Array values = Enum.GetValues(typeof(Region));
-		foreach (object obj in values)
+		foreach (object value in values)
 		{
-			Button element = GetElement<Button>("*/Region" + obj);
-			if (!(element != null))
+			Button element = GetElement<Button>("*/Region" + value);
+			if (element == null)
 			{
 				continue;
 			}
-			Region tmpRegion = (Region)obj;
+			Region region = (Region)value;
 			element.ClickElement = delegate
 			{
 				// OnRegionSelected must be set before any click, since it is invoked without a
 				// null check.
-				OnRegionSelected(tmpRegion);
+				OnRegionSelected(region);
 			};
 		}
 	}
