@@ -183,15 +183,15 @@ public class ViewChangeName : View {
 		ShowKeyboard();
 	}
 
-	void Finish(string x)
+	void Finish(string playerName)
 	{
 		ButtonSubmitName.Click = null;
 		HideKeyboard();
 		// Cleared before the call, so a callback that calls BeginInput again keeps its new
 		// handler.
-		var temp = onSubmit;
+		var callback = onSubmit;
 		onSubmit = null;
-		temp(x);
+		callback(playerName);
 	}
 
 	public void SetPlayerName(string playerName)
