@@ -176,9 +176,9 @@ public class SkillBeltElement : ValidatableGUIElement {
         rankTextNumber.text = Mathf.FloorToInt(AnimateValue(numberAnimation, oldSkill, newSkill, 1f)).ToString();
     }
 
-    private void FadeMusic(float x)
+    private void FadeMusic(float volume)
     {
-        AudioInterface.FadeChannel("MenuMusic", musicFade = x, 0.8f);
+        AudioInterface.FadeChannel("MenuMusic", musicFade = volume, 0.8f);
     }
 
     /// <summary>
@@ -318,12 +318,12 @@ public class SkillBeltElement : ValidatableGUIElement {
     /// <summary>
     /// With no curve, the value follows a straight line.
     /// </summary>
-    static float AnimateValue(AnimationCurve c, float start, float end, float t)
+    static float AnimateValue(AnimationCurve curve, float start, float end, float t)
     {
-        if (c == null)
+        if (curve == null)
             return Mathf.Lerp(start, end, t);
 
-        return Mathf.Lerp(start, end, c.Evaluate(t));
+        return Mathf.Lerp(start, end, curve.Evaluate(t));
     }
 
     void SetSkillText(int newSkill, bool enableText)
