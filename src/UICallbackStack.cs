@@ -40,7 +40,7 @@ public abstract class UICallbackStackBase<T> where T : class
 	{
 		get
 		{
-			return (stack.Count > 0) ? stack.Peek().Delegate : ((T)null);
+			return (stack.Count > 0) ? stack.Peek().Delegate : null;
 		}
 	}
 
