@@ -24,7 +24,7 @@ public class ViewStoryPopup : View
         this.buttonOk = base.GetElement<Button>("*/ButtonOk");
         // OK always goes through OnClickedOk. What closing does depends on the CloseCallback the
         // Show methods install.
-        this.buttonOk.Click = new Action(this.OnClickedOk);
+        this.buttonOk.Click = this.OnClickedOk;
     }
 
     public void SetTextsNonGlobalized(string title, string bread, string ok = null)
@@ -76,9 +76,9 @@ public class ViewStoryPopup : View
         // Input is turned off before the popup shows and turned back on only in the close
         // callback, so the view stays locked until OK is pressed.
         viewToDisableInput.inputEnabled = false;
-        T t = viewManager.AddToActiveViews<T>();
-        t.SetTexts(title, bread, ok);
-        ((ViewStoryPopup)t).CloseCallback = delegate
+        T popup = viewManager.AddToActiveViews<T>();
+        popup.SetTexts(title, bread, ok);
+        popup.CloseCallback = delegate
         {
             // The popup is removed and input restored at once, but callback runs about 1.1 seconds
             // later rather than on the click.
@@ -88,22 +88,22 @@ public class ViewStoryPopup : View
             // The coroutine runs on viewManager, not on the popup that was just removed.
             viewManager.StartCoroutine(ViewStoryPopup.DelayedCall(callback, 1.1f));
         };
-        return t;
+        return popup;
     }
 
     public static T ShowPopupNonGlobalized<T>(ViewManager viewManager, View viewToDisableInput, string title, string bread, string ok = null, Action callback = null) where T : ViewStoryPopup
     {
         viewToDisableInput.inputEnabled = false;
-        T t = viewManager.AddToActiveViews<T>();
-        t.SetTextsNonGlobalized(title, bread, ok);
-        ((ViewStoryPopup)t).CloseCallback = delegate
+        T popup = viewManager.AddToActiveViews<T>();
+        popup.SetTextsNonGlobalized(title, bread, ok);
+        popup.CloseCallback = delegate
         {
             viewManager.RemoveFromActiveViews<T>();
             viewToDisableInput.inputEnabled = true;
             AudioInterface.PlaySound("gui_Button");
             viewManager.StartCoroutine(ViewStoryPopup.DelayedCall(callback, 1.1f));
         };
-        return t;
+        return popup;
     }
 
     private static IEnumerator DelayedCall(Action callback, float duration)
