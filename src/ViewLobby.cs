@@ -143,7 +143,7 @@ public class ViewLobby : View
 
         // Instantiate copies the template's inactive state, so the clone is activated explicitly.
         // addedAtTime is in whole seconds since startup.
-        OpponentButton button = (OpponentButton)GameObject.Instantiate(this.buttonOpponentTemplate);
+        OpponentButton button = GameObject.Instantiate(this.buttonOpponentTemplate);
         button.transform.parent = this.buttonOpponentTemplate.transform.parent;
         button.gameObject.SetActive(true);
         button.addedAtTime = (int)Time.realtimeSinceStartup;
