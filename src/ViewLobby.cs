@@ -50,9 +50,9 @@ public class ViewLobby : View
         buttonOpponentTemplate.gameObject.SetActive(false);
     }
 
-    public void SetStatus(string waitingForPlayers)
+    public void SetStatus(string status)
     {
-        textStatus.text = waitingForPlayers;
+        textStatus.text = status;
     }
 
     /// <summary>
@@ -120,17 +120,17 @@ public class ViewLobby : View
     /// <summary>
     /// Test entries store their name in testUser and on the button.
     /// </summary>
-    private Opponent CreateOpponentButton(string u)
+    private Opponent CreateOpponentButton(string userName)
     {
         OpponentButton opponentButton = this.CreateOpponentButton();
-        opponentButton.SetOpponent(u);
+        opponentButton.SetOpponent(userName);
         Opponent opponent = new Opponent();
-        opponent.testUser = u;
+        opponent.testUser = userName;
         opponent.button = opponentButton;
         return opponent;
     }
 
-    private void OnClickedOpponent(Button obj)
+    private void OnClickedOpponent(Button button)
     {
     }
 
@@ -143,7 +143,7 @@ public class ViewLobby : View
 
         // Instantiate copies the template's inactive state, so the clone is activated explicitly.
         // addedAtTime is in whole seconds since startup.
-        OpponentButton button = (OpponentButton)GameObject.Instantiate(this.buttonOpponentTemplate);
+        OpponentButton button = GameObject.Instantiate(this.buttonOpponentTemplate);
         button.transform.parent = this.buttonOpponentTemplate.transform.parent;
         button.gameObject.SetActive(true);
         button.addedAtTime = (int)Time.realtimeSinceStartup;
@@ -189,17 +189,17 @@ public class ViewLobby : View
     /// </summary>
     private static int SortOpponents(OpponentButton a, OpponentButton b)
     {
-        int ai = a.ManualSortValue - b.ManualSortValue;
-        if (ai != 0)
+        int bySortValue = a.ManualSortValue - b.ManualSortValue;
+        if (bySortValue != 0)
         {
-            return ai;
+            return bySortValue;
         }
-        int bi = a.addedAtTime - b.addedAtTime;
-        if (bi == 0)
+        int order = a.addedAtTime - b.addedAtTime;
+        if (order == 0)
         {
-            bi = a.CurrentName.CompareTo(b.CurrentName);
+            order = a.CurrentName.CompareTo(b.CurrentName);
         }
 
-        return bi;
+        return order;
     }
 }
