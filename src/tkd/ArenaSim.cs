@@ -12,8 +12,8 @@ namespace tkd
     {
         public static int ARENA_FRAMES = 3600;
 
-        public const int MIN_POS = -3000; // -3000
-        public const int MAX_POS = 3000; // 3000
+        public const int MIN_POS = -3000;
+        public const int MAX_POS = 3000;
         public const int PUSH_PER_FRAME = 100;
         public const int FOCUS_ATTACK_FRAME_CHECK = 20;
 
@@ -148,7 +148,7 @@ namespace tkd
             {
                 // A negative push moves at most 100 backward per frame. MovePlayer does not use
                 // its forward flag, so the sign of the amount sets the direction.
-                MovePlayer(w, p, Math.Max(-100, w.Player(p)->Push), false, true);
+                MovePlayer(w, p, Math.Max(-PUSH_PER_FRAME, w.Player(p)->Push), false, true);
                 w.Player(p)->Push += PUSH_PER_FRAME;
                 w.Player(p)->Push = Math.Min(0, w.Player(p)->Push);
             }
@@ -230,7 +230,7 @@ namespace tkd
             }
             else if ((int) pos.x > MAX_POS)
             {
-                leftToPush = (int)((int) MAX_POS - pos.x);
+                leftToPush = (int)(MAX_POS - pos.x);
             }
             else
             {
@@ -272,21 +272,21 @@ namespace tkd
         {
             var m = GetPlayingMove(w, p);
             var a = GetPlayingFrame(w, p);
-            var move = w.Player(p);
+            var player = w.Player(p);
 
-            move->Move.FrameCurrent++;
+            player->Move.FrameCurrent++;
             
             if (m.movementCurve != null)
             {
                 // A move with FrameTo equal to FrameFrom would divide by zero here.
-                var frames = new RealNumber((w.Player(p)->Move.FrameTo - w.Player(p)->Move.FrameFrom) * 1000);
-                var frame = new RealNumber((w.Player(p)->Move.FrameCurrent - w.Player(p)->Move.FrameFrom) * 1000);
+                var frames = new RealNumber((w.Player(p)->Move.FrameTo - w.Player(p)->Move.FrameFrom) * RealNumber.ONE);
+                var frame = new RealNumber((w.Player(p)->Move.FrameCurrent - w.Player(p)->Move.FrameFrom) * RealNumber.ONE);
                 var perc = frame / frames;
                 
-                var colenable = (RealNumber) (Math.Max(0, m.movementCurve.Length - 1) * 1000);
-                var curveIndex = perc * colenable;
-                var moveAmount = m.movementCurve[curveIndex.fixedPoint / 1000];
-                MovePlayer(w, p, moveAmount.fixedPoint / 1000, moveAmount.fixedPoint > 0, false);
+                var lastCurveIndex = (RealNumber) (Math.Max(0, m.movementCurve.Length - 1) * RealNumber.ONE);
+                var curveIndex = perc * lastCurveIndex;
+                var moveAmount = m.movementCurve[curveIndex.fixedPoint / RealNumber.ONE];
+                MovePlayer(w, p, moveAmount.fixedPoint / RealNumber.ONE, moveAmount.fixedPoint > 0, false);
             }
         }
 
@@ -481,12 +481,12 @@ namespace tkd
             {
                 if (w.Player(p)->KeyPower.WasPressed)
                 {
-                    var pi = w.Avatars[p].FindMove(MoveType.PowerAttack);
-                    var staminaCost = Math.Abs(pi.staminaTemporary) + Math.Abs(pi.staminaPermanent);
+                    var powerMove = w.Avatars[p].FindMove(MoveType.PowerAttack);
+                    var staminaCost = Math.Abs(powerMove.staminaTemporary) + Math.Abs(powerMove.staminaPermanent);
                     
                     if (w.Player(p)->Stamina >= staminaCost)
                     {
-                        AdjustStamina(w, p, pi.staminaTemporary, pi.anims[0].frames.Length + w.Avatars[p].staminaConfig.cooldownFrames);
+                        AdjustStamina(w, p, powerMove.staminaTemporary, powerMove.anims[0].frames.Length + w.Avatars[p].staminaConfig.cooldownFrames);
                         Play(w, p, MoveType.PowerAttack, 0);
                         AddEvent(w, new State.Arena.Event()
                         {
