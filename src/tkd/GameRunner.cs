@@ -243,13 +243,13 @@ namespace tkd
 		{
 			// Starts at -58 because each frame is rebuilt from the one before it, and -59 has no
 			// predecessor in the ring.
-			for ( int i = LOOP_START + 1;  i <= 0; ++i )
+			for ( int i = LOOP_START + 1;  i <= LOOP_END; ++i )
 			{
 				if ( this[i].SimulationStatus == SimulationStatus.ConfirmedInput )
 				{
 					// Every later frame depends on the corrected one, so all of them up to the
 					// newest are rerun.
-					for ( int z = i; z <= 0; ++z ) {
+					for ( int z = i; z <= LOOP_END; ++z ) {
 							SimulationState state = this[z];
 
 							state.GameState = WorldSim.Run( this[z - 1].GameState, this[z].Input0, this[z].Input1 );
@@ -281,8 +281,7 @@ namespace tkd
 
 		private unsafe SimulationState this[ int index ] {
 			get {
-				SimulationState result = simulationStates[ToArrayIndex(index)];
-				return result;
+				return simulationStates[ToArrayIndex(index)];
 			}
 			set {
 				// The old world is freed only when it is being replaced by a different allocation,
