@@ -25,12 +25,12 @@ namespace tkd.net2
 		public Input2 input;
 
 		#region IListNode implementation
-		object am;
-		public object prev { get {return am; } set {am=value;} }
-		object an;
-		public object next { get {return an; } set {an=value;} }
-		object ao;
-		public object list { get {return ao; } set {ao=value;} }
+		object _prev;
+		public object prev { get {return _prev; } set {_prev=value;} }
+		object _next;
+		public object next { get {return _next; } set {_next=value;} }
+		object _list;
+		public object list { get {return _list; } set {_list=value;} }
 		#endregion
 
 		public fenvibex.net.NetMessage_TkdInput ToNetwork()
@@ -48,7 +48,7 @@ namespace tkd.net2
 	}
 
 	#endregion
-	#region PacketRecord
+	#region StatePacket
 
 	public class StatePacket
 	{
@@ -79,11 +79,11 @@ namespace tkd.net2
 			}
 		}
 
-		Action<World> ap;
+		Action<World> stateConfirmedCallback;
 		public Action<World> StateConfirmedCallback
 		{
-			get { return ap; }
-			set { ap = value; }
+			get { return stateConfirmedCallback; }
+			set { stateConfirmedCallback = value; }
 		}
 
 		public Action<NetGameStatus> StateChanged { get; set; }
@@ -159,16 +159,16 @@ namespace tkd.net2
 
 		public NetGame(GameConfig config, Guid localId, Guid remoteId,
 			System.Net.IPEndPoint localAddress, System.Net.IPEndPoint serverEndPoint,
-			int LocalPlayer)
+			int localPlayer)
 		{
 			gameConfig = config;
 			gameRunner = new GameRunner(config);
 			gameRunner.StateConfirmed = StateConfirmed;
 
-			LocalPlayerIndex = LocalPlayer;
+			LocalPlayerIndex = localPlayer;
 			// There are only two players, so the remote index is the other one: local 0 gives
 			// remote 1.
-			RemotePlayerIndex = 1 - LocalPlayer;
+			RemotePlayerIndex = 1 - localPlayer;
 
 			localInputBuffer = new DoubleList<InputFrame>();
 			remoteInputBuffer = new DoubleList<InputFrame>();
@@ -275,23 +275,23 @@ namespace tkd.net2
 		/// </summary>
 		void UpdateTimeScale()
 		{
-			var localSimFrame = gameRunner.PredictedFrameCount;
+			var localPredictedFrames = gameRunner.PredictedFrameCount;
 			
 			// Slow down local time.
-			if(localSimFrame >= 50)
+			if(localPredictedFrames >= GameRunner.MAX_PREDICTED_FRAMES)
 			{
 				gameRunner.TimeScale = 0;
 			}
-			else if(localSimFrame > 15)
+			else if(localPredictedFrames > 15)
 			{
 				gameRunner.TimeScale = 0.90;
 			}
-			else if(localSimFrame > 10)
+			else if(localPredictedFrames > 10)
 			{
 				gameRunner.TimeScale = 0.95;
 			}
 			// Speed up local time.
-			else if(localSimFrame < 2)
+			else if(localPredictedFrames < 2)
 			{
 				// Only "drift" local time when we actually have new packets from remote player.
 				if(remoteInputBuffer.count > 1)
@@ -304,7 +304,7 @@ namespace tkd.net2
 				}
 			}
 			// Run at speed.
-			else if(localSimFrame >= RemotePredictedFrames + 4)
+			else if(localPredictedFrames >= RemotePredictedFrames + 4)
 			{
 				gameRunner.TimeScale = 0.95;
 			}
@@ -384,9 +384,9 @@ namespace tkd.net2
 			_netClient.Poll(true);
 		}
 
-		void ChangeStatus(NetGameStatus state)
+		void ChangeStatus(NetGameStatus status)
 		{
-			NetworkStatus = state;
+			NetworkStatus = status;
 			if(StateChanged != null)
 			{
 				StateChanged(NetworkStatus);
@@ -402,11 +402,11 @@ namespace tkd.net2
 		/// Remote inputs queue in arrival order, which PollNetwork keeps as frame order. Front entries whose frame is at or before the
 		/// current simulation frame are confirmed into the runner and removed.
 		/// </summary>
-		void netClient_OnMessage(NetMessage obj)
+		void netClient_OnMessage(NetMessage message)
 		{
-			if(obj is NetMessage_TkdInput)
+			if(message is NetMessage_TkdInput)
 			{
-				remoteInputBuffer.AddLast(InputFrame.FromNetwork(obj as NetMessage_TkdInput));
+				remoteInputBuffer.AddLast(InputFrame.FromNetwork(message as NetMessage_TkdInput));
 				while(remoteInputBuffer.count > 0 && remoteInputBuffer.first.frame <= gameRunner.SimulationFrame)
 				{
 					var item = remoteInputBuffer.RemoveFirst();
