@@ -169,10 +169,10 @@ namespace tkd
 
             if (flip)
             {
-                ret.ul = Matrix3x3.RotateY((RealNumber)(-1000), 0).TransformPoint(ret.ul);
-                ret.ur = Matrix3x3.RotateY((RealNumber)(-1000), 0).TransformPoint(ret.ur);
-                ret.ll = Matrix3x3.RotateY((RealNumber)(-1000), 0).TransformPoint(ret.ll);
-                ret.lr = Matrix3x3.RotateY((RealNumber)(-1000), 0).TransformPoint(ret.lr);
+                ret.ul = Matrix3x3.RotateY(-RealNumber.ONE, 0).TransformPoint(ret.ul);
+                ret.ur = Matrix3x3.RotateY(-RealNumber.ONE, 0).TransformPoint(ret.ur);
+                ret.ll = Matrix3x3.RotateY(-RealNumber.ONE, 0).TransformPoint(ret.ll);
+                ret.lr = Matrix3x3.RotateY(-RealNumber.ONE, 0).TransformPoint(ret.lr);
             }
 
             ret.ul = offset + ret.ul;
@@ -269,9 +269,7 @@ namespace tkd
             float n = (float)(axis.x * axis.x + axis.y * axis.y);
             float magnitude = d / n;
 
-            Real2 p = new Real2(magnitude * axis.x, magnitude * axis.y);
-
-            return p;
+            return new Real2(magnitude * axis.x, magnitude * axis.y);
         }
 
     }
@@ -297,9 +295,7 @@ namespace tkd
         /// </summary>
         public FileRepository(string basePath)
         {
-            string slashString;
-            char slashChar = System.IO.Path.DirectorySeparatorChar;
-            slashString = slashChar.ToString();
+            string slashString = System.IO.Path.DirectorySeparatorChar.ToString();
             this.basePath = basePath.Replace("/", slashString).TrimEnd(System.IO.Path.DirectorySeparatorChar) + slashString;
         }
 
@@ -319,7 +315,7 @@ namespace tkd
             return (Anim)LoadData(name, typeof(Anim));
         }
 
-        public override Avatar LoadAvatarNew(string name, bool isSinglePlayer = false)
+        public override Avatar LoadAvatarNew(string name, bool isAiAvatar = false)
         {
             return (Avatar)LoadData(name, typeof(Avatar));
         }
