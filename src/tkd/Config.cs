@@ -7,5 +7,5 @@ namespace tkd
 	/// </summary>
 	public delegate void StateEventsCallback(World s, State.Arena.Event[] oldEvents);
 
-	public delegate void DrawSphere(Real3 center, RealNumber origin);
+	public delegate void DrawSphere(Real3 center, RealNumber radius);
 }
