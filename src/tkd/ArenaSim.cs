@@ -163,7 +163,7 @@ namespace tkd
 
             int op = 1 - p;
 
-            // Note: All calculations are done in real space, but stored as player space is_right == true
+            // Note: All calculations are done in real space, but stored as player space IsRight == true
             if (w.Player(p)->IsRight)
             {
                 amount = -amount;
@@ -453,7 +453,7 @@ namespace tkd
                     }
                     else
                     {
-                        Play(w, p, MoveType.Block, 0);
+                        Play(w, p, MoveType.Block, BLOCK_START);
                     }
                 }
                 else
@@ -465,7 +465,7 @@ namespace tkd
             {
                 if (WantsBlock(w, p))
                 {
-                    Play(w, p, MoveType.Block, 0);
+                    Play(w, p, MoveType.Block, BLOCK_START);
                 }
             }
         }
