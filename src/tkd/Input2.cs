@@ -37,32 +37,32 @@ namespace tkd
 		public byte Keys;
 
 		public bool ButtonForward {
-			get { return get_key( FWD_BIT ); }
+			get { return HasKey( FWD_BIT ); }
 			set { SetKeysValue( FWD_BIT, value );  }
 		}
 
 		public bool ButtonBackward {
-			get { return get_key( BWD_BIT ); }
+			get { return HasKey( BWD_BIT ); }
 			set { SetKeysValue( BWD_BIT, value ); }
 		}
 
 		public bool ButtonBlock {
-			get { return get_key( BLCK_BIT ); }
+			get { return HasKey( BLCK_BIT ); }
 			set { SetKeysValue( BLCK_BIT, value ); }
 		}
 
 		public bool ButtonLow {
-			get { return get_key( LOW_BIT ); }
+			get { return HasKey( LOW_BIT ); }
 			set { SetKeysValue( LOW_BIT, value ); }
 		}
 
 		public bool ButtonHigh {
-			get { return get_key( HGH_BIT ); }
+			get { return HasKey( HGH_BIT ); }
 			set { SetKeysValue( HGH_BIT, value ); }
 		}
 
 		public bool ButtonPower {
-			get { return get_key( PWR_BIT ); }
+			get { return HasKey( PWR_BIT ); }
 			set { SetKeysValue( PWR_BIT, value ); }
 		}
 
@@ -80,7 +80,7 @@ namespace tkd
 			return !AreEqual( a, b );
 		}
 
-		private bool get_key( byte bit )
+		private bool HasKey( byte bit )
 		{
 			return ( this.Keys & bit ) == bit;
 		}
@@ -88,7 +88,7 @@ namespace tkd
 		/// <summary>
 		/// Returns the updated value without storing it; SetKeysValue is the one that writes Keys.
 		/// </summary>
-		private byte set_key( byte bit )
+		private byte WithKey( byte bit )
 		{
 			return ( byte )( this.Keys | bit );
 		}
