@@ -872,11 +872,11 @@ namespace tkd
             
             var index = m.button == MoveButton.High ? 0 : 1;
             
-            var hm = w.Avatars[i.Target].FindMove(MoveType.Hit);
+            var hitMove = w.Avatars[i.Target].FindMove(MoveType.Hit);
             // The reaction animation is cut short to the attacker's remaining frames and clamped
             // to the animation's last frame. For example, if 5 frames are left in an 8-frame
             // reaction, it plays frames 0 to 5.
-            Play(w, i.Target, hm, hm.anims[index], 0, Math.Clamp(GetFramesRemaining(w, i.Attacker), 0, hm.anims[index].frames.Length - 1));
+            Play(w, i.Target, hitMove, hitMove.anims[index], 0, Math.Clamp(GetFramesRemaining(w, i.Attacker), 0, hitMove.anims[index].frames.Length - 1));
             AdjustStun(w, i.Target, GetFramesRemaining(w, i.Attacker));
 
             ApplyMoveModifiers(w, i.Target, GetPlayingMove(w, i.Attacker).onHit.target);
