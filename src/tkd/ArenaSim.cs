@@ -12,8 +12,8 @@ namespace tkd
     {
         public static int ARENA_FRAMES = 3600;
 
-        public const int MIN_POS = -3000; // -3000
-        public const int MAX_POS = 3000; // 3000
+        public const int MIN_POS = -3000;
+        public const int MAX_POS = 3000;
         public const int PUSH_PER_FRAME = 100;
         public const int FOCUS_ATTACK_FRAME_CHECK = 20;
 
@@ -148,7 +148,7 @@ namespace tkd
             {
                 // A negative push moves at most 100 backward per frame. MovePlayer does not use
                 // its forward flag, so the sign of the amount sets the direction.
-                MovePlayer(w, p, Math.Max(-100, w.Player(p)->Push), false, true);
+                MovePlayer(w, p, Math.Max(-PUSH_PER_FRAME, w.Player(p)->Push), false, true);
                 w.Player(p)->Push += PUSH_PER_FRAME;
                 w.Player(p)->Push = Math.Min(0, w.Player(p)->Push);
             }
@@ -163,7 +163,7 @@ namespace tkd
 
             int op = 1 - p;
 
-            // Note: All calculations are done in real space, but stored as player space is_right == true
+            // Note: All calculations are done in real space, but stored as player space IsRight == true
             if (w.Player(p)->IsRight)
             {
                 amount = -amount;
@@ -230,7 +230,7 @@ namespace tkd
             }
             else if ((int) pos.x > MAX_POS)
             {
-                leftToPush = (int)((int) MAX_POS - pos.x);
+                leftToPush = (int)(MAX_POS - pos.x);
             }
             else
             {
@@ -272,21 +272,21 @@ namespace tkd
         {
             var m = GetPlayingMove(w, p);
             var a = GetPlayingFrame(w, p);
-            var move = w.Player(p);
+            var player = w.Player(p);
 
-            move->Move.FrameCurrent++;
+            player->Move.FrameCurrent++;
             
             if (m.movementCurve != null)
             {
                 // A move with FrameTo equal to FrameFrom would divide by zero here.
-                var frames = new RealNumber((w.Player(p)->Move.FrameTo - w.Player(p)->Move.FrameFrom) * 1000);
-                var frame = new RealNumber((w.Player(p)->Move.FrameCurrent - w.Player(p)->Move.FrameFrom) * 1000);
+                var frames = new RealNumber((w.Player(p)->Move.FrameTo - w.Player(p)->Move.FrameFrom) * RealNumber.ONE);
+                var frame = new RealNumber((w.Player(p)->Move.FrameCurrent - w.Player(p)->Move.FrameFrom) * RealNumber.ONE);
                 var perc = frame / frames;
                 
-                var colenable = (RealNumber) (Math.Max(0, m.movementCurve.Length - 1) * 1000);
-                var curveIndex = perc * colenable;
-                var moveAmount = m.movementCurve[curveIndex.fixedPoint / 1000];
-                MovePlayer(w, p, moveAmount.fixedPoint / 1000, moveAmount.fixedPoint > 0, false);
+                var lastCurveIndex = (RealNumber) (Math.Max(0, m.movementCurve.Length - 1) * RealNumber.ONE);
+                var curveIndex = perc * lastCurveIndex;
+                var moveAmount = m.movementCurve[curveIndex.fixedPoint / RealNumber.ONE];
+                MovePlayer(w, p, moveAmount.fixedPoint / RealNumber.ONE, moveAmount.fixedPoint > 0, false);
             }
         }
 
@@ -453,7 +453,7 @@ namespace tkd
                     }
                     else
                     {
-                        Play(w, p, MoveType.Block, 0);
+                        Play(w, p, MoveType.Block, BLOCK_START);
                     }
                 }
                 else
@@ -465,7 +465,7 @@ namespace tkd
             {
                 if (WantsBlock(w, p))
                 {
-                    Play(w, p, MoveType.Block, 0);
+                    Play(w, p, MoveType.Block, BLOCK_START);
                 }
             }
         }
@@ -481,12 +481,12 @@ namespace tkd
             {
                 if (w.Player(p)->KeyPower.WasPressed)
                 {
-                    var pi = w.Avatars[p].FindMove(MoveType.PowerAttack);
-                    var staminaCost = Math.Abs(pi.staminaTemporary) + Math.Abs(pi.staminaPermanent);
+                    var powerMove = w.Avatars[p].FindMove(MoveType.PowerAttack);
+                    var staminaCost = Math.Abs(powerMove.staminaTemporary) + Math.Abs(powerMove.staminaPermanent);
                     
                     if (w.Player(p)->Stamina >= staminaCost)
                     {
-                        AdjustStamina(w, p, pi.staminaTemporary, pi.anims[0].frames.Length + w.Avatars[p].staminaConfig.cooldownFrames);
+                        AdjustStamina(w, p, powerMove.staminaTemporary, powerMove.anims[0].frames.Length + w.Avatars[p].staminaConfig.cooldownFrames);
                         Play(w, p, MoveType.PowerAttack, 0);
                         AddEvent(w, new State.Arena.Event()
                         {
@@ -872,11 +872,11 @@ namespace tkd
             
             var index = m.button == MoveButton.High ? 0 : 1;
             
-            var hm = w.Avatars[i.Target].FindMove(MoveType.Hit);
+            var hitMove = w.Avatars[i.Target].FindMove(MoveType.Hit);
             // The reaction animation is cut short to the attacker's remaining frames and clamped
             // to the animation's last frame. For example, if 5 frames are left in an 8-frame
             // reaction, it plays frames 0 to 5.
-            Play(w, i.Target, hm, hm.anims[index], 0, Math.Clamp(GetFramesRemaining(w, i.Attacker), 0, hm.anims[index].frames.Length - 1));
+            Play(w, i.Target, hitMove, hitMove.anims[index], 0, Math.Clamp(GetFramesRemaining(w, i.Attacker), 0, hitMove.anims[index].frames.Length - 1));
             AdjustStun(w, i.Target, GetFramesRemaining(w, i.Attacker));
 
             ApplyMoveModifiers(w, i.Target, GetPlayingMove(w, i.Attacker).onHit.target);
