@@ -137,7 +137,7 @@ value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue
 {global::NorteNor.LobbyError field = (global::NorteNor.LobbyError)value;
 // The nested Read may return a new instance, so the result is assigned back to value. Later fields
 // then land on that object.
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5200:
@@ -147,7 +147,7 @@ global::NorteNor.LobbyChatMessage newValue = new global::NorteNor.LobbyChatMessa
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyChatMessage field = (global::NorteNor.LobbyChatMessage)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5300:
@@ -157,7 +157,7 @@ global::NorteNor.LobbyPickCharacter newValue = new global::NorteNor.LobbyPickCha
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyPickCharacter field = (global::NorteNor.LobbyPickCharacter)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5400:
@@ -167,7 +167,7 @@ global::NorteNor.LobbyPlayerUpdate newValue = new global::NorteNor.LobbyPlayerUp
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyPlayerUpdate field = (global::NorteNor.LobbyPlayerUpdate)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5500:
@@ -177,7 +177,7 @@ global::NorteNor.LobbyOpen newValue = new global::NorteNor.LobbyOpen();ProtoRead
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyOpen field = (global::NorteNor.LobbyOpen)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5600:
@@ -187,7 +187,7 @@ global::NorteNor.LobbyCharacterSelect newValue = new global::NorteNor.LobbyChara
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyCharacterSelect field = (global::NorteNor.LobbyCharacterSelect)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5700:
@@ -197,7 +197,7 @@ global::NorteNor.LobbyGameStarting newValue = new global::NorteNor.LobbyGameStar
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameStarting field = (global::NorteNor.LobbyGameStarting)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5800:
@@ -207,7 +207,7 @@ global::NorteNor.LobbyGameRunning newValue = new global::NorteNor.LobbyGameRunni
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameRunning field = (global::NorteNor.LobbyGameRunning)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5900:
@@ -217,7 +217,7 @@ global::NorteNor.LobbyReadyCheck newValue = new global::NorteNor.LobbyReadyCheck
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyReadyCheck field = (global::NorteNor.LobbyReadyCheck)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 6000:
@@ -227,7 +227,7 @@ global::NorteNor.LobbyGameDone newValue = new global::NorteNor.LobbyGameDone();P
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameDone field = (global::NorteNor.LobbyGameDone)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 default:
@@ -247,10 +247,10 @@ private static void Write(global::NorteNor.LobbyGameDone value, ProtoWriter dest
 // fields.
 if(value.GetType() != typeof(global::NorteNor.LobbyGameDone)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyGameDone), value.GetType());}
 int team0Score = value.Team0Score;
-if(team0Score!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(team0Score!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(team0Score, dest);}
 int team1Score = value.Team1Score;
-if(team1Score!=(int)0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+if(team1Score!=0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 ProtoWriter.WriteInt32(team1Score, dest);}
 }
 /// <summary>
@@ -299,7 +299,7 @@ private static void Write(global::NorteNor.LobbyCharacterSelect value, ProtoWrit
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyCharacterSelect)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyCharacterSelect), value.GetType());}
 int timer = value.Timer;
-if(timer!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(timer!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(timer, dest);}
 }
 private static global::NorteNor.LobbyCharacterSelect Read(global::NorteNor.LobbyCharacterSelect value, ProtoReader source)
@@ -337,7 +337,7 @@ private static void Write(global::NorteNor.LobbyPickCharacter value, ProtoWriter
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyPickCharacter)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyPickCharacter), value.GetType());}
 int character = value.Character;
-if(character!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(character!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(character, dest);}
 bool locked = value.Locked;
 // WriteBoolean is only reached when locked is true, so an explicit false never appears on the
@@ -403,10 +403,10 @@ ProtoWriter.EndSubItem(token, dest);
 // LocalPlayerNumber and PlayersPerTeam are omitted when 0, so 0 cannot be told apart from absent
 // after a read.
 int localPlayerNumber = value.LocalPlayerNumber;
-if(localPlayerNumber!=(int)0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+if(localPlayerNumber!=0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 ProtoWriter.WriteInt32(localPlayerNumber, dest);}
 int playersPerTeam = value.PlayersPerTeam;
-if(playersPerTeam!=(int)0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+if(playersPerTeam!=0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 ProtoWriter.WriteInt32(playersPerTeam, dest);}
 }
 /// <summary>
@@ -519,7 +519,7 @@ if(message != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 ProtoWriter.WriteString(message, dest); }
 int rank = value.Rank;
 // A Rank of 0 is not sent and reads back as the default.
-if(rank!=(int)0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+if(rank!=0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 ProtoWriter.WriteInt32(rank, dest);}
 }
 }
