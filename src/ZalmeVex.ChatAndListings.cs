@@ -51,8 +51,8 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.LobbyGameStarting obj, ProtoBuf.ProtoWriter dest) {
         // Only the exact type is allowed. A derived class throws here because this message has no
         // subtype field numbers.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyGameStarting))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameStarting), ((object)(obj)).GetType());
-        int val_Timer = ((NorteNor.LobbyGameStarting)obj).Timer;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyGameStarting))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameStarting), obj.GetType());
+        int val_Timer = obj.Timer;
         // A zero Timer is not written, and on read an absent field leaves the constructor default.
         // The two match only while that default is 0.
         if (val_Timer != 0) {
@@ -83,15 +83,15 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyGameRunning obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyGameRunning))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameRunning), ((object)(obj)).GetType());
-        string val_PublicEndPoint = ((NorteNor.LobbyGameRunning)obj).PublicEndPoint;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyGameRunning))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameRunning), obj.GetType());
+        string val_PublicEndPoint = obj.PublicEndPoint;
         // A null string is omitted, while an empty string is still written with length 0, so the
         // two stay distinct on the wire.
         if (val_PublicEndPoint != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_PublicEndPoint, dest);
         }
-        int val_Arena = ((NorteNor.LobbyGameRunning)obj).Arena;
+        int val_Arena = obj.Arena;
         // An Arena of zero is not sent. A reader cannot tell an explicit 0 from an absent field.
         if (val_Arena != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -127,15 +127,15 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyReadyCheck obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyReadyCheck))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyReadyCheck), ((object)(obj)).GetType());
-        bool val_Ready = ((NorteNor.LobbyReadyCheck)obj).Ready;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyReadyCheck))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyReadyCheck), obj.GetType());
+        bool val_Ready = obj.Ready;
         // Only true is written. false is the absence of field 1, so it depends on the constructor
         // leaving Ready false.
         if (val_Ready) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val_Ready, dest);
         }
-        int val_Timer = ((NorteNor.LobbyReadyCheck)obj).Timer;
+        int val_Timer = obj.Timer;
         // A Timer of zero is omitted, as with the other numeric fields in this model.
         if (val_Timer != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -171,8 +171,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyError obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyError))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyError), ((object)(obj)).GetType());
-        string val_Message = ((NorteNor.LobbyError)obj).Message;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyError))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyError), obj.GetType());
+        string val_Message = obj.Message;
         // A null Message is not sent, so an error with no text reads back with the constructor's
         // default Message.
         if (val_Message != null) {
@@ -229,13 +229,13 @@ public sealed partial class ZalmeVex : TypeModel {
             Write(tmp, dest);
             ProtoWriter.EndSubItem(tmpToken, dest);
         }
-        else if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessage))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessage), ((object)(obj)).GetType());
-        string val_Channel = ((NorteNor.ChatMessage)obj).Channel;
+        else if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessage))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessage), obj.GetType());
+        string val_Channel = obj.Channel;
         if (val_Channel != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Channel, dest);
         }
-        int val_MemberCount = ((NorteNor.ChatMessage)obj).MemberCount;
+        int val_MemberCount = obj.MemberCount;
         // A MemberCount of zero is not written and reads back as the default.
         if (val_MemberCount != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -318,18 +318,18 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.ChatMessageUser obj, ProtoBuf.ProtoWriter dest) {
         // This exact-type check throws for any class derived further from ChatMessageUser. The
         // base ChatMessage Write routes here only for this subtype.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageUser))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageUser), ((object)(obj)).GetType());
-        string val_Username = ((NorteNor.ChatMessageUser)obj).Username;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageUser))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageUser), obj.GetType());
+        string val_Username = obj.Username;
         if (val_Username != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Username, dest);
         }
-        string val_Message = ((NorteNor.ChatMessageUser)obj).Message;
+        string val_Message = obj.Message;
         if (val_Message != null) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Message, dest);
         }
-        int val_Rank = ((NorteNor.ChatMessageUser)obj).Rank;
+        int val_Rank = obj.Rank;
         // A Rank of zero is omitted, as in LobbyChatMessage, which uses the same field numbers 1
         // to 3.
         if (val_Rank != 0) {
@@ -374,7 +374,7 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.ChatMessageJoin obj, ProtoBuf.ProtoWriter dest) {
         // Join carries no fields of its own. Its nested block is empty, and only the base fields
         // that follow it carry data.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageJoin))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageJoin), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageJoin))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageJoin), obj.GetType());
     }
 
     /// <summary>
@@ -392,7 +392,7 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.ChatMessageLeave obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageLeave))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageLeave), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageLeave))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageLeave), obj.GetType());
     }
 
     /// <summary>
@@ -409,13 +409,13 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.Dialog obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.Dialog))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.Dialog), ((object)(obj)).GetType());
-        string val_Message = ((NorteNor.Dialog)obj).Message;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.Dialog))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.Dialog), obj.GetType());
+        string val_Message = obj.Message;
         if (val_Message != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Message, dest);
         }
-        NorteNor.DialogModes val_Mode = ((NorteNor.Dialog)obj).Mode;
+        NorteNor.DialogModes val_Mode = obj.Mode;
         // The default (0) is not written. A missing field 2 reads back as default(DialogModes).
         if (val_Mode != (NorteNor.DialogModes)0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -489,7 +489,7 @@ public sealed partial class ZalmeVex : TypeModel {
     /// A keep-alive has no fields, so it encodes to zero bytes. Its presence is the whole message.
     /// </summary>
     private static void Write(NorteNor.KeepAlive obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.KeepAlive))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.KeepAlive), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.KeepAlive))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.KeepAlive), obj.GetType());
     }
 
     /// <summary>
@@ -507,8 +507,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.NewsListing obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.NewsListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NewsListing), ((object)(obj)).GetType());
-        NorteNor.News[] val_News = ((NorteNor.NewsListing)obj).News;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.NewsListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NewsListing), obj.GetType());
+        NorteNor.News[] val_News = obj.News;
         if (val_News != null) {
             // Null entries are left out, so an array such as [a, null, b] reads back as [a, b].
             // Item count and positions are not preserved across a round trip.
@@ -569,8 +569,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.NoticeListing obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.NoticeListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NoticeListing), ((object)(obj)).GetType());
-        NorteNor.Notice[] val_Notices = ((NorteNor.NoticeListing)obj).Notices;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.NoticeListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NoticeListing), obj.GetType());
+        NorteNor.Notice[] val_Notices = obj.Notices;
         if (val_Notices != null) {
             // Null notices are dropped in the same way, so a listing can come back shorter than it
             // was sent.
@@ -623,8 +623,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.FeedbackSubmit obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.FeedbackSubmit))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.FeedbackSubmit), ((object)(obj)).GetType());
-        NorteNor.Feedback val_Feedback = ((NorteNor.FeedbackSubmit)obj).Feedback;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.FeedbackSubmit))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.FeedbackSubmit), obj.GetType());
+        NorteNor.Feedback val_Feedback = obj.Feedback;
         // A null Feedback writes nothing and is not an empty nested item, so the reader leaves
         // Feedback unset.
         if (val_Feedback != null) {
