@@ -12,11 +12,11 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.AccountMatchmakingStatus obj, ProtoBuf.ProtoWriter dest){
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       switch(obj){
-        case (NorteNor.AccountMatchmakingStatus)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-        case (NorteNor.AccountMatchmakingStatus)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-        case (NorteNor.AccountMatchmakingStatus)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
-        case (NorteNor.AccountMatchmakingStatus)3: ProtoBuf.ProtoWriter.WriteInt32((Int32)3, dest); break;
-        case (NorteNor.AccountMatchmakingStatus)4: ProtoBuf.ProtoWriter.WriteInt32((Int32)4, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)0: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)1: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)2: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)3: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+        case (NorteNor.AccountMatchmakingStatus)4: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
         default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
       }
     }
@@ -45,9 +45,9 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.NetworkQoS obj, ProtoBuf.ProtoWriter dest){
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       switch(obj){
-        case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-        case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-        case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
+        case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+        case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+        case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
         default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
       }
     }
@@ -145,9 +145,9 @@ public sealed partial class ZalmeVex : TypeModel {
       if (value6 != (NorteNor.NetworkQoS)0){
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         switch(value6){
-          case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest); break;
-          case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest); break;
-          case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32((Int32)2, dest); break;
+          case (NorteNor.NetworkQoS)0: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+          case (NorteNor.NetworkQoS)1: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+          case (NorteNor.NetworkQoS)2: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
           default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, value6); break;
         }
       }
