@@ -31,10 +31,10 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.StatisticsListing obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.StatisticsListing)) ThrowUnexpectedSubtype(typeof(global::NorteNor.StatisticsListing), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.StatisticsListing)) ThrowUnexpectedSubtype(typeof(global::NorteNor.StatisticsListing), obj.GetType());
 		int val = obj.UsersOnline;
-		if (val != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.UsersInQueue;
-		if (val2 != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    }
+		if (val != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.UsersInQueue;
+		if (val2 != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    }
 
 	private static global::NorteNor.StatisticsListing Read(global::NorteNor.StatisticsListing obj, ProtoBuf.ProtoReader source)
 		{
@@ -67,11 +67,11 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.FrameDump obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.FrameDump)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FrameDump), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.FrameDump)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FrameDump), obj.GetType());
 		System.Guid guidVal = obj.Game;
 		if (guidVal != System.Guid.Empty) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest); ProtoBuf.BclHelpers.WriteGuid(guidVal, dest); }    int val = obj.Frame;
-		if (val != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.FrameError;
-		if (val2 != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    byte[] bytesVal = obj.Data;
+		if (val != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.FrameError;
+		if (val2 != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    byte[] bytesVal = obj.Data;
 		if(bytesVal != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteBytes(bytesVal, dest); }    string stringVal = obj.Username;
 		if(stringVal != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(stringVal, dest); }    }
 
@@ -123,7 +123,7 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.Logout obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.Logout)) ThrowUnexpectedSubtype(typeof(global::NorteNor.Logout), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.Logout)) ThrowUnexpectedSubtype(typeof(global::NorteNor.Logout), obj.GetType());
 		}
 
 	private static global::NorteNor.Logout Read(global::NorteNor.Logout obj, ProtoBuf.ProtoReader source)
@@ -144,9 +144,9 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.FriendList obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.FriendList)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendList), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.FriendList)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendList), obj.GetType());
 		long val = obj.Version;
-		if (val != (long)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    string[] schars = obj.Friends;
+		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    string[] schars = obj.Friends;
 		if(schars != null) {
 		foreach (string schar in schars) {
 			if(schar != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(schar, dest); }    }
@@ -183,9 +183,9 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.FriendListStatus obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.FriendListStatus)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendListStatus), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.FriendListStatus)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendListStatus), obj.GetType());
 		long val = obj.Version;
-		if (val != (long)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    global::NorteNor.FriendStatus[] schars = obj.FriendsStatus;
+		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    global::NorteNor.FriendStatus[] schars = obj.FriendsStatus;
 		if(schars != null) {
 		foreach (global::NorteNor.FriendStatus schar in schars) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
@@ -254,7 +254,7 @@ public sealed partial class ZalmeVex : TypeModel {
 				source.ThrowEnumException(typeof(global::NorteNor.FriendStatus), enumVal);
 				fromValue = default(global::NorteNor.FriendStatus);
 				break;
-		    } list.Add((global::NorteNor.FriendStatus)fromValue); } while (source.TryReadFieldHeader(field)); } else { ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source); while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { enumVal = source.ReadInt32();
+		    } list.Add(fromValue); } while (source.TryReadFieldHeader(field)); } else { ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source); while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { enumVal = source.ReadInt32();
 		switch (enumVal) {
 			case 0:
 				fromValue = (global::NorteNor.FriendStatus)0;
@@ -275,7 +275,7 @@ public sealed partial class ZalmeVex : TypeModel {
 				source.ThrowEnumException(typeof(global::NorteNor.FriendStatus), enumVal);
 				fromValue = default(global::NorteNor.FriendStatus);
 				break;
-		    } list.Add((global::NorteNor.FriendStatus)fromValue); } ProtoBuf.ProtoReader.EndSubItem(token, source);	 }
+		    } list.Add(fromValue); } ProtoBuf.ProtoReader.EndSubItem(token, source);	 }
 		values = new global::NorteNor.FriendStatus[list.Count]; list.CopyTo(values, 0); global::NorteNor.FriendStatus[] EnumValues2 = values;
 						if(EnumValues2 != null) { obj.FriendsStatus = EnumValues2; }
 					} break;
@@ -291,7 +291,7 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.CharacterStats obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.CharacterStats)) ThrowUnexpectedSubtype(typeof(global::NorteNor.CharacterStats), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.CharacterStats)) ThrowUnexpectedSubtype(typeof(global::NorteNor.CharacterStats), obj.GetType());
 		System.Guid guidVal = obj.CharacterId;
 		if (guidVal != System.Guid.Empty) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest); ProtoBuf.BclHelpers.WriteGuid(guidVal, dest); }    global::NorteNor.GameStats val1 = obj.Stats;
 		if (val1 != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest); ProtoBuf.SubItemToken writeToken1 = ProtoBuf.ProtoWriter.StartSubItem(val1, dest); Write(val1, dest); ProtoBuf.ProtoWriter.EndSubItem(writeToken1, dest); }    }
@@ -371,7 +371,7 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.Feedback obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.Feedback)) ThrowUnexpectedSubtype(typeof(global::NorteNor.Feedback), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.Feedback)) ThrowUnexpectedSubtype(typeof(global::NorteNor.Feedback), obj.GetType());
 		string stringVal = obj.Username;
 		if(stringVal != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(stringVal, dest); }    string stringVal2 = obj.Category;
 		if(stringVal2 != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(stringVal2, dest); }    string stringVal3 = obj.Header;
@@ -427,7 +427,7 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.FriendListInvites.Invite obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.FriendListInvites.Invite)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendListInvites.Invite), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.FriendListInvites.Invite)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendListInvites.Invite), obj.GetType());
 		string stringVal = obj.Username;
 		if(stringVal != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(stringVal, dest); }    bool val2 = obj.Accepted;
 		if (val2 != false) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteBoolean(val2, dest); }    }
@@ -514,11 +514,11 @@ public sealed partial class ZalmeVex : TypeModel {
 
 		private static void Write(global::NorteNor.GameStats obj, ProtoBuf.ProtoWriter dest)
 		{
-			if ((object)obj.GetType() != typeof(global::NorteNor.GameStats)) ThrowUnexpectedSubtype(typeof(global::NorteNor.GameStats), obj.GetType());
+			if (obj.GetType() != typeof(global::NorteNor.GameStats)) ThrowUnexpectedSubtype(typeof(global::NorteNor.GameStats), obj.GetType());
 		int val = obj.GamesWon;
-		if (val != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.GamesLost;
-		if (val2 != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    int val3 = obj.RoundsWon;
-		if (val3 != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val3, dest); }    int val4 = obj.RoundsLost;
-		if (val4 != (int)0) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val4, dest); }    global::NorteNor.PlayerStats val5 = obj.PlayerStats;
+		if (val != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); }    int val2 = obj.GamesLost;
+		if (val2 != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val2, dest); }    int val3 = obj.RoundsWon;
+		if (val3 != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val3, dest); }    int val4 = obj.RoundsLost;
+		if (val4 != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val4, dest); }    global::NorteNor.PlayerStats val5 = obj.PlayerStats;
 		if (val5 != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest); ProtoBuf.SubItemToken writeToken5 = ProtoBuf.ProtoWriter.StartSubItem(val5, dest); Write(val5, dest); ProtoBuf.ProtoWriter.EndSubItem(writeToken5, dest); }    }
 }
