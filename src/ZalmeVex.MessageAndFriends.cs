@@ -493,11 +493,10 @@ public sealed partial class ZalmeVex
 				System.Collections.Generic.List<global::NorteNor.FriendListInvites.Invite> list = new System.Collections.Generic.List<global::NorteNor.FriendListInvites.Invite>();
 				do
 				{
-					System.Collections.Generic.List<global::NorteNor.FriendListInvites.Invite> value = list;
 					ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::NorteNor.FriendListInvites.Invite value2 = Read((global::NorteNor.FriendListInvites.Invite)null, reader);
+					global::NorteNor.FriendListInvites.Invite invite = Read((global::NorteNor.FriendListInvites.Invite)null, reader);
 					ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
-					value.Add(value2);
+					list.Add(invite);
 				}
 				while(reader.TryReadFieldHeader(newFieldNumber));
 				global::NorteNor.FriendListInvites.Invite[] invites = new global::NorteNor.FriendListInvites.Invite[list.Count];
@@ -553,27 +552,24 @@ public sealed partial class ZalmeVex
 				// last value read wins.
 				if(obj == null)
 				{
-					global::NorteNor.FriendListRequest tmp = new global::NorteNor.FriendListRequest();
-					global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
-					obj = tmp;
+					obj = new global::NorteNor.FriendListRequest();
+					global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
 				obj.ListVersion = reader.ReadInt64();
 				break;
 			case 2:
 				if(obj == null)
 				{
-					global::NorteNor.FriendListRequest tmp = new global::NorteNor.FriendListRequest();
-					global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
-					obj = tmp;
+					obj = new global::NorteNor.FriendListRequest();
+					global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
 				obj.StatusVersion = reader.ReadInt64();
 				break;
 			default:
 				if(obj == null)
 				{
-					global::NorteNor.FriendListRequest tmp = new global::NorteNor.FriendListRequest();
-					global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
-					obj = tmp;
+					obj = new global::NorteNor.FriendListRequest();
+					global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
 				reader.SkipField();
 				break;
