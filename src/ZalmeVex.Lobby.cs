@@ -22,20 +22,20 @@ value = new global::NorteNor.MatchmakingGroupUpdate();ProtoReader.NoteObject(val
 {string[] oldVal = value.Members;
 // Collects consecutive entries that share this field number in one pass before the array is
 // rebuilt.
-string[] _ = oldVal;string[] newField;List<string> _tmpList_ = new List<string>();int field = source.FieldNumber;
+List<string> _tmpList_ = new List<string>();int field = source.FieldNumber;
 do { _tmpList_.Add(source.ReadString());
 }
-while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : _.Length;
+while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : oldVal.Length;
 // Appends to any existing Members instead of replacing them. For example, 2 old members plus 3
 // read entries give a new array of 5 with the old ones first. Repeated runs of field 1 in one
 // message therefore accumulate.
 string[] arr = new string[oldLen + _tmpList_.Count];
 if(oldLen != 0) oldVal.CopyTo(arr, 0);
 _tmpList_.CopyTo(arr, oldLen);
-// newField is never null at this point, so Members is always reassigned whenever field 1 appears.
-newField = arr;if(newField != null)
+// arr is never null at this point, so Members is always reassigned whenever field 1 appears.
+if(arr != null)
 {
-value.Members = newField;
+value.Members = arr;
 }}
 continue;
 default:
@@ -387,11 +387,11 @@ return value;
 private static void Write(global::NorteNor.LobbyPlayerUpdate value, ProtoWriter dest)
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyPlayerUpdate)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyPlayerUpdate), value.GetType());}
-{global::NorteNor.LobbyPlayer[] members = value.Players;global::NorteNor.LobbyPlayer item;
-if(members != null)
+{global::NorteNor.LobbyPlayer[] players = value.Players;global::NorteNor.LobbyPlayer item;
+if(players != null)
 {
-for(int i=0;i<members.Length;i++)
-{ item=members[i];if(item!=null)
+for(int i=0;i<players.Length;i++)
+{ item=players[i];if(item!=null)
 {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 // Passing item to StartSubItem lets the writer track the object, unlike the null passed for the
@@ -424,7 +424,7 @@ if(value == null)
 value = new global::NorteNor.LobbyPlayerUpdate();ProtoReader.NoteObject(value, source);
 }
 {global::NorteNor.LobbyPlayer[] oldVal = value.Players;
-global::NorteNor.LobbyPlayer[] _ = oldVal;global::NorteNor.LobbyPlayer[] newField;List<global::NorteNor.LobbyPlayer> _tmpList_ = new List<global::NorteNor.LobbyPlayer>();int field = source.FieldNumber;
+List<global::NorteNor.LobbyPlayer> _tmpList_ = new List<global::NorteNor.LobbyPlayer>();int field = source.FieldNumber;
 do { SubItemToken token = ProtoReader.StartSubItem(source);
 // Each player starts from null, so every entry is a fresh object rather than one reused from the
 // existing array.
@@ -432,15 +432,15 @@ global::NorteNor.LobbyPlayer item = Read((global::NorteNor.LobbyPlayer)null, sou
 ProtoReader.EndSubItem(token, source);
 _tmpList_.Add(item);
 }
-while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : _.Length;
+while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : oldVal.Length;
 // The new array has the old length plus the number read. For example, 4 existing players plus 2
 // read entries give 6, with the old entries kept first.
 global::NorteNor.LobbyPlayer[] arr = new global::NorteNor.LobbyPlayer[oldLen + _tmpList_.Count];
 if(oldLen != 0) oldVal.CopyTo(arr, 0);
 _tmpList_.CopyTo(arr, oldLen);
-newField = arr;if(newField != null)
+if(arr != null)
 {
-value.Players = newField;
+value.Players = arr;
 }}
 continue;
 case 2:
