@@ -209,8 +209,9 @@ public sealed partial class ZalmeVex : TypeModel {
         if ((obj is NorteNor.ChatMessageUser)) {
             var tmp = ((NorteNor.ChatMessageUser)(obj));
             ProtoWriter.WriteFieldHeader(8100, global::ProtoBuf.WireType.String, dest);
-            // A null object is passed here while the item calls below pass the item. In both cases
-            // the call only frames a length prefix around what Write(tmp) emits.
+            // A null object is passed here while the item calls below pass the item, which the
+            // writer checks for recursion. In both cases the call frames a length prefix around
+            // what Write(tmp) emits.
             var tmpToken = ProtoWriter.StartSubItem(null, dest);
             Write(tmp, dest);
             ProtoWriter.EndSubItem(tmpToken, dest);
@@ -532,7 +533,7 @@ public sealed partial class ZalmeVex : TypeModel {
                     // Repeated entries are appended to any array already on obj rather than
                     // replacing it. Reading into an existing listing with 2 news items and 3
                     // incoming entries gives 5, with the old items first.
-                    NorteNor.News[] newsListing = obj.News;
+                    NorteNor.News[] oldNews = obj.News;
                     List<NorteNor.News> tmp = new List<NorteNor.News>();
                     // The field number is kept so that the loop consumes every adjacent entry with
                     // the same number in one pass. Entries separated by another field are handled
@@ -546,12 +547,12 @@ public sealed partial class ZalmeVex : TypeModel {
                         ProtoReader.EndSubItem(tmpToken, source);
                         tmp.Add(item);
                     } while (source.TryReadFieldHeader(num_1));
-                    int length = (newsListing != null) ? (newsListing.Length) : (0);
+                    int length = (oldNews != null) ? (oldNews.Length) : (0);
                     // merged is always a new array, even when both counts sum to zero, so the null
                     // check before the assignment never skips it.
                     NorteNor.News[] merged = new NorteNor.News[length + tmp.Count];
                     if (length != 0) {
-                        newsListing.CopyTo(merged, 0);
+                        oldNews.CopyTo(merged, 0);
                     }
                     tmp.CopyTo(merged, length);
                     if (merged != null) obj.News = merged;
@@ -593,7 +594,7 @@ public sealed partial class ZalmeVex : TypeModel {
                     if (object.ReferenceEquals(obj, null)) { obj = new NorteNor.NoticeListing(); ProtoReader.NoteObject(obj, source); }
                     // Incoming notices are appended after the notices already on obj. Reusing an
                     // instance therefore accumulates entries and does not replace them.
-                    NorteNor.Notice[] noticeListing = obj.Notices;
+                    NorteNor.Notice[] oldNotices = obj.Notices;
                     List<NorteNor.Notice> tmp = new List<NorteNor.Notice>();
                     int num_1 = source.FieldNumber;
                     do {
@@ -602,10 +603,10 @@ public sealed partial class ZalmeVex : TypeModel {
                         ProtoReader.EndSubItem(tmpToken, source);
                         tmp.Add(item);
                     } while (source.TryReadFieldHeader(num_1));
-                    int length = (noticeListing != null) ? (noticeListing.Length) : (0);
+                    int length = (oldNotices != null) ? (oldNotices.Length) : (0);
                     NorteNor.Notice[] merged = new NorteNor.Notice[length + tmp.Count];
                     if (length != 0) {
-                        noticeListing.CopyTo(merged, 0);
+                        oldNotices.CopyTo(merged, 0);
                     }
                     tmp.CopyTo(merged, length);
                     if (merged != null) obj.Notices = merged;
