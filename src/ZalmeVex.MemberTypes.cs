@@ -244,7 +244,7 @@ public sealed partial class ZalmeVex : TypeModel {
         foreach (NorteNor.PlayerStats item3 in value3){
           if (item3 == null) continue;
           // Each element gets its own field-3 header as a length-delimited sub-message. The reader
-          // above relies on this to collect consecutive headers.
+          // below relies on this to collect consecutive headers.
           ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
           SubItemToken __key3 = ProtoBuf.ProtoWriter.StartSubItem(item3, dest);
           Write(item3, dest);
@@ -271,7 +271,7 @@ public sealed partial class ZalmeVex : TypeModel {
           NorteNor.PlayerStats[] __tmp3 = obj.PlayerStats;
           int __len3 = __tmp3 == null ? 0 : __tmp3.Length;
           int __field3 = source.FieldNumber;
-          System.Collections.Generic.List<NorteNor.PlayerStats> __treadered3 = new System.Collections.Generic.List<NorteNor.PlayerStats>();
+          System.Collections.Generic.List<NorteNor.PlayerStats> __list3 = new System.Collections.Generic.List<NorteNor.PlayerStats>();
           // The do/while loop consumes consecutive field-3 headers in one pass, so a run of
           // elements costs one array allocation rather than one per element.
           do {{
@@ -280,14 +280,13 @@ public sealed partial class ZalmeVex : TypeModel {
           // kept as they are and are never merged into.
           NorteNor.PlayerStats __item3 = Read((NorteNor.PlayerStats)null, source);
           ProtoBuf.ProtoReader.EndSubItem(__key3, source);
-          __treadered3.Add(__item3);
+          __list3.Add(__item3);
           }} while(source.TryReadFieldHeader(__field3));
           
-          NorteNor.PlayerStats[] _value3 = new NorteNor.PlayerStats[__len3 + __treadered3.Count];
+          NorteNor.PlayerStats[] _value3 = new NorteNor.PlayerStats[__len3 + __list3.Count];
           if(__len3 != 0) __tmp3.CopyTo(_value3, 0);
-          __treadered3.CopyTo(_value3, __len3);
-          NorteNor.PlayerStats[] subvalue3 = _value3;
-          if (subvalue3 != null) obj.PlayerStats = subvalue3;
+          __list3.CopyTo(_value3, __len3);
+          if (_value3 != null) obj.PlayerStats = _value3;
           continue;
         default:
           if (obj==null) { obj = new NorteNor.MatchResult(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
