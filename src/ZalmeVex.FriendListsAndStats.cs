@@ -146,10 +146,10 @@ public sealed partial class ZalmeVex : TypeModel {
 		{
 			if (obj.GetType() != typeof(global::NorteNor.FriendList)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendList), obj.GetType());
 		long val = obj.Version;
-		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    string[] schars = obj.Friends;
-		if(schars != null) {
-		foreach (string schar in schars) {
-			if(schar != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(schar, dest); }    }
+		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    string[] friends = obj.Friends;
+		if(friends != null) {
+		foreach (string friend in friends) {
+			if(friend != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest); ProtoBuf.ProtoWriter.WriteString(friend, dest); }    }
 		}
 		}
 
@@ -168,8 +168,8 @@ public sealed partial class ZalmeVex : TypeModel {
 					case 2:
 					{
 						if(obj==null) { obj = new global::NorteNor.FriendList(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-						string[] values; System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(); int field=source.FieldNumber; do { list.Add(source.ReadString()); } while (source.TryReadFieldHeader(field)); values = new string[list.Count]; list.CopyTo(values, 0); string[] stringValues = values;
-						if(stringValues != null) { obj.Friends = stringValues; }
+						string[] values; System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(); int field=source.FieldNumber; do { list.Add(source.ReadString()); } while (source.TryReadFieldHeader(field)); values = new string[list.Count]; list.CopyTo(values, 0);
+						if(values != null) { obj.Friends = values; }
 					} break;
 					default:
 						if(obj == null) { obj = new global::NorteNor.FriendList(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
@@ -185,11 +185,11 @@ public sealed partial class ZalmeVex : TypeModel {
 		{
 			if (obj.GetType() != typeof(global::NorteNor.FriendListStatus)) ThrowUnexpectedSubtype(typeof(global::NorteNor.FriendListStatus), obj.GetType());
 		long val = obj.Version;
-		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    global::NorteNor.FriendStatus[] schars = obj.FriendsStatus;
-		if(schars != null) {
-		foreach (global::NorteNor.FriendStatus schar in schars) {
+		if (val != 0L) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val, dest); }    global::NorteNor.FriendStatus[] statuses = obj.FriendsStatus;
+		if(statuses != null) {
+		foreach (global::NorteNor.FriendStatus status in statuses) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-		int enumVal = (int)schar;
+		int enumVal = (int)status;
 		switch (enumVal) {
 			case 0:
 				ProtoBuf.ProtoWriter.WriteInt32(0, dest);
@@ -207,7 +207,7 @@ public sealed partial class ZalmeVex : TypeModel {
 				ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 				break;
 			default:
-				ProtoBuf.ProtoWriter.ThrowEnumException(dest, schar);
+				ProtoBuf.ProtoWriter.ThrowEnumException(dest, status);
 				break;
 		    } }
 		}
@@ -276,8 +276,8 @@ public sealed partial class ZalmeVex : TypeModel {
 				fromValue = default(global::NorteNor.FriendStatus);
 				break;
 		    } list.Add(fromValue); } ProtoBuf.ProtoReader.EndSubItem(token, source);	 }
-		values = new global::NorteNor.FriendStatus[list.Count]; list.CopyTo(values, 0); global::NorteNor.FriendStatus[] EnumValues2 = values;
-						if(EnumValues2 != null) { obj.FriendsStatus = EnumValues2; }
+		values = new global::NorteNor.FriendStatus[list.Count]; list.CopyTo(values, 0);
+						if(values != null) { obj.FriendsStatus = values; }
 					} break;
 					default:
 						if(obj == null) { obj = new global::NorteNor.FriendListStatus(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
