@@ -15,9 +15,8 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Writes only fields that differ from their default. Null strings, false, Guid.Empty and a
     /// DeviceType of 0 produce no bytes, and a reader sees them as absent.
     /// </summary>
-    private static void Write(global::NorteNor.Authenticate obj, ProtoWriter writer)
+    private static void Write(global::NorteNor.Authenticate instance, ProtoWriter writer)
     {
-        global::NorteNor.Authenticate instance = obj;
         // This guard checks for the exact type, so a derived instance is rejected rather than
         // silently losing its extra fields.
         if (instance.GetType() != typeof(global::NorteNor.Authenticate))
@@ -177,9 +176,8 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// numbers (100 to 8000) are far above the base field numbers, so the two sets never collide on
     /// the wire.
     /// </summary>
-    private static void Write(global::NorteNor.Message obj, ProtoWriter writer)
+    private static void Write(global::NorteNor.Message instance, ProtoWriter writer)
     {
-        global::NorteNor.Message instance = obj;
         global::NorteNor.Dialog listItem;
         global::NorteNor.KeepAlive listItem0;
         global::NorteNor.Authenticate listItem1;
