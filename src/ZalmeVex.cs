@@ -178,38 +178,38 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::NorteNor.Message instance, ProtoWriter writer)
     {
-        global::NorteNor.Dialog listItem;
-        global::NorteNor.KeepAlive listItem0;
-        global::NorteNor.Authenticate listItem1;
-        global::NorteNor.NewsListing listItem2;
-        global::NorteNor.NoticeListing listItem3;
-        global::NorteNor.FeedbackSubmit listItem4;
-        global::NorteNor.StatisticsListing listItem5;
-        global::NorteNor.FrameDump listItem6;
-        global::NorteNor.Logout listItem7;
-        global::NorteNor.FriendList listItem8;
-        global::NorteNor.FriendListStatus listItem9;
-        global::NorteNor.FriendListInvites listItem10;
-        global::NorteNor.FriendListRequest listItem11;
-        global::NorteNor.FriendWhisper listItem12;
-        global::NorteNor.FriendInvite listItem13;
-        global::NorteNor.MatchmakingSoloStart listItem14;
-        global::NorteNor.MatchmakingCancel listItem15;
-        global::NorteNor.MatchmakingStatus listItem16;
-        global::NorteNor.MatchmakingReconnectBegin listItem17;
-        global::NorteNor.MatchmakingReconnectEnd listItem18;
-        global::NorteNor.MatchmakingGroupCreate listItem19;
-        global::NorteNor.MatchmakingGroupJoin listItem20;
-        global::NorteNor.MatchmakingGroupLeave listItem21;
-        global::NorteNor.MatchmakingGroupStart listItem22;
-        global::NorteNor.MatchmakingGroupInvite listItem23;
-        global::NorteNor.MatchmakingGroupUpdate listItem24;
-        global::NorteNor.LobbyMessage listItem25;
-        global::NorteNor.ChatMessage listItem26;
+        global::NorteNor.Dialog dialog;
+        global::NorteNor.KeepAlive keepAlive;
+        global::NorteNor.Authenticate authenticate;
+        global::NorteNor.NewsListing newsListing;
+        global::NorteNor.NoticeListing noticeListing;
+        global::NorteNor.FeedbackSubmit feedbackSubmit;
+        global::NorteNor.StatisticsListing statisticsListing;
+        global::NorteNor.FrameDump frameDump;
+        global::NorteNor.Logout logout;
+        global::NorteNor.FriendList friendList;
+        global::NorteNor.FriendListStatus friendListStatus;
+        global::NorteNor.FriendListInvites friendListInvites;
+        global::NorteNor.FriendListRequest friendListRequest;
+        global::NorteNor.FriendWhisper friendWhisper;
+        global::NorteNor.FriendInvite friendInvite;
+        global::NorteNor.MatchmakingSoloStart matchmakingSoloStart;
+        global::NorteNor.MatchmakingCancel matchmakingCancel;
+        global::NorteNor.MatchmakingStatus matchmakingStatus;
+        global::NorteNor.MatchmakingReconnectBegin matchmakingReconnectBegin;
+        global::NorteNor.MatchmakingReconnectEnd matchmakingReconnectEnd;
+        global::NorteNor.MatchmakingGroupCreate matchmakingGroupCreate;
+        global::NorteNor.MatchmakingGroupJoin matchmakingGroupJoin;
+        global::NorteNor.MatchmakingGroupLeave matchmakingGroupLeave;
+        global::NorteNor.MatchmakingGroupStart matchmakingGroupStart;
+        global::NorteNor.MatchmakingGroupInvite matchmakingGroupInvite;
+        global::NorteNor.MatchmakingGroupUpdate matchmakingGroupUpdate;
+        global::NorteNor.LobbyMessage lobbyMessage;
+        global::NorteNor.ChatMessage chatMessage;
         // The else-if chain stops at the first match. That only works while no listed subtype
         // derives from another listed subtype. If one ever did, the derived type must be tested
         // before its base, or it would be written under the base's field number.
-        if ((listItem = instance as global::NorteNor.Dialog) != null)
+        if ((dialog = instance as global::NorteNor.Dialog) != null)
         {
             ProtoWriter.WriteFieldHeader(100, WireType.String, writer);
             // The sub-item is written length-delimited. StartSubItem and EndSubItem must pair up
@@ -217,196 +217,196 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
             var token = ProtoWriter.StartSubItem(null, writer);
             // This call picks the Write overload for the subtype's static type. It is a separate
             // method from this one, so there is no recursion back into the Message writer.
-            Write(listItem, writer);
+            Write(dialog, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
-        else if ((listItem0 = instance as global::NorteNor.KeepAlive) != null)
+        else if ((keepAlive = instance as global::NorteNor.KeepAlive) != null)
         {
             ProtoWriter.WriteFieldHeader(200, WireType.String, writer);
             var token0 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem0, writer);
+            Write(keepAlive, writer);
             ProtoWriter.EndSubItem(token0, writer);
         }
-        else if ((listItem1 = instance as global::NorteNor.Authenticate) != null)
+        else if ((authenticate = instance as global::NorteNor.Authenticate) != null)
         {
             ProtoWriter.WriteFieldHeader(300, WireType.String, writer);
             var token1 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem1, writer);
+            Write(authenticate, writer);
             ProtoWriter.EndSubItem(token1, writer);
         }
-        else if ((listItem2 = instance as global::NorteNor.NewsListing) != null)
+        else if ((newsListing = instance as global::NorteNor.NewsListing) != null)
         {
             ProtoWriter.WriteFieldHeader(400, WireType.String, writer);
             var token2 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem2, writer);
+            Write(newsListing, writer);
             ProtoWriter.EndSubItem(token2, writer);
         }
-        else if ((listItem3 = instance as global::NorteNor.NoticeListing) != null)
+        else if ((noticeListing = instance as global::NorteNor.NoticeListing) != null)
         {
             ProtoWriter.WriteFieldHeader(500, WireType.String, writer);
             var token3 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem3, writer);
+            Write(noticeListing, writer);
             ProtoWriter.EndSubItem(token3, writer);
         }
-        else if ((listItem4 = instance as global::NorteNor.FeedbackSubmit) != null)
+        else if ((feedbackSubmit = instance as global::NorteNor.FeedbackSubmit) != null)
         {
             ProtoWriter.WriteFieldHeader(600, WireType.String, writer);
             var token4 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem4, writer);
+            Write(feedbackSubmit, writer);
             ProtoWriter.EndSubItem(token4, writer);
         }
-        else if ((listItem5 = instance as global::NorteNor.StatisticsListing) != null)
+        else if ((statisticsListing = instance as global::NorteNor.StatisticsListing) != null)
         {
             ProtoWriter.WriteFieldHeader(700, WireType.String, writer);
             var token5 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem5, writer);
+            Write(statisticsListing, writer);
             ProtoWriter.EndSubItem(token5, writer);
         }
-        else if ((listItem6 = instance as global::NorteNor.FrameDump) != null)
+        else if ((frameDump = instance as global::NorteNor.FrameDump) != null)
         {
             ProtoWriter.WriteFieldHeader(800, WireType.String, writer);
             var token6 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem6, writer);
+            Write(frameDump, writer);
             ProtoWriter.EndSubItem(token6, writer);
         }
-        else if ((listItem7 = instance as global::NorteNor.Logout) != null)
+        else if ((logout = instance as global::NorteNor.Logout) != null)
         {
             ProtoWriter.WriteFieldHeader(900, WireType.String, writer);
             var token7 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem7, writer);
+            Write(logout, writer);
             ProtoWriter.EndSubItem(token7, writer);
         }
-        else if ((listItem8 = instance as global::NorteNor.FriendList) != null)
+        else if ((friendList = instance as global::NorteNor.FriendList) != null)
         {
             ProtoWriter.WriteFieldHeader(2100, WireType.String, writer);
             var token8 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem8, writer);
+            Write(friendList, writer);
             ProtoWriter.EndSubItem(token8, writer);
         }
-        else if ((listItem9 = instance as global::NorteNor.FriendListStatus) != null)
+        else if ((friendListStatus = instance as global::NorteNor.FriendListStatus) != null)
         {
             ProtoWriter.WriteFieldHeader(2200, WireType.String, writer);
             var token9 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem9, writer);
+            Write(friendListStatus, writer);
             ProtoWriter.EndSubItem(token9, writer);
         }
-        else if ((listItem10 = instance as global::NorteNor.FriendListInvites) != null)
+        else if ((friendListInvites = instance as global::NorteNor.FriendListInvites) != null)
         {
             ProtoWriter.WriteFieldHeader(2300, WireType.String, writer);
             var token10 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem10, writer);
+            Write(friendListInvites, writer);
             ProtoWriter.EndSubItem(token10, writer);
         }
-        else if ((listItem11 = instance as global::NorteNor.FriendListRequest) != null)
+        else if ((friendListRequest = instance as global::NorteNor.FriendListRequest) != null)
         {
             ProtoWriter.WriteFieldHeader(2400, WireType.String, writer);
             var token11 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem11, writer);
+            Write(friendListRequest, writer);
             ProtoWriter.EndSubItem(token11, writer);
         }
-        else if ((listItem12 = instance as global::NorteNor.FriendWhisper) != null)
+        else if ((friendWhisper = instance as global::NorteNor.FriendWhisper) != null)
         {
             ProtoWriter.WriteFieldHeader(2500, WireType.String, writer);
             var token12 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem12, writer);
+            Write(friendWhisper, writer);
             ProtoWriter.EndSubItem(token12, writer);
         }
-        else if ((listItem13 = instance as global::NorteNor.FriendInvite) != null)
+        else if ((friendInvite = instance as global::NorteNor.FriendInvite) != null)
         {
             ProtoWriter.WriteFieldHeader(2600, WireType.String, writer);
             var token13 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem13, writer);
+            Write(friendInvite, writer);
             ProtoWriter.EndSubItem(token13, writer);
         }
-        else if ((listItem14 = instance as global::NorteNor.MatchmakingSoloStart) != null)
+        else if ((matchmakingSoloStart = instance as global::NorteNor.MatchmakingSoloStart) != null)
         {
             ProtoWriter.WriteFieldHeader(3400, WireType.String, writer);
             var token14 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem14, writer);
+            Write(matchmakingSoloStart, writer);
             ProtoWriter.EndSubItem(token14, writer);
         }
-        else if ((listItem15 = instance as global::NorteNor.MatchmakingCancel) != null)
+        else if ((matchmakingCancel = instance as global::NorteNor.MatchmakingCancel) != null)
         {
             ProtoWriter.WriteFieldHeader(3500, WireType.String, writer);
             var token15 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem15, writer);
+            Write(matchmakingCancel, writer);
             ProtoWriter.EndSubItem(token15, writer);
         }
-        else if ((listItem16 = instance as global::NorteNor.MatchmakingStatus) != null)
+        else if ((matchmakingStatus = instance as global::NorteNor.MatchmakingStatus) != null)
         {
             ProtoWriter.WriteFieldHeader(3600, WireType.String, writer);
             var token16 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem16, writer);
+            Write(matchmakingStatus, writer);
             ProtoWriter.EndSubItem(token16, writer);
         }
-        else if ((listItem17 = instance as global::NorteNor.MatchmakingReconnectBegin) != null)
+        else if ((matchmakingReconnectBegin = instance as global::NorteNor.MatchmakingReconnectBegin) != null)
         {
             ProtoWriter.WriteFieldHeader(3700, WireType.String, writer);
             var token17 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem17, writer);
+            Write(matchmakingReconnectBegin, writer);
             ProtoWriter.EndSubItem(token17, writer);
         }
-        else if ((listItem18 = instance as global::NorteNor.MatchmakingReconnectEnd) != null)
+        else if ((matchmakingReconnectEnd = instance as global::NorteNor.MatchmakingReconnectEnd) != null)
         {
             ProtoWriter.WriteFieldHeader(3800, WireType.String, writer);
             var token18 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem18, writer);
+            Write(matchmakingReconnectEnd, writer);
             ProtoWriter.EndSubItem(token18, writer);
         }
-        else if ((listItem19 = instance as global::NorteNor.MatchmakingGroupCreate) != null)
+        else if ((matchmakingGroupCreate = instance as global::NorteNor.MatchmakingGroupCreate) != null)
         {
             ProtoWriter.WriteFieldHeader(3900, WireType.String, writer);
             var token19 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem19, writer);
+            Write(matchmakingGroupCreate, writer);
             ProtoWriter.EndSubItem(token19, writer);
         }
-        else if ((listItem20 = instance as global::NorteNor.MatchmakingGroupJoin) != null)
+        else if ((matchmakingGroupJoin = instance as global::NorteNor.MatchmakingGroupJoin) != null)
         {
             ProtoWriter.WriteFieldHeader(4000, WireType.String, writer);
             var token20 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem20, writer);
+            Write(matchmakingGroupJoin, writer);
             ProtoWriter.EndSubItem(token20, writer);
         }
-        else if ((listItem21 = instance as global::NorteNor.MatchmakingGroupLeave) != null)
+        else if ((matchmakingGroupLeave = instance as global::NorteNor.MatchmakingGroupLeave) != null)
         {
             ProtoWriter.WriteFieldHeader(4100, WireType.String, writer);
             var token21 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem21, writer);
+            Write(matchmakingGroupLeave, writer);
             ProtoWriter.EndSubItem(token21, writer);
         }
-        else if ((listItem22 = instance as global::NorteNor.MatchmakingGroupStart) != null)
+        else if ((matchmakingGroupStart = instance as global::NorteNor.MatchmakingGroupStart) != null)
         {
             ProtoWriter.WriteFieldHeader(4200, WireType.String, writer);
             var token22 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem22, writer);
+            Write(matchmakingGroupStart, writer);
             ProtoWriter.EndSubItem(token22, writer);
         }
-        else if ((listItem23 = instance as global::NorteNor.MatchmakingGroupInvite) != null)
+        else if ((matchmakingGroupInvite = instance as global::NorteNor.MatchmakingGroupInvite) != null)
         {
             ProtoWriter.WriteFieldHeader(4300, WireType.String, writer);
             var token23 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem23, writer);
+            Write(matchmakingGroupInvite, writer);
             ProtoWriter.EndSubItem(token23, writer);
         }
-        else if ((listItem24 = instance as global::NorteNor.MatchmakingGroupUpdate) != null)
+        else if ((matchmakingGroupUpdate = instance as global::NorteNor.MatchmakingGroupUpdate) != null)
         {
             ProtoWriter.WriteFieldHeader(4400, WireType.String, writer);
             var token24 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem24, writer);
+            Write(matchmakingGroupUpdate, writer);
             ProtoWriter.EndSubItem(token24, writer);
         }
-        else if ((listItem25 = instance as global::NorteNor.LobbyMessage) != null)
+        else if ((lobbyMessage = instance as global::NorteNor.LobbyMessage) != null)
         {
             ProtoWriter.WriteFieldHeader(5000, WireType.String, writer);
             var token25 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem25, writer);
+            Write(lobbyMessage, writer);
             ProtoWriter.EndSubItem(token25, writer);
         }
-        else if ((listItem26 = instance as global::NorteNor.ChatMessage) != null)
+        else if ((chatMessage = instance as global::NorteNor.ChatMessage) != null)
         {
             ProtoWriter.WriteFieldHeader(8000, WireType.String, writer);
             var token26 = ProtoWriter.StartSubItem(null, writer);
-            Write(listItem26, writer);
+            Write(chatMessage, writer);
             ProtoWriter.EndSubItem(token26, writer);
         }
         else if (instance.GetType() != typeof(global::NorteNor.Message))
