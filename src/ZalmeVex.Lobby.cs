@@ -62,7 +62,7 @@ private static void Write(global::NorteNor.LobbyMessage value, ProtoWriter dest)
 {
 if(value is global::NorteNor.LobbyError)
 {ProtoWriter.WriteFieldHeader(5100, WireType.String, dest);
-// The null passed to StartSubItem skips reference tracking for the nested body; the body is
+// The null passed to StartSubItem skips the recursion check for the nested body; the body is
 // length-prefixed under the String wire type.
 SubItemToken token = ProtoWriter.StartSubItem(null, dest);Write((global::NorteNor.LobbyError)value, dest);
 ProtoWriter.EndSubItem(token, dest);}
@@ -394,7 +394,7 @@ for(int i=0;i<players.Length;i++)
 { item=players[i];if(item!=null)
 {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-// Passing item to StartSubItem lets the writer track the object, unlike the null passed for the
+// Passing item to StartSubItem lets the writer check it for recursion, unlike the null passed for the
 // lobby subtypes.
 SubItemToken token = ProtoWriter.StartSubItem(item, dest); Write(item, dest);
 ProtoWriter.EndSubItem(token, dest);
