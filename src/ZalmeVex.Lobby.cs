@@ -22,20 +22,20 @@ value = new global::NorteNor.MatchmakingGroupUpdate();ProtoReader.NoteObject(val
 {string[] oldVal = value.Members;
 // Collects consecutive entries that share this field number in one pass before the array is
 // rebuilt.
-string[] _ = oldVal;string[] newField;List<string> _tmpList_ = new List<string>();int field = source.FieldNumber;
+List<string> _tmpList_ = new List<string>();int field = source.FieldNumber;
 do { _tmpList_.Add(source.ReadString());
 }
-while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : _.Length;
+while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : oldVal.Length;
 // Appends to any existing Members instead of replacing them. For example, 2 old members plus 3
 // read entries give a new array of 5 with the old ones first. Repeated runs of field 1 in one
 // message therefore accumulate.
 string[] arr = new string[oldLen + _tmpList_.Count];
 if(oldLen != 0) oldVal.CopyTo(arr, 0);
 _tmpList_.CopyTo(arr, oldLen);
-// newField is never null at this point, so Members is always reassigned whenever field 1 appears.
-newField = arr;if(newField != null)
+// arr is never null at this point, so Members is always reassigned whenever field 1 appears.
+if(arr != null)
 {
-value.Members = newField;
+value.Members = arr;
 }}
 continue;
 default:
@@ -62,7 +62,7 @@ private static void Write(global::NorteNor.LobbyMessage value, ProtoWriter dest)
 {
 if(value is global::NorteNor.LobbyError)
 {ProtoWriter.WriteFieldHeader(5100, WireType.String, dest);
-// The null passed to StartSubItem skips reference tracking for the nested body; the body is
+// The null passed to StartSubItem skips the recursion check for the nested body; the body is
 // length-prefixed under the String wire type.
 SubItemToken token = ProtoWriter.StartSubItem(null, dest);Write((global::NorteNor.LobbyError)value, dest);
 ProtoWriter.EndSubItem(token, dest);}
@@ -137,7 +137,7 @@ value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue
 {global::NorteNor.LobbyError field = (global::NorteNor.LobbyError)value;
 // The nested Read may return a new instance, so the result is assigned back to value. Later fields
 // then land on that object.
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5200:
@@ -147,7 +147,7 @@ global::NorteNor.LobbyChatMessage newValue = new global::NorteNor.LobbyChatMessa
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyChatMessage field = (global::NorteNor.LobbyChatMessage)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5300:
@@ -157,7 +157,7 @@ global::NorteNor.LobbyPickCharacter newValue = new global::NorteNor.LobbyPickCha
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyPickCharacter field = (global::NorteNor.LobbyPickCharacter)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5400:
@@ -167,7 +167,7 @@ global::NorteNor.LobbyPlayerUpdate newValue = new global::NorteNor.LobbyPlayerUp
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyPlayerUpdate field = (global::NorteNor.LobbyPlayerUpdate)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5500:
@@ -177,7 +177,7 @@ global::NorteNor.LobbyOpen newValue = new global::NorteNor.LobbyOpen();ProtoRead
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyOpen field = (global::NorteNor.LobbyOpen)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5600:
@@ -187,7 +187,7 @@ global::NorteNor.LobbyCharacterSelect newValue = new global::NorteNor.LobbyChara
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyCharacterSelect field = (global::NorteNor.LobbyCharacterSelect)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5700:
@@ -197,7 +197,7 @@ global::NorteNor.LobbyGameStarting newValue = new global::NorteNor.LobbyGameStar
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameStarting field = (global::NorteNor.LobbyGameStarting)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5800:
@@ -207,7 +207,7 @@ global::NorteNor.LobbyGameRunning newValue = new global::NorteNor.LobbyGameRunni
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameRunning field = (global::NorteNor.LobbyGameRunning)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 5900:
@@ -217,7 +217,7 @@ global::NorteNor.LobbyReadyCheck newValue = new global::NorteNor.LobbyReadyCheck
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyReadyCheck field = (global::NorteNor.LobbyReadyCheck)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 case 6000:
@@ -227,7 +227,7 @@ global::NorteNor.LobbyGameDone newValue = new global::NorteNor.LobbyGameDone();P
 value = (global::NorteNor.LobbyMessage)ProtoReader.Merge(source, value, newValue);
 }
 {global::NorteNor.LobbyGameDone field = (global::NorteNor.LobbyGameDone)value;
-SubItemToken token = ProtoReader.StartSubItem(source);value = (global::NorteNor.LobbyMessage)Read(field, source);
+SubItemToken token = ProtoReader.StartSubItem(source);value = Read(field, source);
 ProtoReader.EndSubItem(token, source);}
 continue;
 default:
@@ -247,10 +247,10 @@ private static void Write(global::NorteNor.LobbyGameDone value, ProtoWriter dest
 // fields.
 if(value.GetType() != typeof(global::NorteNor.LobbyGameDone)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyGameDone), value.GetType());}
 int team0Score = value.Team0Score;
-if(team0Score!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(team0Score!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(team0Score, dest);}
 int team1Score = value.Team1Score;
-if(team1Score!=(int)0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+if(team1Score!=0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 ProtoWriter.WriteInt32(team1Score, dest);}
 }
 /// <summary>
@@ -299,7 +299,7 @@ private static void Write(global::NorteNor.LobbyCharacterSelect value, ProtoWrit
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyCharacterSelect)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyCharacterSelect), value.GetType());}
 int timer = value.Timer;
-if(timer!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(timer!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(timer, dest);}
 }
 private static global::NorteNor.LobbyCharacterSelect Read(global::NorteNor.LobbyCharacterSelect value, ProtoReader source)
@@ -337,7 +337,7 @@ private static void Write(global::NorteNor.LobbyPickCharacter value, ProtoWriter
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyPickCharacter)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyPickCharacter), value.GetType());}
 int character = value.Character;
-if(character!=(int)0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+if(character!=0) {ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 ProtoWriter.WriteInt32(character, dest);}
 bool locked = value.Locked;
 // WriteBoolean is only reached when locked is true, so an explicit false never appears on the
@@ -387,14 +387,14 @@ return value;
 private static void Write(global::NorteNor.LobbyPlayerUpdate value, ProtoWriter dest)
 {
 if(value.GetType() != typeof(global::NorteNor.LobbyPlayerUpdate)){TypeModel.ThrowUnexpectedSubtype(typeof(global::NorteNor.LobbyPlayerUpdate), value.GetType());}
-{global::NorteNor.LobbyPlayer[] members = value.Players;global::NorteNor.LobbyPlayer item;
-if(members != null)
+{global::NorteNor.LobbyPlayer[] players = value.Players;global::NorteNor.LobbyPlayer item;
+if(players != null)
 {
-for(int i=0;i<members.Length;i++)
-{ item=members[i];if(item!=null)
+for(int i=0;i<players.Length;i++)
+{ item=players[i];if(item!=null)
 {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-// Passing item to StartSubItem lets the writer track the object, unlike the null passed for the
+// Passing item to StartSubItem lets the writer check it for recursion, unlike the null passed for the
 // lobby subtypes.
 SubItemToken token = ProtoWriter.StartSubItem(item, dest); Write(item, dest);
 ProtoWriter.EndSubItem(token, dest);
@@ -403,10 +403,10 @@ ProtoWriter.EndSubItem(token, dest);
 // LocalPlayerNumber and PlayersPerTeam are omitted when 0, so 0 cannot be told apart from absent
 // after a read.
 int localPlayerNumber = value.LocalPlayerNumber;
-if(localPlayerNumber!=(int)0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+if(localPlayerNumber!=0) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 ProtoWriter.WriteInt32(localPlayerNumber, dest);}
 int playersPerTeam = value.PlayersPerTeam;
-if(playersPerTeam!=(int)0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+if(playersPerTeam!=0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 ProtoWriter.WriteInt32(playersPerTeam, dest);}
 }
 /// <summary>
@@ -424,7 +424,7 @@ if(value == null)
 value = new global::NorteNor.LobbyPlayerUpdate();ProtoReader.NoteObject(value, source);
 }
 {global::NorteNor.LobbyPlayer[] oldVal = value.Players;
-global::NorteNor.LobbyPlayer[] _ = oldVal;global::NorteNor.LobbyPlayer[] newField;List<global::NorteNor.LobbyPlayer> _tmpList_ = new List<global::NorteNor.LobbyPlayer>();int field = source.FieldNumber;
+List<global::NorteNor.LobbyPlayer> _tmpList_ = new List<global::NorteNor.LobbyPlayer>();int field = source.FieldNumber;
 do { SubItemToken token = ProtoReader.StartSubItem(source);
 // Each player starts from null, so every entry is a fresh object rather than one reused from the
 // existing array.
@@ -432,15 +432,15 @@ global::NorteNor.LobbyPlayer item = Read((global::NorteNor.LobbyPlayer)null, sou
 ProtoReader.EndSubItem(token, source);
 _tmpList_.Add(item);
 }
-while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : _.Length;
+while (source.TryReadFieldHeader(field));int oldLen = oldVal==null ? 0 : oldVal.Length;
 // The new array has the old length plus the number read. For example, 4 existing players plus 2
 // read entries give 6, with the old entries kept first.
 global::NorteNor.LobbyPlayer[] arr = new global::NorteNor.LobbyPlayer[oldLen + _tmpList_.Count];
 if(oldLen != 0) oldVal.CopyTo(arr, 0);
 _tmpList_.CopyTo(arr, oldLen);
-newField = arr;if(newField != null)
+if(arr != null)
 {
-value.Players = newField;
+value.Players = arr;
 }}
 continue;
 case 2:
@@ -519,7 +519,7 @@ if(message != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 ProtoWriter.WriteString(message, dest); }
 int rank = value.Rank;
 // A Rank of 0 is not sent and reads back as the default.
-if(rank!=(int)0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+if(rank!=0) {ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 ProtoWriter.WriteInt32(rank, dest);}
 }
 }

@@ -51,8 +51,8 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.LobbyGameStarting obj, ProtoBuf.ProtoWriter dest) {
         // Only the exact type is allowed. A derived class throws here because this message has no
         // subtype field numbers.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyGameStarting))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameStarting), ((object)(obj)).GetType());
-        int val_Timer = ((NorteNor.LobbyGameStarting)obj).Timer;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyGameStarting))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameStarting), obj.GetType());
+        int val_Timer = obj.Timer;
         // A zero Timer is not written, and on read an absent field leaves the constructor default.
         // The two match only while that default is 0.
         if (val_Timer != 0) {
@@ -83,15 +83,15 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyGameRunning obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyGameRunning))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameRunning), ((object)(obj)).GetType());
-        string val_PublicEndPoint = ((NorteNor.LobbyGameRunning)obj).PublicEndPoint;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyGameRunning))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyGameRunning), obj.GetType());
+        string val_PublicEndPoint = obj.PublicEndPoint;
         // A null string is omitted, while an empty string is still written with length 0, so the
         // two stay distinct on the wire.
         if (val_PublicEndPoint != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_PublicEndPoint, dest);
         }
-        int val_Arena = ((NorteNor.LobbyGameRunning)obj).Arena;
+        int val_Arena = obj.Arena;
         // An Arena of zero is not sent. A reader cannot tell an explicit 0 from an absent field.
         if (val_Arena != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -127,15 +127,15 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyReadyCheck obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyReadyCheck))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyReadyCheck), ((object)(obj)).GetType());
-        bool val_Ready = ((NorteNor.LobbyReadyCheck)obj).Ready;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyReadyCheck))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyReadyCheck), obj.GetType());
+        bool val_Ready = obj.Ready;
         // Only true is written. false is the absence of field 1, so it depends on the constructor
         // leaving Ready false.
         if (val_Ready) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val_Ready, dest);
         }
-        int val_Timer = ((NorteNor.LobbyReadyCheck)obj).Timer;
+        int val_Timer = obj.Timer;
         // A Timer of zero is omitted, as with the other numeric fields in this model.
         if (val_Timer != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -171,8 +171,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.LobbyError obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.LobbyError))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyError), ((object)(obj)).GetType());
-        string val_Message = ((NorteNor.LobbyError)obj).Message;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.LobbyError))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.LobbyError), obj.GetType());
+        string val_Message = obj.Message;
         // A null Message is not sent, so an error with no text reads back with the constructor's
         // default Message.
         if (val_Message != null) {
@@ -209,8 +209,9 @@ public sealed partial class ZalmeVex : TypeModel {
         if ((obj is NorteNor.ChatMessageUser)) {
             var tmp = ((NorteNor.ChatMessageUser)(obj));
             ProtoWriter.WriteFieldHeader(8100, global::ProtoBuf.WireType.String, dest);
-            // A null object is passed here while the item calls below pass the item. In both cases
-            // the call only frames a length prefix around what Write(tmp) emits.
+            // A null object is passed here while the item calls below pass the item, which the
+            // writer checks for recursion. In both cases the call frames a length prefix around
+            // what Write(tmp) emits.
             var tmpToken = ProtoWriter.StartSubItem(null, dest);
             Write(tmp, dest);
             ProtoWriter.EndSubItem(tmpToken, dest);
@@ -229,13 +230,13 @@ public sealed partial class ZalmeVex : TypeModel {
             Write(tmp, dest);
             ProtoWriter.EndSubItem(tmpToken, dest);
         }
-        else if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessage))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessage), ((object)(obj)).GetType());
-        string val_Channel = ((NorteNor.ChatMessage)obj).Channel;
+        else if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessage))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessage), obj.GetType());
+        string val_Channel = obj.Channel;
         if (val_Channel != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Channel, dest);
         }
-        int val_MemberCount = ((NorteNor.ChatMessage)obj).MemberCount;
+        int val_MemberCount = obj.MemberCount;
         // A MemberCount of zero is not written and reads back as the default.
         if (val_MemberCount != 0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -318,18 +319,18 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.ChatMessageUser obj, ProtoBuf.ProtoWriter dest) {
         // This exact-type check throws for any class derived further from ChatMessageUser. The
         // base ChatMessage Write routes here only for this subtype.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageUser))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageUser), ((object)(obj)).GetType());
-        string val_Username = ((NorteNor.ChatMessageUser)obj).Username;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageUser))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageUser), obj.GetType());
+        string val_Username = obj.Username;
         if (val_Username != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Username, dest);
         }
-        string val_Message = ((NorteNor.ChatMessageUser)obj).Message;
+        string val_Message = obj.Message;
         if (val_Message != null) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Message, dest);
         }
-        int val_Rank = ((NorteNor.ChatMessageUser)obj).Rank;
+        int val_Rank = obj.Rank;
         // A Rank of zero is omitted, as in LobbyChatMessage, which uses the same field numbers 1
         // to 3.
         if (val_Rank != 0) {
@@ -374,7 +375,7 @@ public sealed partial class ZalmeVex : TypeModel {
     private static void Write(NorteNor.ChatMessageJoin obj, ProtoBuf.ProtoWriter dest) {
         // Join carries no fields of its own. Its nested block is empty, and only the base fields
         // that follow it carry data.
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageJoin))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageJoin), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageJoin))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageJoin), obj.GetType());
     }
 
     /// <summary>
@@ -392,7 +393,7 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.ChatMessageLeave obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.ChatMessageLeave))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageLeave), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.ChatMessageLeave))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.ChatMessageLeave), obj.GetType());
     }
 
     /// <summary>
@@ -409,13 +410,13 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.Dialog obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.Dialog))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.Dialog), ((object)(obj)).GetType());
-        string val_Message = ((NorteNor.Dialog)obj).Message;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.Dialog))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.Dialog), obj.GetType());
+        string val_Message = obj.Message;
         if (val_Message != null) {
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             ProtoWriter.WriteString(val_Message, dest);
         }
-        NorteNor.DialogModes val_Mode = ((NorteNor.Dialog)obj).Mode;
+        NorteNor.DialogModes val_Mode = obj.Mode;
         // The default (0) is not written. A missing field 2 reads back as default(DialogModes).
         if (val_Mode != (NorteNor.DialogModes)0) {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -489,7 +490,7 @@ public sealed partial class ZalmeVex : TypeModel {
     /// A keep-alive has no fields, so it encodes to zero bytes. Its presence is the whole message.
     /// </summary>
     private static void Write(NorteNor.KeepAlive obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.KeepAlive))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.KeepAlive), ((object)(obj)).GetType());
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.KeepAlive))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.KeepAlive), obj.GetType());
     }
 
     /// <summary>
@@ -507,8 +508,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.NewsListing obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.NewsListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NewsListing), ((object)(obj)).GetType());
-        NorteNor.News[] val_News = ((NorteNor.NewsListing)obj).News;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.NewsListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NewsListing), obj.GetType());
+        NorteNor.News[] val_News = obj.News;
         if (val_News != null) {
             // Null entries are left out, so an array such as [a, null, b] reads back as [a, b].
             // Item count and positions are not preserved across a round trip.
@@ -532,7 +533,7 @@ public sealed partial class ZalmeVex : TypeModel {
                     // Repeated entries are appended to any array already on obj rather than
                     // replacing it. Reading into an existing listing with 2 news items and 3
                     // incoming entries gives 5, with the old items first.
-                    NorteNor.News[] newsListing = obj.News;
+                    NorteNor.News[] oldNews = obj.News;
                     List<NorteNor.News> tmp = new List<NorteNor.News>();
                     // The field number is kept so that the loop consumes every adjacent entry with
                     // the same number in one pass. Entries separated by another field are handled
@@ -546,12 +547,12 @@ public sealed partial class ZalmeVex : TypeModel {
                         ProtoReader.EndSubItem(tmpToken, source);
                         tmp.Add(item);
                     } while (source.TryReadFieldHeader(num_1));
-                    int length = (newsListing != null) ? (newsListing.Length) : (0);
+                    int length = (oldNews != null) ? (oldNews.Length) : (0);
                     // merged is always a new array, even when both counts sum to zero, so the null
                     // check before the assignment never skips it.
                     NorteNor.News[] merged = new NorteNor.News[length + tmp.Count];
                     if (length != 0) {
-                        newsListing.CopyTo(merged, 0);
+                        oldNews.CopyTo(merged, 0);
                     }
                     tmp.CopyTo(merged, length);
                     if (merged != null) obj.News = merged;
@@ -569,8 +570,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.NoticeListing obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.NoticeListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NoticeListing), ((object)(obj)).GetType());
-        NorteNor.Notice[] val_Notices = ((NorteNor.NoticeListing)obj).Notices;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.NoticeListing))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.NoticeListing), obj.GetType());
+        NorteNor.Notice[] val_Notices = obj.Notices;
         if (val_Notices != null) {
             // Null notices are dropped in the same way, so a listing can come back shorter than it
             // was sent.
@@ -593,7 +594,7 @@ public sealed partial class ZalmeVex : TypeModel {
                     if (object.ReferenceEquals(obj, null)) { obj = new NorteNor.NoticeListing(); ProtoReader.NoteObject(obj, source); }
                     // Incoming notices are appended after the notices already on obj. Reusing an
                     // instance therefore accumulates entries and does not replace them.
-                    NorteNor.Notice[] noticeListing = obj.Notices;
+                    NorteNor.Notice[] oldNotices = obj.Notices;
                     List<NorteNor.Notice> tmp = new List<NorteNor.Notice>();
                     int num_1 = source.FieldNumber;
                     do {
@@ -602,10 +603,10 @@ public sealed partial class ZalmeVex : TypeModel {
                         ProtoReader.EndSubItem(tmpToken, source);
                         tmp.Add(item);
                     } while (source.TryReadFieldHeader(num_1));
-                    int length = (noticeListing != null) ? (noticeListing.Length) : (0);
+                    int length = (oldNotices != null) ? (oldNotices.Length) : (0);
                     NorteNor.Notice[] merged = new NorteNor.Notice[length + tmp.Count];
                     if (length != 0) {
-                        noticeListing.CopyTo(merged, 0);
+                        oldNotices.CopyTo(merged, 0);
                     }
                     tmp.CopyTo(merged, length);
                     if (merged != null) obj.Notices = merged;
@@ -623,8 +624,8 @@ public sealed partial class ZalmeVex : TypeModel {
     }
 
     private static void Write(NorteNor.FeedbackSubmit obj, ProtoBuf.ProtoWriter dest) {
-        if (!object.ReferenceEquals(((object)(obj)).GetType(), typeof(NorteNor.FeedbackSubmit))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.FeedbackSubmit), ((object)(obj)).GetType());
-        NorteNor.Feedback val_Feedback = ((NorteNor.FeedbackSubmit)obj).Feedback;
+        if (!object.ReferenceEquals(obj.GetType(), typeof(NorteNor.FeedbackSubmit))) TypeModel.ThrowUnexpectedSubtype(typeof(NorteNor.FeedbackSubmit), obj.GetType());
+        NorteNor.Feedback val_Feedback = obj.Feedback;
         // A null Feedback writes nothing and is not an empty nested item, so the reader leaves
         // Feedback unset.
         if (val_Feedback != null) {
